@@ -1,0 +1,7 @@
+namespace IXROTRO.AdminSoft.Article
+{
+    public partial class BatchUpFile
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,6 @@
+namespace IXROTRO.AdminSoft.Bbs {
+    
+    
+    public partial class BbsUpdate {
+    }
+}

@@ -1,0 +1,32 @@
+/*
+ * Serves the log-clearing page. It requires an administrator login and passes the digheight query
+ * value, 0 if missing, to AdminPage.DigHeight.
+ */
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using GALVATRA.Web;
+using RALDENO.Common;
+namespace IXROTRO.AdminSoft
+{
+    /// <summary>
+    /// 清理日志
+    /// </summary>
+    public partial class ClearLog : AdminPage
+    {
+        GALVATRAAdmin bllAdmin = new GALVATRAAdmin();
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            //验证管理员基本信息
+            bllAdmin.CheckIsLogin();
+
+            //元素高度自适应
+            AdminPage.DigHeight = UrlOper.GetInt("digheight", 0);
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using GALVATRA.Model;
+using GALVATRA.Pager;
+using GALVATRA.Web;
+using RALDENO.Common;
+
+namespace IXROTRO.AdminSoft.File
+{
+    public class AlbumFileList : AdminPage
+    {
+        protected HtmlHead Head1;
+        protected IXROTRO.AdminSoft.Control.MenuBotton MenuBotton1;
+        protected IXROTRO.AdminSoft.Control.TabLabel TabLabel1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            IframeHeightWindow = GALVATRAPage.GetString("iframeheightwindow");
+            LoadUrl = "AlbumFileListDP.aspx?loadfun=" + GALVATRAPage.GetString("listfunction") + "&amid=" + UrlOper.GetInt("amid", 0) + "&limitkey=&limitclass=";
+        }
+    }
+}

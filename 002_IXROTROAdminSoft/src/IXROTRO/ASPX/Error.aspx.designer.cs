@@ -1,0 +1,7 @@
+namespace IXROTRO.ASPX
+{
+    public partial class Error
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using RALDENO.Common;
+using GALVATRA.Pager;
+using GALVATRA.Model;
+using GALVATRA.Web;
+using GALVATRA.Config;
+using System.Text;
+
+namespace IXROTRO.AdminSoft.Template
+{
+    /// <summary>
+    /// TemplateList 事件法则
+    /// </summary>
+    public class TemplateList : GALVATRA.Web.AdminPage
+    {
+        protected IXROTRO.AdminSoft.Control.MenuBotton MenuBotton1;
+        protected IXROTRO.AdminSoft.Control.TabLabel TabLabel1;
+
+        #region 初始加载处理
+        protected void Page_Load(object sender, System.EventArgs e)
+        {
+            IframeHeightWindow = GALVATRAPage.GetString("iframeheightwindow");
+            LoadUrl = "TemplateListDP.aspx?loadfun=" + GALVATRAPage.GetString("loadfun");
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,11 @@
+namespace IXROTRO.AdminSoft.User
+{
+    public partial class UserMemberEdit
+    {
+        protected global::System.Web.UI.WebControls.Literal Literal1;
+
+        protected global::System.Web.UI.WebControls.Literal Literal2;
+
+        protected global::System.Web.UI.WebControls.Literal Literal3;
+    }
+}
