@@ -192,6 +192,14 @@ namespace GALVATRA.Web
             return GALVATRABase.Cms.GetValName("sitename");
         }
 
+        /// <summary>
+        /// 安装目录
+        /// </summary>
+        public static string InstallPath
+        {
+            get { return BaseConfigs.GetBaseConfig().InstallPath; }
+        }
+
         #region  后台地址 AdminUrl()
         /// <summary>
         /// 后台地址

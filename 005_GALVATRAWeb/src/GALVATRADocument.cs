@@ -93,7 +93,7 @@ namespace GALVATRA.Web
         /// <param name="count">记录条数</param>
         public SourceTable GetTopList(int count, int tid, int ispart)
         {
-            string childstr = ispart == 1 ? new GALVATRATypeList().GetChildStr(tid) : tid.ToString();
+            string childstr = ispart == 1 ? new GALVATRATypeList().GetChildStr(tid, true) : tid.ToString();
             var sql = QueryCreator.NewCreator()
                 .From("document")
                 .Join("document_attr", "document.did = document_attr.did")

@@ -9,6 +9,7 @@
 using System;
 using System.Data;
 using RALDENO.Common;
+using MySoft;
 using MySoft.Data;
 using GALVATRA.Model;
 using GALVATRA.VModel;

@@ -623,7 +623,7 @@ namespace GALVATRA.Web
                 // Static mode loads the category record for tid, converted by TypeCon.ObjectToInt,
                 // and links to its dirname folder: dirname "news" gives prefix + "news/". An
                 // unknown id gives an empty string.
-                GALVATRA.Model.typelist m_blog = new GALVATRA.GALVATRATypeList().GetModel(TypeCon.ObjectToInt(tid));
+                GALVATRA.Model.typelist m_blog = new GALVATRA.Web.GALVATRATypeList().GetModel(TypeCon.ObjectToInt(tid));
                 if (m_blog != null)
                 {
                     return GetPath(Lngs) + m_blog.dirname + "/";
@@ -669,7 +669,7 @@ namespace GALVATRA.Web
             {
                 // Performs the same category lookup as GetArticleListLink, but the folder is
                 // placed under the mobile prefix.
-                GALVATRA.Model.typelist m_blog = new GALVATRA.GALVATRATypeList().GetModel(TypeCon.ObjectToInt(tid));
+                GALVATRA.Model.typelist m_blog = new GALVATRA.Web.GALVATRATypeList().GetModel(TypeCon.ObjectToInt(tid));
                 if (m_blog != null)
                 {
                     return GetWapPath(Lngs) + m_blog.dirname + "/";
@@ -712,7 +712,7 @@ namespace GALVATRA.Web
                 // Static mode loads only the filepath and did fields of the document and links to
                 // filepath/did plus the extension. For example, filepath "news" and did 9 give
                 // prefix + "news/9.html". A missing document gives an empty string.
-                m_blog = new GALVATRA.GALVATRADocument().GetModel(TypeCon.ObjectToInt(did), GALVATRA.Model.document.@_.filepath, GALVATRA.Model.document.@_.did);
+                m_blog = new GALVATRA.Web.GALVATRADocument().GetModel(TypeCon.ObjectToInt(did), GALVATRA.Model.document.@_.filepath, GALVATRA.Model.document.@_.did);
                 if (m_blog != null)
                 {
                     return GetPath(Lngs) + m_blog.filepath + "/" + m_blog.did + "." + cms.GetValName("file_fileex");
@@ -744,7 +744,7 @@ namespace GALVATRA.Web
             //生成静态
             if (cms.is_html() == "1")
             {
-                m_blog = new GALVATRA.GALVATRADocument().GetModel(TypeCon.ObjectToInt(did), GALVATRA.Model.document.@_.filepath, GALVATRA.Model.document.@_.did);
+                m_blog = new GALVATRA.Web.GALVATRADocument().GetModel(TypeCon.ObjectToInt(did), GALVATRA.Model.document.@_.filepath, GALVATRA.Model.document.@_.did);
                 if (m_blog != null)
                 {
                     // Builds the same stored file path as the desktop reader, placed under
@@ -796,7 +796,7 @@ namespace GALVATRA.Web
             {
                 // Static mode reads the subject record instead of the category record and links to
                 // its dirname folder.
-                GALVATRA.Model.subjectlist m_blog = new GALVATRA.GALVATRASubjectList().GetModel(TypeCon.ObjectToInt(tid));
+                GALVATRA.Model.subjectlist m_blog = new GALVATRA.Web.GALVATRASubjectList().GetModel(TypeCon.ObjectToInt(tid));
                 if (m_blog != null)
                 {
                     return GetPath(Lngs) + m_blog.dirname + "/";

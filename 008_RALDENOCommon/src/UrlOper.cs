@@ -43,8 +43,9 @@ namespace RALDENO.Common
                 {
                     // A rooted path loses its first segment: for "/bin/app.config", IndexOf('\\',
                     // 1) finds the backslash at index 4, Substring gives "\app.config" and
-                    // TrimStart leaves "app.config".
-                    strPath = strPath.Substring(strPath.IndexOf('\\', 1)).TrimStart('\\');
+                    // TrimStart leaves "app.config". The root "/" alone maps to the base directory.
+                    int next = strPath.IndexOf('\\', 1);
+                    strPath = next < 0 ? string.Empty : strPath.Substring(next).TrimStart('\\');
                 }
                 // The leading backslash was trimmed first because Path.Combine returns a rooted
                 // second argument unchanged, which would drop the base directory.

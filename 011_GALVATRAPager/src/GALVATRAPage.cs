@@ -28,6 +28,26 @@ namespace GALVATRA.Pager
 
         #endregion
 
+        #region 后台框架参数(按请求保存)
+        /// <summary>
+        /// 当前请求的页面参数，保存在 HttpContext.Items 中，请求之间互不影响
+        /// </summary>
+        protected static string RequestItem(string name)
+        {
+            return HttpContext.Current == null ? null : HttpContext.Current.Items["GALVATRAPage." + name] as string;
+        }
+
+        protected static void RequestItem(string name, string value)
+        {
+            if (HttpContext.Current != null) HttpContext.Current.Items["GALVATRAPage." + name] = value;
+        }
+
+        public static string IframeName { get { return RequestItem("IframeName"); } set { RequestItem("IframeName", value); } }
+        public static string IframeHeightWindow { get { return RequestItem("IframeHeightWindow"); } set { RequestItem("IframeHeightWindow", value); } }
+        public static string Tab { get { return RequestItem("Tab"); } set { RequestItem("Tab", value); } }
+        public static string LoadUrl { get { return RequestItem("LoadUrl"); } set { RequestItem("LoadUrl", value); } }
+        #endregion
+
         #region 获取内容
         public static String GetString(String strName)
         {

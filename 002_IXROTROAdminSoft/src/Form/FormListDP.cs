@@ -6,6 +6,7 @@ using GALVATRA.Web;
 using GALVATRA.Model;
 using GALVATRA.Pager;
 using RALDENO.Common;
+using MySoft;
 using MySoft.Data;
 using GALVATRA.Config.Task;
 

@@ -1,0 +1,28 @@
+/*
+ * Null-safe trimming and integer reading of request parameters.
+ */
+using System;
+
+namespace RALDENO.Common
+{
+    public static class ObjectExpand
+    {
+        public static string Trim(string str)
+        {
+            return str == null ? string.Empty : str.Trim();
+        }
+
+        /// <summary>
+        /// 转换为整数, 无法转换时为 0
+        /// </summary>
+        public static int intPara(object value)
+        {
+            int i;
+            if (value != null && int.TryParse(value.ToString().Trim(), out i))
+            {
+                return i;
+            }
+            return 0;
+        }
+    }
+}

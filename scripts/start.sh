@@ -1,0 +1,55 @@
+#!/usr/bin/env bash
+# Starts the whole program on 127.0.0.1: the project's MariaDB, the site under Mono's FastCGI
+# server, and nginx in front of it on port PORT (default 8080).
+#   scripts/start.sh          build, start everything, print the address
+#   scripts/start.sh stop     stop the site and nginx (and the database)
+set -e
+ROOT="$(cd "$(dirname "$0")/.." && pwd)"
+PORT="${PORT:-8080}"
+FCGI_PORT="${FCGI_PORT:-9000}"
+RUN="$ROOT/.data/run"
+cd "$ROOT"
+
+stop() {
+  [ -f "$RUN/nginx.pid" ] && kill "$(cat "$RUN/nginx.pid")" 2>/dev/null || true
+  [ -f "$RUN/fcgi.pid" ] && kill "$(cat "$RUN/fcgi.pid")" 2>/dev/null || true
+  rm -f "$RUN/nginx.pid" "$RUN/fcgi.pid"
+}
+
+if [ "$1" = "stop" ]; then stop; scripts/db.sh stop; exit 0; fi
+
+[ "$NO_BUILD" = "1" ] || dotnet build GALVATRA.sln -nologo -v q -clp:ErrorsOnly
+scripts/db.sh start
+stop
+mkdir -p "$RUN/tmp"
+cat > "$RUN/nginx.conf" <<CONF
+pid $RUN/nginx.pid;
+error_log $RUN/nginx.err;
+events {}
+http {
+  access_log off;
+  client_max_body_size 50m;
+  client_body_temp_path $RUN/tmp;
+  fastcgi_temp_path $RUN/tmp;
+  server {
+    listen 127.0.0.1:$PORT;
+    root $ROOT/site;
+    location / {
+      include /etc/nginx/fastcgi_params;
+      fastcgi_param PATH_INFO "";
+      fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
+      fastcgi_read_timeout 300;
+      fastcgi_pass 127.0.0.1:$FCGI_PORT;
+    }
+  }
+}
+CONF
+MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$ROOT/site/" /socket=tcp:127.0.0.1:$FCGI_PORT \
+  > "$RUN/fcgi.log" 2>&1 &
+echo $! > "$RUN/fcgi.pid"
+nginx -c "$RUN/nginx.conf"
+for i in $(seq 1 120); do
+  curl -s -o /dev/null -m 60 "http://127.0.0.1:$PORT/adminsoft/Login.aspx" && break
+  sleep 1
+done
+echo "Site: http://127.0.0.1:$PORT/   Back office: http://127.0.0.1:$PORT/adminsoft/Login.aspx (admin / admin123)"
