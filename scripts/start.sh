@@ -49,7 +49,8 @@ MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$ROOT/site/" /socket=
 echo $! > "$RUN/fcgi.pid"
 nginx -c "$RUN/nginx.conf"
 for i in $(seq 1 120); do
-  curl -s -o /dev/null -m 60 "http://127.0.0.1:$PORT/adminsoft/Login.aspx" && break
+  code=$(curl -s -o /dev/null -w "%{http_code}" -m 120 "http://127.0.0.1:$PORT/adminsoft/Login.aspx" || true)
+  [ "$code" != "000" ] && [ "$code" != "502" ] && break
   sleep 1
 done
 echo "Site: http://127.0.0.1:$PORT/   Back office: http://127.0.0.1:$PORT/adminsoft/Login.aspx (admin / admin123)"

@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
-# Builds everything and runs all tests: starts the project's MariaDB with a fresh database,
-# runs each tests/*/ project under Mono with the xunit console runner, then stops what it started.
+# Builds everything and runs all tests: starts the project's MariaDB with a fresh database and
+# the site (scripts/start.sh), runs each tests/*/ project under Mono with the xunit console runner, then stops what it started.
 # Prints "N passed, N failed" at the end; exits non-zero when a test fails.
 set -e
 ROOT="$(cd "$(dirname "$0")/.." && pwd)"
@@ -8,7 +8,8 @@ cd "$ROOT"
 export MONO_IOMAP=all
 dotnet build GALVATRA.sln -nologo -v q -clp:ErrorsOnly
 scripts/db.sh reset
-trap 'scripts/db.sh stop' EXIT
+trap 'scripts/start.sh stop' EXIT
+NO_BUILD=1 scripts/start.sh
 RUNNER="$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net452)/xunit.console.exe"
 passed=0; failed=0; status=0
 for dll in tests/*/bin/*.Tests.dll; do

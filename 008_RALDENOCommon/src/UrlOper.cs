@@ -32,7 +32,9 @@ namespace RALDENO.Common
             HttpContext context = HttpContext.Current;
             if (context != null)
             {
-                return context.Server.MapPath(strPath);
+                // A folder path keeps its trailing separator, as on .NET; Mono drops it.
+                string mapped = context.Server.MapPath(strPath);
+                return strPath.EndsWith("/") && !mapped.EndsWith(Path.DirectorySeparatorChar.ToString()) ? mapped + Path.DirectorySeparatorChar : mapped;
             }
             else  //非web程序引用
             {

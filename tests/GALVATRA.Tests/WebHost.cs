@@ -6,14 +6,25 @@ namespace GALVATRA.Tests
 {
     /// <summary>
     /// Runs test code inside an ASP.NET application domain over a folder holding the test build and
-    /// its config as web.config, so that the libraries read their settings as they do in the site
+    /// its config as Web.config, so that the libraries read their settings as they do in the site
     /// (under Mono, System.Web replaces the configuration of a process that it does not host).
+    /// The code must capture nothing: values are passed as arguments.
     /// </summary>
     public static class WebHost
     {
         private static Runner runner;
 
         public static void Run(Action action)
+        {
+            Host().Run(action);
+        }
+
+        public static void Run(Action<string[]> action, params string[] args)
+        {
+            Host().Run(action, args);
+        }
+
+        private static Runner Host()
         {
             if (runner == null)
             {
@@ -24,10 +35,10 @@ namespace GALVATRA.Tests
                 {
                     File.Copy(dll, Path.Combine(root, "bin", Path.GetFileName(dll)), true);
                 }
-                File.Copy(Path.Combine(bin, "GALVATRA.Tests.dll.config"), Path.Combine(root, "web.config"), true);
+                File.Copy(Path.Combine(bin, "GALVATRA.Tests.dll.config"), Path.Combine(root, "Web.config"), true);
                 runner = (Runner)ApplicationHost.CreateApplicationHost(typeof(Runner), "/", root);
             }
-            runner.Run(action);
+            return runner;
         }
 
         public class Runner : MarshalByRefObject
@@ -35,6 +46,11 @@ namespace GALVATRA.Tests
             public void Run(Action action)
             {
                 action();
+            }
+
+            public void Run(Action<string[]> action, string[] args)
+            {
+                action(args);
             }
 
             public override object InitializeLifetimeService()

@@ -23,7 +23,7 @@
 // The back office root (e.g. "/adminsoft/"), taken from this script's own address.
 var adminroot = (function () {
     var s = document.getElementsByTagName('script');
-    var src = document.currentScript ? document.currentScript.src : s[s.length - 1].src;
+    var src = (document.currentScript || s[s.length - 1] || {}).src || '';
     return src.replace(/js\/admin\.js(\?.*)?$/, '');
 })();
 

@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using GALVATRA.Model;
+using MySoft.Data;
+using Xunit;
+
+namespace GALVATRA.Tests
+{
+    /// <summary>
+    /// Log in, the frame and log out, over HTTP against the started site.
+    /// </summary>
+    public class LoginTests
+    {
+        [Fact]
+        public void AdministratorLogsInToTheFrameWithMenuAndHomePage()
+        {
+            var site = new SiteClient();
+            string frame = site.Login("admin", "admin123");
+            Assert.EndsWith("/adminsoft/Index.aspx", site.LastUrl);
+            Assert.Contains("id=\"clickmenubotton\"", frame);
+            Assert.Contains("loadfun=articlelist", frame);
+            Assert.Contains("var tabdataLink='Home.aspx?'", frame);
+
+            string home = site.Get("adminsoft/Home.aspx");
+            Assert.Contains("id=\"homeusername\">admin<", home);
+            Assert.Contains("id=\"homepowername\">超级管理员<", home);
+        }
+
+        [Fact]
+        public void WrongPasswordAndEmptyNameEndOnTheMessagePage()
+        {
+            var site = new SiteClient();
+            string page = site.Login("admin", "wrong");
+            Assert.EndsWith("/adminsoft/Admin_Message.aspx", site.LastUrl);
+            Assert.Contains("用户名或密码错误", page);
+
+            page = site.Login("", "admin123");
+            Assert.EndsWith("/adminsoft/Admin_Message.aspx", site.LastUrl);
+            Assert.Contains("用户名或密码错误", page);
+
+            Assert.Contains("top.location.href='/adminsoft/Login.aspx'", site.Get("adminsoft/Index.aspx"));
+        }
+
+        [Fact]
+        public void MenuEntryOpensItsTab()
+        {
+            var site = new SiteClient();
+            site.Login("admin", "admin123");
+            string frame = site.Get("adminsoft/Index.aspx?loadfun=advertlist&menuname_title=ad&menuid=5");
+            Assert.Contains("var tabdataLink='Advert/AdvertList.aspx?loadfun=advertlist", frame);
+            Assert.Contains("var tabtitle='ad'", frame);
+            Assert.Contains("loadfun=adverttypelist", frame);
+        }
+
+        [Fact]
+        public void LogoutReturnsToLoginAndTheFrameAsksForItAgain()
+        {
+            var site = new SiteClient();
+            site.Login("admin", "admin123");
+            string page = site.Get("adminsoft/Logout.aspx");
+            Assert.EndsWith("/adminsoft/Login.aspx", site.LastUrl);
+            Assert.Contains("name=\"username\"", page);
+
+            string frame = site.Get("adminsoft/Index.aspx");
+            Assert.Contains("top.location.href='/adminsoft/Login.aspx'", frame);
+            Assert.DoesNotContain("clickmenubotton", frame);
+        }
+    
+
+        [Fact]
+        public void WithTheSecurityCodeOnAWrongOrMissingCodeIsRefused()
+        {
+            SetConfig("is_adminseccode", "1");
+            try
+            {
+                var site = new SiteClient();
+                Assert.Contains("name=\"txtSeCcode\"", site.Get("adminsoft/Login.aspx"));
+                // no image fetched yet: no code in the session
+                site.Login("admin", "admin123", "1234");
+                Assert.EndsWith("/adminsoft/Admin_Message.aspx", site.LastUrl);
+                Assert.Contains("验证码已过期", site.Get("adminsoft/Admin_Message.aspx"));
+
+                site.GetImage("Common/ybbwebrandomcode_web.ashx", "adminsoft/Login.aspx");
+                string page = site.Login("admin", "admin123", "????");
+                Assert.EndsWith("/adminsoft/Admin_Message.aspx", site.LastUrl);
+                Assert.Contains("验证码错误", page);
+            }
+            finally
+            {
+                SetConfig("is_adminseccode", "0");
+            }
+        }
+
+        /// <summary>Changes a setting in the database and restarts the site's application so that its cache reloads.</summary>
+        private static void SetConfig(string valname, string value)
+        {
+            WebHost.Run(a => DbSession.Default.Update<config>(config._.value, a[1], config._.valname == a[0]), valname, value);
+            string webConfig = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../site/Web.config");
+            File.SetLastWriteTime(webConfig, DateTime.Now);
+            System.Threading.Thread.Sleep(1500);
+        }
+    }
+}
