@@ -16,7 +16,7 @@ namespace RALDENO.Common
         /// <summary>
         /// 替换字符串, 源为 null 时返回空串
         /// </summary>
-        public static string GetReplace(string str, string oldValue, string newValue)
+        public static string GetReplace(this string str, string oldValue, string newValue)
         {
             if (string.IsNullOrEmpty(str) || string.IsNullOrEmpty(oldValue))
             {

@@ -1,9 +1,7 @@
 using System;
 using RALDENO.Common;
 using MySoft.Data;
-using TemplateEngine;
 using System.Text;
-using TemplateEngine.Helper;
 using GALVATRA.Web;
 using GALVATRA.Pager;
 

@@ -62,7 +62,7 @@ namespace IXROTRO.AdminSoft.Article
                     try
                     {
                         //验证上传类型
-                        string farr = Path.GetExtension(file.FileName).ToLower();
+                        string farr = System.IO.Path.GetExtension(file.FileName).ToLower();
                         if (!StringArray.InArray(farr.TrimStart(new char[] { '.' }), UpFile_PicType(), "|"))
                         {
                             Response.Write("您上传的文件格式不受系统支持！");

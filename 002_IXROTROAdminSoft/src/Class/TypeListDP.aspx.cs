@@ -14,7 +14,6 @@ using GALVATRA.Web;
 using RALDENO.Common;
 using MySoft.Data;
 using System.Collections.Generic;
-using MySoft.Core;
 using GALVATRA.Model;
 
 namespace IXROTRO.AdminSoft.Class

@@ -49,7 +49,7 @@ namespace IXROTRO.AdminSoft.Create
                     {
                         types = "";
                     }
-                    if (types.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
+                    if (types.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) >= 0)
                     {
                         break;
                     }

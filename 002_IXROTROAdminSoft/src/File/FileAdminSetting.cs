@@ -130,8 +130,8 @@ namespace IXROTRO.AdminSoft.File
 
         private static bool IsUnder(string fullPath, string baseDir)
         {
-            string root = Path.GetFullPath(baseDir).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
-            string target = Path.GetFullPath(fullPath);
+            string root = System.IO.Path.GetFullPath(baseDir).TrimEnd(System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
+            string target = System.IO.Path.GetFullPath(fullPath);
             return target.StartsWith(root, StringComparison.OrdinalIgnoreCase);
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using IXROTRO.SiteModelConfig;
 using GALVATRA.Web;
 using IXROTRO.Common;
 using System.Data;

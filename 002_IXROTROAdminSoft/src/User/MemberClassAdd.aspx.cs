@@ -14,7 +14,6 @@ using GALVATRA.VModel;
 using GALVATRA.Pager;
 using GALVATRA.Model;
 
-using RALDENO.Data.XML;
 using RALDENO.Common;
 
 using MySoft.Data;

@@ -9,7 +9,6 @@ using MySoft.Data;
 
 using GALVATRA.Config;
 using GALVATRA.Web;
-using GALVATRA.Comp;
 using GALVATRA.Pager;
 using IXROTRO.AdminSoft.Control;
 using GALVATRA.Model;

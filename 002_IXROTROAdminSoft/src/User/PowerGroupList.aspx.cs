@@ -10,7 +10,6 @@ using System.Data;
 
 using GALVATRA.Config;
 using GALVATRA.Web;
-using GALVATRA.Comp;
 using GALVATRA.Pager;
 using IXROTRO.AdminSoft.Control;
 

@@ -18,7 +18,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Web.Caching;
 using GALVATRA.Caches;
-using Common;
 using GALVATRA.Config;
 using System.Net.Mail;
 using MySoft.Data;
