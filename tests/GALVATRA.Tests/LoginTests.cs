@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using GALVATRA.Model;
-using MySoft.Data;
 using Xunit;
 
 namespace GALVATRA.Tests
@@ -95,7 +93,7 @@ namespace GALVATRA.Tests
         /// <summary>Changes a setting in the database and restarts the site's application so that its cache reloads.</summary>
         private static void SetConfig(string valname, string value)
         {
-            WebHost.Run(a => DbSession.Default.Update<config>(config._.value, a[1], config._.valname == a[0]), valname, value);
+            TestDb.Execute("UPDATE config SET value=@p0 WHERE valname=@p1", value, valname);
             string webConfig = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../site/Web.config");
             File.SetLastWriteTime(webConfig, DateTime.Now);
             System.Threading.Thread.Sleep(1500);

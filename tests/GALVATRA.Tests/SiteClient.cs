@@ -29,6 +29,12 @@ namespace GALVATRA.Tests
             return Read(http.GetAsync(BaseUrl + path).Result);
         }
 
+        /// <summary>Posts form fields to a page, as the back office's script does.</summary>
+        public string Post(string path, IDictionary<string, string> fields)
+        {
+            return Read(http.PostAsync(BaseUrl + path, new FormUrlEncodedContent(fields)).Result);
+        }
+
         /// <summary>Loads an image the way a page shows it (with the page as referrer); returns its content type.</summary>
         public string GetImage(string path, string referrer)
         {
