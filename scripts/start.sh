@@ -13,7 +13,9 @@ cd "$ROOT"
 stop() {
   [ -f "$RUN/nginx.pid" ] && kill "$(cat "$RUN/nginx.pid")" 2>/dev/null || true
   [ -f "$RUN/fcgi.pid" ] && kill "$(cat "$RUN/fcgi.pid")" 2>/dev/null || true
-  rm -f "$RUN/nginx.pid" "$RUN/fcgi.pid"
+  [ -f "$RUN/translate.pid" ] && kill "$(cat "$RUN/translate.pid")" 2>/dev/null || true
+  [ -f "$RUN/smtpsink.pid" ] && kill "$(cat "$RUN/smtpsink.pid")" 2>/dev/null || true
+  rm -f "$RUN/nginx.pid" "$RUN/fcgi.pid" "$RUN/translate.pid" "$RUN/smtpsink.pid"
 }
 
 if [ "$1" = "stop" ]; then stop; scripts/db.sh stop; exit 0; fi
@@ -47,6 +49,13 @@ CONF
 MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$ROOT/site/" /socket=tcp:127.0.0.1:$FCGI_PORT \
   > "$RUN/fcgi.log" 2>&1 &
 echo $! > "$RUN/fcgi.pid"
+# the translation stand-in (stubs/TranslateService) on the address of the TranslateUrl setting
+TRANSLATE_URL=$(sed -n 's/.*key="TranslateUrl" value="\([^"]*\)".*/\1/p' site/Web.config)
+nohup mono bin/TranslateService.exe "$TRANSLATE_URL" > "$RUN/translate.log" 2>&1 &
+echo $! > "$RUN/translate.pid"
+# the SMTP sink (stubs/SmtpSink) on 127.0.0.1:2525, the smtp_server of the config table; mails land in .data/mail
+nohup mono bin/SmtpSink.exe "$ROOT/.data/mail" > "$RUN/smtpsink.log" 2>&1 &
+echo $! > "$RUN/smtpsink.pid"
 nginx -c "$RUN/nginx.conf"
 for i in $(seq 1 120); do
   code=$(curl -s -o /dev/null -w "%{http_code}" -m 120 "http://127.0.0.1:$PORT/adminsoft/Login.aspx" || true)

@@ -132,10 +132,10 @@ namespace GALVATRA.Web
         {
             int outResult = -2;
             // The JSON-table result is taken first and then overridden. Example: if the name is
-            // absent from the table (-2) but the cached list has a row with faid equal to mid and
+            // absent from the table (-2) but the cached list has a row with fgid equal to mid and
             // the same name ignoring case, the result is -1.
             outResult = ExistField(attrname);
-            var form_attrbase = GetAll().FindAll(p => p.faid == mid && p.attrname.ToLower() == attrname.ToLower());
+            var form_attrbase = GetAll().FindAll(p => p.fgid == mid && p.attrname.ToLower() == attrname.ToLower());
             if (form_attrbase.Count > 0)
             {
                 outResult = -1;

@@ -613,7 +613,7 @@ namespace GALVATRA.Web
 
         //==========================================================        
         //新文章列表地址
-        public static string GetArticleListLink(string AC, string Lngs, object tid, string recommend)
+        public static string GetArticleListLink(string AC, string Lngs, object tid, string recommend = "")
         {
             string u = string.Empty;
 

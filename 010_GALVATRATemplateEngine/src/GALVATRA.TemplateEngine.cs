@@ -12,11 +12,12 @@ namespace GALVATRA.TemplateEngine
     public enum get_ArticlePagerOrder
     {
         /// <summary>
-        /// Members take values 0 to 3 in this order, so reordering renumbers them.
+        /// Members take values 0 to 4 in this order, so reordering renumbers them.
         /// </summary>
         pidasc,
         piddesc,
         clickdesc,
         clickasc,
+        DateTimeDesc,
     }
 }

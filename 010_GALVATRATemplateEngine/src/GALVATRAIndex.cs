@@ -690,7 +690,7 @@ namespace GALVATRA.TemplateEngine
                                 int[] tids = StringArray.SplitInt(new GALVATRATypeList().GetChildStr(cid, true), ",");
                                 where &= (document._.tid.In(tids) || document._.extid.In(tids));
                             }
-                            QueryCreator query = QueryCreator.NewCreator().From("document").Join("document_attr", "document.did = document_attr.did").AddWhere(where);
+                            QueryCreator query = QueryCreator.NewCreator().From("document").Join("document_attr", "document.did = document_attr.did").Join("document_content", "document.did = document_content.did").AddWhere(where);
                             int rowscount = DbSession.Default.From(query).Count();
                             if (rowscount == 0)
                             {
@@ -744,6 +744,131 @@ namespace GALVATRA.TemplateEngine
                     }
                     break;
             }
+        }
+
+        /// <summary>
+        /// 数据和分页加载: runs before Put. Loads the category, document, special topic or board that
+        /// the request names (setting cid from the document on a read page), the page title and the
+        /// breadcrumb, and puts the page's rows into data["list"] (forum replies in "relist"); the
+        /// returned Tuple makes the pagers: Item0 rows per page, Item1 row count, Item2/Item3 show
+        /// ybbpage1/ybbpage2, then the ac, at, cid, keyword, recommend, tagkey and mid of the links.
+        /// </summary>
+        protected override Tuple<int, int, bool, bool, string, string, int, string, int, string, int> GALVATRASetPager(ref IDictionary data)
+        {
+            int pagesize = 10, count = 0, pagecount = 0;
+            string tsp = HeadMeta.Ttitleentity.tsp;
+            switch (ac)
+            {
+                case "article":
+                    if (at == "list")
+                    {
+                        modelTypeList = new GALVATRATypeList().GetModel(cid);
+                        if (modelTypeList == null)
+                            return null;
+                        SetHeadMeta(modelTypeList.typename + bt_common.GetArticleTitle(modelTypeList, ac, M_Lngs, tsp), "", modelTypeList.keywords, modelTypeList.description);
+                        dicnavigation = bt_common.GetArticleDictionary(modelTypeList, ac, M_Lngs);
+                        if (modelTypeList.styleid == 4)
+                            return null;
+                        int recommend = UrlOper.GetInt("recommend", 0);
+                        if (modelTypeList.pageput.GetValueOrDefault() > 0)
+                            pagesize = modelTypeList.pageput.Value;
+                        ybbdttable = bt_common.get_DocumentPager(BasePager, pagesize, out count, out pagecount, modelTypeList, M_Lngs, ac, get_ArticlePagerOrder.pidasc, recommend);
+                        rowsCount = count;
+                        data.Add("list", ybbdttable);
+                        return new Tuple<int, int, bool, bool, string, string, int, string, int, string, int>(pagesize, count, true, true, ac, at, cid, "", recommend, "", 0);
+                    }
+                    if (at == "read")
+                    {
+                        modelDocument = new GALVATRADocument().GetModel(id);
+                        if (modelDocument == null)
+                            return null;
+                        modelTypeList = new GALVATRATypeList().GetModel(modelDocument.tid.GetValueOrDefault());
+                        if (modelTypeList == null)
+                            return null;
+                        cid = modelTypeList.tid;
+                        ybbdttable = bt_common.dtDocument(id, modelTypeList.conlymt.GetValueOrDefault(), ac, M_Lngs);
+                        if (ybbdttable.Rows.Count == 0)
+                            return null;
+                        ybbdtrow = ybbdttable.Rows[0];
+                        titleitemname = bt_common.GetDocumentTitle(ybbdtrow, ac, M_Lngs, tsp);
+                        if (titleitemname.EndsWith(tsp))
+                            titleitemname = titleitemname.Substring(0, titleitemname.Length - tsp.Length);
+                        SetHeadMeta(modelDocument.title, titleitemname, modelDocument.keywords, modelDocument.description);
+                        dicnavigation = bt_common.GetDocumentDictionary(ybbdtrow, ac, M_Lngs);
+                    }
+                    return null;
+                case "special":
+                    modelSubJectList = new GALVATRASubjectList().GetModel(cid);
+                    if (modelSubJectList == null)
+                        return null;
+                    SetHeadMeta(bt_common.GetSpecialTitle(modelSubJectList, ac, M_Lngs, ""), bllLngPack.GetLangStr(M_Lngs, "subjecttitle"), modelSubJectList.keywords, modelSubJectList.description);
+                    dicnavigation = bt_common.GetSpecialDictionary(modelSubJectList, ac, M_Lngs);
+                    return null;
+                case "forum":
+                    if (at != "list")
+                        return null;
+                    modelBbsTypeList = new GALVATRABbsTypeList().GetModel(cid);
+                    if (modelBbsTypeList == null)
+                        return null;
+                    SetHeadMeta(modelBbsTypeList.typename, "", "", "");
+                    dicnavigation.Add(modelBbsTypeList.typename, "");
+                    string forumkey = UrlOper.GetString("keyword");
+                    WhereClip where = bbs._.btid == cid && bbs._.upbid == 0 && bbs._.isclass == 1;
+                    if (!ExpandUtility.StrIsNullOrEmpty(forumkey))
+                        where &= bbs._.title.Contains(forumkey);
+                    if (modelBbsTypeList.pagemax.GetValueOrDefault() > 0)
+                        pagesize = modelBbsTypeList.pagemax.Value;
+                    count = DbSession.Default.Count<bbs>(where);
+                    ybbdttable = DbSession.Default.From<bbs>().Where(where).OrderBy(bbs._.istop.Desc && bbs._.bid.Desc).GetPage(pagesize).ToTable(BasePager + 1);
+                    List<object> bids = new List<object>();
+                    foreach (DataRow row in ybbdttable.Rows)
+                        bids.Add(row["bid"]);
+                    data.Add("list", ybbdttable);
+                    data.Add("relist", DbSession.Default.From<bbs>().Where(bbs._.upbid.In(bids.ToArray()) && bbs._.isclass == 1).OrderBy(bbs._.bid.Asc).ToTable());
+                    return new Tuple<int, int, bool, bool, string, string, int, string, int, string, int>(pagesize, count, true, true, ac, at, cid, forumkey, 0, "", 0);
+                case "search":
+                    string keyword = string.Empty, tagkey = string.Empty;
+                    if (at == "result")
+                    {
+                        keyword = UrlOper.GetString("keyword");
+                        SetHeadMeta(keyword, "", "", "");
+                        dicnavigation.Add(keyword, "");
+                        data.Add("keyword", keyword);
+                    }
+                    else if (at == "taglist")
+                    {
+                        tagkey = UrlOper.GetString("tagkey");
+                        if (ExpandUtility.StrIsNullOrEmpty(tagkey))
+                            return null;
+                        SetHeadMeta(tagkey, "", "", "");
+                        dicnavigation.Add(tagkey, "");
+                        data.Add("tagkey", tagkey);
+                    }
+                    else
+                    {
+                        return null;
+                    }
+                    int mid = UrlOper.GetInt("mid", 0);
+                    ybbdttable = bt_common.get_DocumentSearchPager(BasePager, pagesize, out count, out pagecount, cid, M_Lngs, ac, get_ArticlePagerOrder.pidasc, keyword, 0, tagkey);
+                    rowsCount = count;
+                    data.Add("list", ybbdttable);
+                    return new Tuple<int, int, bool, bool, string, string, int, string, int, string, int>(pagesize, count, true, true, ac, at, cid, keyword, 0, tagkey, mid);
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The page title is content, itemname and the site name joined by tsp; the record's own
+        /// keywords and description replace the site's when it has them.
+        /// </summary>
+        private void SetHeadMeta(string content, string itemname, string keywords, string description)
+        {
+            HeadMeta.Ttitleentity.content = content;
+            HeadMeta.Ttitleentity.itemname = itemname;
+            if (!ExpandUtility.StrIsNullOrEmpty(keywords))
+                HeadMeta.keywords = keywords;
+            if (!ExpandUtility.StrIsNullOrEmpty(description))
+                HeadMeta.description = description;
         }
 
         /// <summary>
@@ -842,7 +967,7 @@ namespace GALVATRA.TemplateEngine
                         switch (at)
                         {
                             case "list":
-                                cid = UrlOper.GetInt("stid");
+                                cid = UrlOper.GetInt("sid");
                                 break;
                         }
                         break;

@@ -797,6 +797,130 @@ namespace GALVATRA.TemplateEngine
             }
 
         }
+        /// <summary>
+        /// 数据和分页加载: runs before Put, as on the desktop page (GALVATRAIndex.GALVATRASetPager),
+        /// with the mobile helpers: the category, document, special topic (by sid) or board the
+        /// request names, the title, the breadcrumb, data["list"] (forum replies in "relist") and
+        /// the pager values.
+        /// </summary>
+        protected override Tuple<int, int, bool, bool, string, string, int, string, int, string, int> GALVATRASetPager(ref IDictionary data)
+        {
+            int pagesize = 10, count = 0, pagecount = 0;
+            string tsp = HeadMeta.Ttitleentity.tsp;
+            switch (ac)
+            {
+                case "article":
+                    if (at == "list")
+                    {
+                        modelTypeList = new GALVATRATypeList().GetModel(cid);
+                        if (modelTypeList == null)
+                            return null;
+                        SetHeadMeta(modelTypeList.typename + bt_common.GetArticleTitle(modelTypeList, ac, M_Lngs, tsp), "", modelTypeList.keywords, modelTypeList.description);
+                        dicnavigation = bt_common.GetArticleDictionary(modelTypeList, ac, M_Lngs);
+                        if (modelTypeList.styleid == 4)
+                            return null;
+                        int recommend = RALDENO.Common.UrlOper.GetInt("recommend", 0);
+                        if (modelTypeList.pageput.GetValueOrDefault() > 0)
+                            pagesize = modelTypeList.pageput.Value;
+                        ybbdttable = bt_common.get_WapDocumentPager(BasePager, pagesize, out count, out pagecount, modelTypeList, M_Lngs, ac, get_ArticlePagerOrder.pidasc, recommend);
+                        rowsCount = count;
+                        data.Add("list", ybbdttable);
+                        return new Tuple<int, int, bool, bool, string, string, int, string, int, string, int>(pagesize, count, true, true, ac, at, cid, "", recommend, "", 0);
+                    }
+                    if (at == "read")
+                    {
+                        modelDocument = new GALVATRADocument().GetModel(id);
+                        if (modelDocument == null)
+                            return null;
+                        modelTypeList = new GALVATRATypeList().GetModel(modelDocument.tid.GetValueOrDefault());
+                        if (modelTypeList == null)
+                            return null;
+                        cid = modelTypeList.tid;
+                        ybbdttable = bt_common.dtWapDocument(id, modelTypeList.wapconlymt.GetValueOrDefault(), ac, M_Lngs);
+                        if (ybbdttable.Rows.Count == 0)
+                            return null;
+                        ybbdtrow = ybbdttable.Rows[0];
+                        titleitemname = bt_common.GetDocumentTitle(ybbdtrow, ac, M_Lngs, tsp);
+                        if (titleitemname.EndsWith(tsp))
+                            titleitemname = titleitemname.Substring(0, titleitemname.Length - tsp.Length);
+                        SetHeadMeta(modelDocument.title, titleitemname, modelDocument.keywords, modelDocument.description);
+                        dicnavigation = bt_common.GetDocumentDictionary(ybbdtrow, ac, M_Lngs);
+                    }
+                    return null;
+                case "special":
+                    modelSubJectList = new GALVATRASubjectList().GetModel(RALDENO.Common.UrlOper.GetInt("sid", 0));
+                    if (modelSubJectList == null)
+                        return null;
+                    SetHeadMeta(bt_common.GetSpecialTitle(modelSubJectList, ac, M_Lngs, ""), bllLngPack.GetLangStr(M_Lngs, "subjecttitle"), modelSubJectList.keywords, modelSubJectList.description);
+                    dicnavigation = bt_common.GetSpecialDictionary(modelSubJectList, ac, M_Lngs);
+                    return null;
+                case "forum":
+                    if (at != "list")
+                        return null;
+                    modelBbsTypeList = new GALVATRABbsTypeList().GetModel(cid);
+                    if (modelBbsTypeList == null)
+                        return null;
+                    SetHeadMeta(modelBbsTypeList.typename, "", "", "");
+                    dicnavigation.Add(modelBbsTypeList.typename, "");
+                    string forumkey = RALDENO.Common.UrlOper.GetString("keyword");
+                    WhereClip where = bbs._.btid == cid && bbs._.upbid == 0 && bbs._.isclass == 1;
+                    if (!ExpandUtility.StrIsNullOrEmpty(forumkey))
+                        where &= bbs._.title.Contains(forumkey);
+                    if (modelBbsTypeList.pagemax.GetValueOrDefault() > 0)
+                        pagesize = modelBbsTypeList.pagemax.Value;
+                    count = DbSession.Default.Count<bbs>(where);
+                    ybbdttable = DbSession.Default.From<bbs>().Where(where).OrderBy(bbs._.istop.Desc && bbs._.bid.Desc).GetPage(pagesize).ToTable(BasePager + 1);
+                    List<object> bids = new List<object>();
+                    foreach (DataRow row in ybbdttable.Rows)
+                        bids.Add(row["bid"]);
+                    data.Add("list", ybbdttable);
+                    data.Add("relist", DbSession.Default.From<bbs>().Where(bbs._.upbid.In(bids.ToArray()) && bbs._.isclass == 1).OrderBy(bbs._.bid.Asc).ToTable());
+                    return new Tuple<int, int, bool, bool, string, string, int, string, int, string, int>(pagesize, count, true, true, ac, at, cid, forumkey, 0, "", 0);
+                case "search":
+                    string keyword = string.Empty, tagkey = string.Empty;
+                    if (at == "result")
+                    {
+                        keyword = RALDENO.Common.UrlOper.GetString("keyword");
+                        SetHeadMeta(keyword, "", "", "");
+                        dicnavigation.Add(keyword, "");
+                        data.Add("keyword", keyword);
+                    }
+                    else if (at == "taglist")
+                    {
+                        tagkey = RALDENO.Common.UrlOper.GetString("tagkey");
+                        if (ExpandUtility.StrIsNullOrEmpty(tagkey))
+                            return null;
+                        SetHeadMeta(tagkey, "", "", "");
+                        dicnavigation.Add(tagkey, "");
+                        data.Add("tagkey", tagkey);
+                    }
+                    else
+                    {
+                        return null;
+                    }
+                    int mid = RALDENO.Common.UrlOper.GetInt("mid", 0);
+                    ybbdttable = bt_common.get_WapDocumentSearchPager(BasePager, pagesize, out count, out pagecount, cid, M_Lngs, ac, get_ArticlePagerOrder.pidasc, keyword, 0, tagkey);
+                    rowsCount = count;
+                    data.Add("list", ybbdttable);
+                    return new Tuple<int, int, bool, bool, string, string, int, string, int, string, int>(pagesize, count, true, true, ac, at, cid, keyword, 0, tagkey, mid);
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The page title is content, itemname and the site name joined by tsp; the record's own
+        /// keywords and description replace the site's when it has them.
+        /// </summary>
+        private void SetHeadMeta(string content, string itemname, string keywords, string description)
+        {
+            HeadMeta.Ttitleentity.content = content;
+            HeadMeta.Ttitleentity.itemname = itemname;
+            if (!ExpandUtility.StrIsNullOrEmpty(keywords))
+                HeadMeta.keywords = keywords;
+            if (!ExpandUtility.StrIsNullOrEmpty(description))
+                HeadMeta.description = description;
+        }
+
         protected override Dictionary<string, string> M_PageNavigation()
         {
             return dicnavigation;

@@ -33,6 +33,10 @@ namespace GALVATRA.TemplateEngine
         protected string ac = UrlOper.GetQueryString("ac").ToLower();
         protected string at = UrlOper.GetQueryString("at").ToLower();
         System.Diagnostics.Stopwatch sw = new System.Diagnostics.Stopwatch();
+        /// <summary>
+        /// The site folder on disk, with a trailing separator, as GALVATRABase.WPath.
+        /// </summary>
+        public static string WPath = UrlOper.GetMapPath(BaseConfigs.InstallDir);
 
         /// <summary>
         /// 是否启用模板ID缓存

@@ -626,7 +626,7 @@ namespace GALVATRA.Pager
             string myfoldername = UrlOper.GetMapPath("..\\" + foldername);
             try
             {
-                FileSystemObject.Create(myfoldername + "\\a.txt", FsoMethod.Folder);
+                FileSystemObject.Create(myfoldername + "\\a.txt", FsoMethod.File);
                 if (System.IO.File.Exists(myfoldername + "\\a.txt"))
                 {
                     System.IO.File.Delete(myfoldername + "\\a.txt");

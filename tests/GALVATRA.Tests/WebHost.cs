@@ -45,12 +45,20 @@ namespace GALVATRA.Tests
         {
             public void Run(Action action)
             {
-                action();
+                Run(a => action(), null);
             }
 
+            // Assertion exceptions cannot cross domains: their type, message and stack come back as text.
             public void Run(Action<string[]> action, string[] args)
             {
-                action(args);
+                try
+                {
+                    action(args);
+                }
+                catch (Exception e)
+                {
+                    throw new Exception(e.GetType().FullName + ": " + e.Message + Environment.NewLine + e.StackTrace);
+                }
             }
 
             public override object InitializeLifetimeService()

@@ -162,10 +162,10 @@ namespace IXROTRO.AdminSoft.Advert
                         sb.AppendLine("	<table border=\"0\" style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\">");
                         sb.AppendLine("		<tr>");
                         sb.AppendLine("			<td width=\"5%\"><input type=\"checkbox\" name=\"selectinfoid\" value=\"" + item.adid + "\"></td>");
-                        // The hidden infoid and the infopid box hold each row's id and sort value
+                        // The hidden infoid and the pid box (read by AdvertSetting sort) hold each row's id and sort value
                         // side by side. The box is cleared on click while it still shows the
                         // stored pid, and that pid is restored if the box is left empty.
-                        sb.AppendLine("			<td width=\"8%\"><input type=\"hidden\" name=\"infoid\" value=\"" + item.adid + "\"><input type=\"text\" name=\"infopid\" size=\"3\" value=\"" + item.pid + "\" class=\"infoInput\" onclick=\"if(this.value=='" + item.pid + "'){this.value = '';}else {this.select();}\" onblur=\"if(this.value ==''){this.value ='" + item.pid + "';}\"></td>");
+                        sb.AppendLine("			<td width=\"8%\"><input type=\"hidden\" name=\"infoid\" value=\"" + item.adid + "\"><input type=\"text\" name=\"pid\" size=\"3\" value=\"" + item.pid + "\" class=\"infoInput\" onclick=\"if(this.value=='" + item.pid + "'){this.value = '';}else {this.select();}\" onblur=\"if(this.value ==''){this.value ='" + item.pid + "';}\"></td>");
                         sb.AppendLine("			<td width=\"8%\">" + item.adid + "</td>");
                         sb.AppendLine("			<td width=\"38%\">" + item.title + "</td>");
                         // .Value reads the nullable atid, so every listed advert is expected to

@@ -43,8 +43,8 @@ namespace IXROTRO.AdminSoft.Article
             MAX_FILE_SIZE = 1000000;//文件上传的最大kb
             filetype = GetString("filetype");
             dirlist = GetString("dirlist");
-            adminname = DecryptIE(CookieHelper.GetCookie("Admin", "UserName")).UrlDecodes();
-            adminpass = Utils.MD5(DecryptIE(CookieHelper.GetCookie("Admin", "PassWord")).UrlDecodes());
+            adminname = DecryptK(CookieHelper.GetCookie("Admin", "UserName")).UrlDecodes();
+            adminpass = Utils.MD5(DecryptK(CookieHelper.GetCookie("Admin", "PassWord")).UrlDecodes());
             string[] upfilepictype = StringArray.SplitString(UpFile_PicType(), "|");
             for (int i = 0; i < upfilepictype.Length; i++)
             {

@@ -40,8 +40,8 @@ namespace IXROTRO.AdminSoft.Article
                 switch (Action.ToLower())
                 {
                     case "sort":
-                        string infoid = GALVATRAPage.GetString("infoid").TrimEnd(',');
-                        string pid = GALVATRAPage.GetString("pid").TrimEnd(',');
+                        string infoid = GALVATRAPage.GetString("articleinfoid").TrimEnd(',');
+                        string pid = GALVATRAPage.GetString("articlepid").TrimEnd(',');
                         string[] id = StringArray.SplitString(infoid);
                         string[] pids = StringArray.SplitString(pid);
                         for (int i = 0; i < id.Length; i++)

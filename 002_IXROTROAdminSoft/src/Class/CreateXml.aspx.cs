@@ -29,7 +29,7 @@ namespace IXROTRO.AdminSoft.Class
                 int tid = 6;
                 int number = 4;
                 int orderid = 1;
-                SourceList<GALVATRA.Model.document> pageList = bllDocument.GetTopListByDocument(tid, number, orderid, GALVATRA.Model.document._.tid, GALVATRA.Model.document._.pic);
+                SourceList<GALVATRA.Model.document> pageList = bllDocument.GetTopListByDocument(number, tid, orderid, GALVATRA.Model.document._.tid, GALVATRA.Model.document._.pic);
                 document model;
                 StrInfo.AppendLine("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
                 StrInfo.AppendLine("<root imageWidth='208' imageHeight='118'>");
@@ -46,7 +46,7 @@ namespace IXROTRO.AdminSoft.Class
                 tid = 6;
                 number = 19;
                 orderid = 1;
-                pageList = bllDocument.GetTopListByDocument(tid, number, orderid, GALVATRA.Model.document._.tid, GALVATRA.Model.document._.pic);
+                pageList = bllDocument.GetTopListByDocument(number, tid, orderid, GALVATRA.Model.document._.tid, GALVATRA.Model.document._.pic);
                 StrInfo.AppendLine("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
                 StrInfo.AppendLine("<root imageWidth='208' imageHeight='118'>");
                 foreach (var info in pageList)

@@ -397,6 +397,8 @@ namespace IXROTRO.AdminSoft.Class
                             modelDocument.Attach();
                             DbSession.Default.Save<GALVATRA.Model.document>(modelDocument);
                         }
+                        Response.Write("true");
+                        Response.End();
                         break;
                     case "sctypelist":
                         //判断语言版本

@@ -24,7 +24,7 @@ namespace IXROTRO.AdminSoft.Create
         private static void addXMLSitMap(System.IO.StreamWriter writerFile, string strLoc, double priority, string changefreq)
         {
             writerFile.WriteLine(" <url>");
-            writerFile.WriteLine("  <loc>" + strLoc + "</loc>");
+            writerFile.WriteLine("  <loc>" + System.Security.SecurityElement.Escape(strLoc) + "</loc>");
             writerFile.WriteLine("  <lastmod>" + System.DateTime.Now.ToString("yyyy-MM-dd") + "</lastmod>");
             writerFile.WriteLine("  <changefreq>" + changefreq + "</changefreq>");
             writerFile.WriteLine("  <priority>" + priority.ToString("0.0") + "</priority>");
@@ -79,6 +79,7 @@ namespace IXROTRO.AdminSoft.Create
             string strPriority = UrlOper.GetString("priority");
             StreamWriter writerFile = null;
             FileInfo pathFile = new FileInfo(mapPath2);
+            pathFile.Directory.Create();
             writerFile = pathFile.CreateText();
             writerFile.WriteLine("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
             if (sitemaptype.Equals("google"))

@@ -75,7 +75,7 @@ namespace IXROTRO.AdminSoft.Form
                 this.minpageid = UrlOper.GetInt("MinPageid", minpageid);
                 foreach (form_value modelllistvalue in listvalue.GetRange(minpageid, maxperpage))
                 {
-                    strBuilder.AppendLine("<div class=\"infolist\" onselectstart=\"return false;\" ondblClick=\"javascript:parent.onbotton('" + GetText("formmessmain_text_set_botton") + "','MessRead.aspx?fvid=" + modelllistvalue.fvid + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'messageedit" + modelllistvalue.fvid + "',self.frameElement.getAttribute('name'));\">");
+                    strBuilder.AppendLine("<div class=\"infolist\" onselectstart=\"return false;\" ondblClick=\"javascript:parent.onbotton('" + GetText("formmessmain_text_set_botton") + "','Form/MessRead.aspx?fvid=" + modelllistvalue.fvid + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'messageedit" + modelllistvalue.fvid + "',self.frameElement.getAttribute('name'));\">");
                     strBuilder.AppendLine("	<table border=\"0\" style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\">");
                     strBuilder.AppendLine("		<tr>");
                     strBuilder.AppendLine("			<td width=\"5%\"><input type=\"checkbox\" name=\"messselectinfoid\" value=\"" + modelllistvalue.fvid + "\"></td>");

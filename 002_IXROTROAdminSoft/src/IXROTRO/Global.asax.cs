@@ -7,10 +7,12 @@ namespace IXROTRO
 {
     public class Global : System.Web.HttpApplication
     {
+        // rebuilds the static home page index.html every minute
+        private static Common.bt_UpdateIndex updateIndex = new Common.bt_UpdateIndex();
 
         protected void Application_Start(object sender, EventArgs e)
         {
-
+            updateIndex.Start();
         }
 
         protected void Session_Start(object sender, EventArgs e)

@@ -25,9 +25,9 @@ public class SEOLinkTypeUpdate : AdminPage
         IframeName 			= GALVATRAPage.GetString("iframename");				//iframe名称
 		IframeHeightWindow 	= GALVATRAPage.GetString("iframeheightwindow");		//iframe高度值
          
-        ModelName = bllModel.GetModelName(mid);
         modelkeylinktype = bllKeyLinkType.GetModel(mid);
-        var dt = BllTypeList.GetList(mid, (int)GALVATRA.Model.GALVATRAConstClass.ConstIsClass.Yes);
+        ModelName = bllModel.GetModelName(modelkeylinktype.mid.Value);
+        var dt = BllTypeList.GetList(modelkeylinktype.mid.Value, (int)GALVATRA.Model.GALVATRAConstClass.ConstIsClass.Yes);
         StringBuilder sb = new StringBuilder();
         for (int i = 0; i < dt.Rows.Count; i++)
         {

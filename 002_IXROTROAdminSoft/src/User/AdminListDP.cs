@@ -84,7 +84,7 @@ namespace IXROTRO.AdminSoft.User
                     string ondbclick = string.Empty;
                     if (bllAdmin.powercheck("system", "manageedit"))
                     {
-                        ondbclick = "ondblClick=\"javascript:parent.onbotton('" + GetText("mangerlist_edit_title") + "','AdminUpdate.aspx?id=" + dr.id + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,true);\"";
+                        ondbclick = "ondblClick=\"javascript:parent.onbotton('" + GetText("mangerlist_edit_title") + "','User/AdminUpdate.aspx?id=" + dr.id + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,true);\"";
                     }
 
                     sb.AppendLine("<div class=\"infolist\" title=\"" + dr.username + "-" + bllPowerGroup.GetPowerName(dr.powergroup.Value) + "\" onselectstart=\"return false;\" " + ondbclick + ">");

@@ -45,6 +45,7 @@ namespace IXROTRO.AdminSoft.User
             SourceList<logs> modelLogs = new SourceList<logs>();
             maxperpage = UrlOper.GetInt("MaxPerPage", 0);
             minpageid = UrlOper.GetInt("MinPageid", 0);
+            page_id = UrlOper.GetInt("page_id", 0);
             modelLogs = DbSession.Default.From<logs>()
                 .Where(where)
                 .OrderBy(logs._.id.Desc)

@@ -15,7 +15,10 @@
  *    dbfilter(...) from MenuBotton.
  *  rows and forms: submiturl, callrun, select_ok, alselected (pickers; the choice is kept in
  *    alselectedlist), picload (album pictures into #piclist), removerpic, removeval, delinfolist,
- *    editsimpleshow, appendvariable, checkkeydes, WdatePicker.
+ *    editsimpleshow, appendvariable, checkkeydes, WdatePicker; the article forms' editorinit
+ *    (TinyMCE from js/tinymce/), addalbumpic, addlinklist; batchupload (the batch uploaders);
+ *    cityselect (the region lists of the
+ *    member forms, from City.aspx).
  */
 
 /* ---------- helpers ---------- */
@@ -391,12 +394,62 @@ function postsetting(url, data, loadurl, oktext, notext, formname, selectall, ch
             select_none(formname, selectall, checkall);
             if (adminlist.url) {
                 reloadlist();
+            } else {
+                reloadopener();
             }
         } else {
             alert(notext);
         }
     }).fail(function () {
         alert(notext);
+    });
+}
+
+// A form tab that saved: the list in the tab that opened it (query iframename) reloads.
+function reloadopener() {
+    var name = getparam(window.location.search, 'iframename');
+    var w = null;
+    try {
+        w = name && window.parent !== window ? parent.frames[name] : null;
+    } catch (e) {
+        w = null;
+    }
+    if (w && w.adminlist && w.adminlist.url) {
+        w.reloadlist();
+    }
+}
+
+// Picker dialogs (TemPlateMain, MailTemPlateMain, SEO/SEOSelect): puts the choice (alselectedlist,
+// or else the boxes called name checked in form formname), joined by sep, into field inputid of
+// the tab named iframename, then closes the dialog.
+function pickerok(iframename, inputid, formname, name, sep) {
+    var values = $.map(alselectedlist, function (s) { return s.value; });
+    if (!values.length) {
+        values = checkedvalues(formname, name);
+    }
+    var w = null;
+    try {
+        w = iframename && window.parent !== window ? parent.frames[iframename] : null;
+    } catch (e) {
+        w = null;
+    }
+    if (w) {
+        $(w.document).find('#' + inputid + ', [name="' + inputid + '"]').first().val(values.join(sep));
+    }
+    if (parent.closedig) {
+        parent.closedig();
+    }
+}
+
+// A form with a checked code: asks url (a Setting page's checkcode action, which answers "true"
+// when the code is free), then runs next(), or tells takentext when the code is taken.
+function checkfree(url, takentext, next) {
+    $.ajax({ url: url, type: 'GET', cache: false, dataType: 'text' }).done(function (r) {
+        if ($.trim(r) === 'true') {
+            next();
+        } else {
+            alert(takentext);
+        }
     });
 }
 
@@ -508,6 +561,79 @@ function editsimpleshow(selector) {
     }
 }
 
+// Article forms: the full TinyMCE editor on the content textarea (when it and TinyMCE are there).
+function editorinit(selector) {
+    if (window.tinymce && $(selector).length) {
+        tinymce.init({ selector: selector, height: 420, menubar: false, promotion: false, branding: false, convert_urls: false,
+            plugins: 'link image table lists code', toolbar: 'undo redo | blocks | bold italic underline forecolor | alignleft aligncenter alignright | bullist numlist | link image table | code' });
+    }
+}
+
+// Article forms' album: adds picture path (relative to the site root) to list #albumpiclist with
+// its picname[] and filedes[] inputs, and to the "|" list in #albumlist; a double click drops it.
+function addalbumpic(path) {
+    var li = $('<li><div class="albumpic"><p><img width="100" height="100"></p></div><div class="albuminput">'
+        + '<p><input type="text" name="picname[]" style="width:550px;" maxlength="150" class="infoInput"></p>'
+        + '<p><textarea name="filedes[]" style="width:550px;height:75px;" class="smallInput"></textarea></p></div></li>');
+    li.find('img').attr('src', adminroot + '../' + path);
+    li.dblclick(function () {
+        $(this).remove();
+        removeval('albumlist', path);
+    });
+    $('#albumpiclist').append(li);
+    field('albumlist').val((field('albumlist').val() || '') + path + '|');
+}
+
+// Batch upload: posts the files chosen in file input inputid one at a time (field Filedata) to
+// url, listing each file with the page's answer in #listid (okword is the answer for a saved file);
+// done(saved count) runs after the last one.
+function batchupload(url, inputid, listid, okword, done) {
+    var files = $.makeArray(document.getElementById(inputid).files || []);
+    var saved = 0;
+    if (!files.length) {
+        alert('请先选择文件');
+        return;
+    }
+    var next = function () {
+        var file = files.shift();
+        if (!file) {
+            if (done) {
+                done(saved);
+            }
+            return;
+        }
+        var li = $('<li></li>').text(file.name + ' ……').appendTo('#' + listid);
+        var data = new FormData();
+        data.append('Filedata', file, file.name);
+        $.ajax({ url: url, type: 'POST', data: data, processData: false, contentType: false, dataType: 'text' }).done(function (r) {
+            r = $.trim(r);
+            if (r === okword) {
+                saved++;
+            }
+            li.text(file.name + ' ' + (r === okword ? '上传成功' : r));
+        }).fail(function () {
+            li.text(file.name + ' 上传失败');
+        }).always(next);
+    };
+    next();
+}
+
+// Article forms' related articles: adds the did list ids to the comma list in field inputid and
+// shows them in list listid (items from ArticleSetting.aspx?action=linklist).
+function addlinklist(ids, inputid, listid) {
+    var f = field(inputid);
+    var all = $.grep((f.val() || '').split(','), function (v) { return v !== ''; });
+    $.each(ids, function (i, id) {
+        if ($.inArray(String(id), all) < 0) {
+            all.push(String(id));
+        }
+    });
+    f.val(all.join(','));
+    $.ajax({ url: 'ArticleSetting.aspx?action=linklist&did=' + encodeURIComponent(all.join(',')), type: 'GET', cache: false, dataType: 'html' }).done(function (html) {
+        $('#' + listid).html(html);
+    });
+}
+
 // Mail templates: inserts the variable token (e.g. "[%email%]") into the content at the cursor.
 function appendvariable(token) {
     var ed = window.tinymce && tinymce.get('content');
@@ -565,4 +691,31 @@ function WdatePicker(o) {
         el.value = '';
         box.remove();
     });
+}
+
+// Cascading region lists (City.aspx): the selects ids (country, province, city, district, each
+// with a first empty option) are filled in turn; values are the region ids shown selected.
+function cityselect(ids, values) {
+    values = values || [];
+    var fill = function (i, parentid) {
+        for (var k = i; k < ids.length; k++) {
+            $('#' + ids[k]).find('option:gt(0)').remove();
+        }
+        if (i >= ids.length || (i > 0 && !(parseInt(parentid, 10) > 0))) {
+            return;
+        }
+        $.ajax({ url: adminroot + 'City.aspx', data: { parentid: parentid, verid: values[i] || 0 }, cache: false, dataType: 'html' }).done(function (html) {
+            var s = $('#' + ids[i]).append(html);
+            if (values[i]) {
+                values[i] = 0;
+                fill(i + 1, s.val());
+            }
+        });
+    };
+    $.each(ids, function (i, id) {
+        $('#' + id).change(function () {
+            fill(i + 1, this.value);
+        });
+    });
+    fill(0, 0);
 }

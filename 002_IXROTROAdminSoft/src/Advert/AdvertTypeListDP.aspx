@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AdvertTypeListDP.cs" Inherits="IXROTRO.AdminSoft.Advert.AdvertTypeListDP" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AdvertTypeSetting.cs" Inherits="IXROTRO.AdminSoft.Advert.AdvertTypeSetting" %>

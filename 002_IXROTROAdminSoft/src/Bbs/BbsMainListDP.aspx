@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="BbsMainListDP.aspx.cs" Inherits="IXROTRO.AdminSoft.Bbs.BbsMainListDP" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="BbsSetting.aspx.cs" Inherits="IXROTRO.AdminSoft.Bbs.BbsSetting" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="BbsTypeListDP.aspx.cs" Inherits="IXROTRO.AdminSoft.Bbs.BbsTypeListDP" %>

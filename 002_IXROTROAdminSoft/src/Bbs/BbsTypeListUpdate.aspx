@@ -1,0 +1,35 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="BbsTypeListUpdate.aspx.cs" Inherits="IXROTRO.AdminSoft.Bbs.BbsTypeListUpdate" %>
+<!DOCTYPE html>
+<html>
+<head>
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title>修改留言板</title>
+    <link href="../css/admin.css" rel="stylesheet" type="text/css" />
+    <script type="text/javascript" src="../js/jquery.min.js"></script>
+    <script type="text/javascript" src="../js/jquery-migrate.min.js"></script>
+    <script type="text/javascript" src="../js/admin.js"></script>
+</head>
+<body class="tabbody">
+    <form name="form1" id="form1" onsubmit="return false;">
+        <input type="hidden" name="btid" value="<%= modelbbstypelist.btid %>" />
+        <table class="formtable" border="0" cellpadding="0" cellspacing="0" width="100%">
+            <tr class="trstyle2"><td class="trtitle01">留言板名称：</td><td class="trtitle02"><input type="text" name="typename" id="typename" size="50" maxlength="100" class="infoInput" value="<%= Server.HtmlEncode(modelbbstypelist.typename) %>" /></td></tr>
+            <tr class="trstyle2"><td class="trtitle01">说明：</td><td class="trtitle02"><textarea name="content" id="content" rows="5" cols="60"><%= Server.HtmlEncode(RALDENO.Common.StringHelper.HTMLToText(modelbbstypelist.content)) %></textarea></td></tr>
+            <tr class="trstyle2"><td class="trtitle01">访问权限：</td><td class="trtitle02"><asp:Literal ID="Literal1" runat="server"></asp:Literal></td></tr>
+            <tr class="trstyle2"><td class="trtitle01">管理员回复：</td><td class="trtitle02"><input type="radio" name="ispage" value="1"<%= modelbbstypelist.ispage == 1 ? " checked" : "" %> /> 开启 <input type="radio" name="ispage" value="0"<%= modelbbstypelist.ispage == 1 ? "" : " checked" %> /> 关闭</td></tr>
+            <tr class="trstyle2"><td class="trtitle01">开启留言板：</td><td class="trtitle02"><input type="radio" name="isclass" value="1"<%= modelbbstypelist.isclass == 1 ? " checked" : "" %> /> 开启 <input type="radio" name="isclass" value="0"<%= modelbbstypelist.isclass == 1 ? "" : " checked" %> /> 关闭</td></tr>
+            <tr class="trstyle2"><td class="trtitle01">每页条数：</td><td class="trtitle02"><input type="text" name="pagemax" size="5" value="<%= modelbbstypelist.pagemax %>" class="infoInput" /></td></tr>
+            <tr class="trstyle2"><td class="trtitle01">内容字数：</td><td class="trtitle02"><input type="text" name="listmax" size="5" value="<%= modelbbstypelist.listmax %>" class="infoInput" /></td></tr>
+            <tr class="trstyle2"><td class="trtitle01">留言需审核：</td><td class="trtitle02"><input type="radio" name="isaddclass" value="1"<%= modelbbstypelist.isaddclass == 1 ? " checked" : "" %> /> 是 <input type="radio" name="isaddclass" value="0"<%= modelbbstypelist.isaddclass == 1 ? "" : " checked" %> /> 否</td></tr>
+            <tr class="trstyle2"><td class="trtitle01">显示在菜单：</td><td class="trtitle02"><input type="radio" name="ismenu" value="1"<%= modelbbstypelist.ismenu == 1 ? " checked" : "" %> /> 是 <input type="radio" name="ismenu" value="0"<%= modelbbstypelist.ismenu == 1 ? "" : " checked" %> /> 否</td></tr>
+            <tr class="trstyle2"><td class="trtitle01">需要验证码：</td><td class="trtitle02"><input type="radio" name="isseccode" value="1"<%= modelbbstypelist.isseccode == 1 ? " checked" : "" %> /> 是 <input type="radio" name="isseccode" value="0"<%= modelbbstypelist.isseccode == 1 ? "" : " checked" %> /> 否</td></tr>
+            <tr class="trstyle2"><td class="trtitle01">WAP显示：</td><td class="trtitle02"><input type="radio" name="iswap" value="1"<%= modelbbstypelist.iswap == 1 ? " checked" : "" %> /> 是 <input type="radio" name="iswap" value="0"<%= modelbbstypelist.iswap == 1 ? "" : " checked" %> /> 否</td></tr>
+            <tr class="trstyle2"><td class="trtitle01">留言间隔：</td><td class="trtitle02"><select name="inputtime" id="inputtime"><asp:Literal ID="Literal2" runat="server"></asp:Literal></select></td></tr>
+            <tr class="trstyle2"><td class="trtitle01">邮件提醒：</td><td class="trtitle02"><input type="radio" name="ismail" value="1"<%= modelbbstypelist.ismail == 1 ? " checked" : "" %> /> 是 <input type="radio" name="ismail" value="0"<%= modelbbstypelist.ismail == 1 ? "" : " checked" %> /> 否</td></tr>
+            <tr class="trstyle2"><td class="trtitle01">提醒邮箱：</td><td class="trtitle02"><input type="text" name="putmail" size="40" class="infoInput" value="<%= Server.HtmlEncode(modelbbstypelist.putmail) %>" /></td></tr>
+            <tr class="trstyle2"><td class="trtitle01">邮件模板代码：</td><td class="trtitle02"><input type="text" name="mailcode" size="20" class="infoInput" value="<%= Server.HtmlEncode(modelbbstypelist.mailcode) %>" /></td></tr>
+            <tr class="trstyle2"><td class="trtitle01"></td><td class="trtitle02"><input type="button" class="botton" value="保存" onclick="submiturl('BbsTypeSetting.aspx?action=update','Load.aspx?','操作成功','操作失败',false,'','form1','','');" /></td></tr>
+        </table>
+    </form>
+</body>
+</html>

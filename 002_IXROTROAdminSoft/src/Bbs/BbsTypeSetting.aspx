@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="BbsTypeSetting.aspx.cs" Inherits="IXROTRO.AdminSoft.Bbs.BbsTypeSetting" %>

@@ -1,0 +1,150 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TypeAdd.aspx.cs" Inherits="IXROTRO.AdminSoft.Class.TypeAdd" %>
+<!DOCTYPE html>
+<html>
+<head>
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title>添加栏目</title>
+    <link href="../css/admin.css" rel="stylesheet" type="text/css" />
+    <script type="text/javascript" src="../js/jquery.min.js"></script>
+    <script type="text/javascript" src="../js/jquery-migrate.min.js"></script>
+    <script type="text/javascript" src="../js/admin.js"></script>
+</head>
+<body class="tabbody">
+    <form name="typeadd" id="typeadd" onsubmit="return false;">
+        <input type="hidden" name="lng" value="<%= GALVATRA.Web.GALVATRACommon.Lng %>" />
+        <input type="hidden" name="upid" value="<%= upid %>" />
+        <input type="hidden" name="topid" value="<%= topid %>" />
+        <input type="hidden" name="styleid" value="<%= styleid %>" />
+        <table class="formtable" border="0" cellpadding="0" cellspacing="0">
+            <tr>
+                <td class="trtitle01">上级栏目：</td>
+                <td class="trtitle02"><%= upid > 0 && modelTypeList != null ? Server.HtmlEncode(modelTypeList.typename) : "作为一级栏目" %></td>
+            </tr>
+            <tr>
+                <td class="trtitle01">内容模型：</td>
+                <td class="trtitle02"><select name="mid" id="mid">
+<asp:Literal ID="Literal1" runat="server"></asp:Literal>
+                </select></td>
+            </tr>
+            <tr>
+                <td class="trtitle01">栏目名称：</td>
+                <td class="trtitle02"><input type="text" class="infoInput" name="typename" id="typename" size="40" maxlength="200" /><span class="cautiontitle2">*</span></td>
+            </tr>
+            <tr>
+                <td class="trtitle01">副标题：</td>
+                <td class="trtitle02"><input type="text" class="infoInput" name="othertypename" id="othertypename" size="40" maxlength="200" /></td>
+            </tr>
+<% if (styleid == 3) { %>
+            <tr>
+                <td class="trtitle01">链接地址：</td>
+                <td class="trtitle02"><input type="text" class="infoInput" name="typeurl" id="typeurl" size="60" value="http://" /><span class="cautiontitle2">*</span></td>
+            </tr>
+<% } else { %>
+            <tr>
+                <td class="trtitle01">目录名称：</td>
+                <td class="trtitle02">
+                    <input type="text" class="infoInput" name="dirname" id="dirname" size="20" maxlength="100" />
+                    <input type="button" class="botton" value="检查目录名" onclick="javascript:submiturl('TypeSetting.aspx?Action=checkdirname','Load.aspx?','该目录名可以使用','该目录名已被使用，请换一个',false,'','typeadd','','');" />
+                    <label><input type="checkbox" name="isdirname" value="1" checked="checked" /> 按栏目名称生成拼音目录</label>
+                </td>
+            </tr>
+<% } %>
+            <tr>
+                <td class="trtitle01">栏目图片：</td>
+                <td class="trtitle02"><input type="text" class="infoInput" name="typepic" id="typepic" size="50" /></td>
+            </tr>
+            <tr>
+                <td class="trtitle01">首页图片：</td>
+                <td class="trtitle02"><input type="text" class="infoInput" name="typeindexpic" id="typeindexpic" size="50" /></td>
+            </tr>
+            <tr>
+                <td class="trtitle01">关键词：</td>
+                <td class="trtitle02"><input type="text" class="infoInput" name="keywords" id="keywords" size="60" maxlength="240" /></td>
+            </tr>
+            <tr>
+                <td class="trtitle01">描述：</td>
+                <td class="trtitle02"><textarea class="infoInput" name="description" id="description" cols="60" rows="3"></textarea></td>
+            </tr>
+            <tr>
+                <td class="trtitle01">栏目介绍：</td>
+                <td class="trtitle02"><textarea class="infoInput" name="content" id="content" cols="60" rows="5"></textarea></td>
+            </tr>
+            <tr>
+                <td class="trtitle01">浏览权限：</td>
+                <td class="trtitle02"><asp:Literal ID="Literal2" runat="server"></asp:Literal></td>
+            </tr>
+            <tr>
+                <td class="trtitle01">栏目设置：</td>
+                <td class="trtitle02">
+                    <label><input type="radio" name="isclass" value="1" checked="checked" /> 启用</label>
+                    <label><input type="radio" name="isclass" value="0" /> 禁用</label> &nbsp;
+                    <label><input type="checkbox" name="ismenu" value="1" checked="checked" /> 在导航中显示</label>
+                    <label><input type="checkbox" name="onindex" value="1" /> 首页显示</label>
+                    <label><input type="checkbox" name="isaccessory" value="1" /> 允许上传附件</label>
+                    <label><input type="checkbox" name="iswap" value="1" /> 支持WAP</label>
+                </td>
+            </tr>
+<% if (styleid != 3) { %>
+            <tr>
+                <td class="trtitle01">栏目属性：</td>
+                <td class="trtitle02">
+                    <label><input type="radio" name="ispart" value="1" checked="checked" /> 列表栏目</label>
+                    <label><input type="radio" name="ispart" value="0" /> 频道封面</label>
+                    &nbsp; <label><input type="radio" name="pageclass" value="1" checked="checked" /> 分页</label>
+                    <label><input type="radio" name="pageclass" value="0" /> 不分页</label>
+                </td>
+            </tr>
+            <tr>
+                <td class="trtitle01">列表读取：</td>
+                <td class="trtitle02">
+                    <label><input type="checkbox" name="onlymastertable" value="1" /> 列表只读主表</label>
+                    <label><input type="checkbox" name="conlymt" value="1" /> 内容只读主表</label>
+                    <label><input type="checkbox" name="waponlymastertable" value="1" /> WAP列表只读主表</label>
+                    <label><input type="checkbox" name="wapconlymt" value="1" /> WAP内容只读主表</label>
+                </td>
+            </tr>
+            <tr>
+                <td class="trtitle01">每页数量：</td>
+                <td class="trtitle02"><input type="text" class="infoInput" name="pageput" size="5" value="20" /> 最大分页数：<input type="text" class="infoInput" name="pagemax" size="5" value="0" /> WAP最大分页数：<input type="text" class="infoInput" name="wappagemax" size="5" value="0" /> （0 为不限）</td>
+            </tr>
+            <tr>
+                <td class="trtitle01">封面模板：</td>
+                <td class="trtitle02"><input type="text" class="infoInput" name="indextemplates" id="indextemplates" size="40" /></td>
+            </tr>
+            <tr>
+                <td class="trtitle01">列表模板：</td>
+                <td class="trtitle02"><input type="text" class="infoInput" name="template" id="template" size="40" /></td>
+            </tr>
+            <tr>
+                <td class="trtitle01">内容模板：</td>
+                <td class="trtitle02"><input type="text" class="infoInput" name="readtemplate" id="readtemplate" size="40" /></td>
+            </tr>
+            <tr>
+                <td class="trtitle01">WAP列表模板：</td>
+                <td class="trtitle02"><input type="text" class="infoInput" name="waptempalte" id="waptempalte" size="40" /></td>
+            </tr>
+            <tr>
+                <td class="trtitle01">WAP内容模板：</td>
+                <td class="trtitle02"><input type="text" class="infoInput" name="wapreadtemplate" id="wapreadtemplate" size="40" /></td>
+            </tr>
+            <tr>
+                <td class="trtitle01">列表页文件名：</td>
+                <td class="trtitle02"><select name="filenamestyle" id="filenamestyle">
+<asp:Literal ID="Literal3" runat="server"></asp:Literal>
+                </select></td>
+            </tr>
+            <tr>
+                <td class="trtitle01">内容页文件名：</td>
+                <td class="trtitle02"><select name="readnamestyle" id="readnamestyle">
+<asp:Literal ID="Literal4" runat="server"></asp:Literal>
+                </select></td>
+            </tr>
+<% } %>
+            <tr>
+                <td class="trtitle01"></td>
+                <td class="trtitle02"><input type="button" class="botton" value="保存" onclick="javascript:submiturl('TypeSetting.aspx?Action=add','Load.aspx?','操作成功','操作失败',false,'','typeadd','','');" /></td>
+            </tr>
+        </table>
+    </form>
+</body>
+</html>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SeoSetting.cs" Inherits="IXROTRO.AdminSoft.Create.SeoSetting" %>

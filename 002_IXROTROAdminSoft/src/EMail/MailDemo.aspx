@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="MailDemo.cs" Inherits="IXROTRO.AdminSoft.EMail.MailDemo" %>

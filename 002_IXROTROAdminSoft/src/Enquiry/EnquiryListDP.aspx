@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="EnquiryListDP.cs" Inherits="IXROTRO.AdminSoft.Enquiry.EnquiryListDP" %>

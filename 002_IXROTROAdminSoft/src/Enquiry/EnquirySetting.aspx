@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="EnquirySetting.cs" Inherits="IXROTRO.AdminSoft.Enquiry.EnquirySetting" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AblumSetting.cs" Inherits="IXROTRO.AdminSoft.File.AblumSetting" %>

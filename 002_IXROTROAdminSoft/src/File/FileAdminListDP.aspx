@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="FileAdminListDP.cs" Inherits="IXROTRO.AdminSoft.File.FileAdminListDP" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ZoomImage.cs" Inherits="IXROTRO.AdminSoft.File.ZoomImage" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="FileUpSetting.aspx.cs" Inherits="IXROTRO.AdminSoft.FileUpSetting" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ForMattListDP.aspx.cs" Inherits="IXROTRO.AdminSoft.Form.ForMattListDP" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="FormAttrSetting.aspx.cs" Inherits="IXROTRO.AdminSoft.Form.FormAttrSetting" %>

@@ -1,0 +1,53 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="FormList.aspx.cs" Inherits="IXROTRO.AdminSoft.Form.FormList" %>
+<%@ Register Src="../Control/MenuBotton.ascx" TagName="MenuBotton" TagPrefix="uc1" %>
+<%@ Register Src="../Control/TabLabel.ascx" TagName="TabLabel" TagPrefix="uc1" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title>自定义表单</title>
+    <link href="../css/admin.css" rel="stylesheet" type="text/css" />
+    <script type="text/javascript" src="../js/jquery.min.js"></script>
+    <script type="text/javascript" src="../js/jquery-migrate.min.js"></script>
+    <script type="text/javascript" src="../js/admin.js"></script>
+</head>
+<body class="tabbody">
+    <uc1:TabLabel ID="TabLabel1" runat="server" />
+    <uc1:MenuBotton ID="MenuBotton1" runat="server" />
+    <div class="menubotton">
+        <div class="menugroup"><span>操作：</span><ul>
+            <li><a class="menuclick" href="#body" onclick="parent.onbotton('添加表单','Form/FormAdd.aspx?freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'formadd',self.frameElement.getAttribute('name'));return false;" hidefocus="true">添加表单</a></li>
+        </ul></div>
+        <div class="menugroup"><span>所选设为：</span><ul>
+            <li><a class="menuclick" href="#body" onclick="callrun('FormSetting.aspx?action=formsetting','selectinfoid',true,'isclass',1,'Load.aspx?','确定要修改所选记录吗？','请先选择要操作的记录',true,'操作成功','操作失败','selectform','selectall','check_all');return false;" hidefocus="true">开启</a></li>
+            <li><a class="menuclick" href="#body" onclick="callrun('FormSetting.aspx?action=formsetting','selectinfoid',true,'isclass',0,'Load.aspx?','确定要修改所选记录吗？','请先选择要操作的记录',true,'操作成功','操作失败','selectform','selectall','check_all');return false;" hidefocus="true">关闭</a></li>
+            <li><a class="menuclick" href="#body" onclick="callrun('FormSetting.aspx?action=formsetting','selectinfoid',true,'ismenu',1,'Load.aspx?','确定要修改所选记录吗？','请先选择要操作的记录',true,'操作成功','操作失败','selectform','selectall','check_all');return false;" hidefocus="true">显示在菜单</a></li>
+            <li><a class="menuclick" href="#body" onclick="callrun('FormSetting.aspx?action=formsetting','selectinfoid',true,'ismenu',0,'Load.aspx?','确定要修改所选记录吗？','请先选择要操作的记录',true,'操作成功','操作失败','selectform','selectall','check_all');return false;" hidefocus="true">不显示在菜单</a></li>
+            <li><a class="menuclick" href="#body" onclick="callrun('FormSetting.aspx?action=formsetting','selectinfoid',true,'isseccode',1,'Load.aspx?','确定要修改所选记录吗？','请先选择要操作的记录',true,'操作成功','操作失败','selectform','selectall','check_all');return false;" hidefocus="true">需要验证码</a></li>
+            <li><a class="menuclick" href="#body" onclick="callrun('FormSetting.aspx?action=formsetting','selectinfoid',true,'isseccode',0,'Load.aspx?','确定要修改所选记录吗？','请先选择要操作的记录',true,'操作成功','操作失败','selectform','selectall','check_all');return false;" hidefocus="true">不需验证码</a></li>
+        </ul></div>
+        <div class="menugroup"><span>按状态查看：</span><ul>
+            <li><a class="menuclick" id="isclass1" href="#body" onclick="dbfilter('isclass','isclass',1,1,2,'selectform','selectall','check_all');return false;" hidefocus="true">已开启</a></li>
+            <li><a class="menuclick" id="isclass2" href="#body" onclick="dbfilter('isclass','isclass',2,2,2,'selectform','selectall','check_all');return false;" hidefocus="true">已关闭</a></li>
+            <li><a class="menuclick" id="isseccode1" href="#body" onclick="dbfilter('isseccode','isseccode',1,1,2,'selectform','selectall','check_all');return false;" hidefocus="true">需要验证码</a></li>
+            <li><a class="menuclick" id="isseccode2" href="#body" onclick="dbfilter('isseccode','isseccode',2,2,2,'selectform','selectall','check_all');return false;" hidefocus="true">不需验证码</a></li>
+        </ul></div>
+    </div>
+    <form name="selectform" id="selectform" onsubmit="return false;">
+        <table class="listitle" border="0" cellpadding="0" cellspacing="0" width="100%">
+            <tr>
+                <td width="5%"><input type="checkbox" name="check_all" id="check_all" onclick="select_ok('selectform','selectall','check_all');" /></td>
+                <td width="6%"><a href="#body" onclick="listsort('fgid');return false;">编号</a></td>
+                <td width="8%">语言</td>
+                <td width="39%"><a href="#body" onclick="listsort('formgroupname');return false;">表单名称（代码）</a></td>
+                <td width="6%">菜单</td>
+                <td width="6%">状态</td>
+                <td width="30%">操作</td>
+            </tr>
+        </table>
+        <div id="listcontent"></div>
+        <div id="listpager"></div>
+    </form>
+    <script type="text/javascript">loadlist('<%= LoadUrl %>');</script>
+</body>
+</html>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="FormListDP.cs" Inherits="IXROTRO.AdminSoft.Form.FormListDP" %>

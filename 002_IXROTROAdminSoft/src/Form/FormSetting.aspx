@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="FormSetting.cs" Inherits="IXROTRO.AdminSoft.Form.FormSetting" %>

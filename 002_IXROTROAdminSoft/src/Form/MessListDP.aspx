@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="MessListDP.aspx.cs" Inherits="IXROTRO.AdminSoft.Form.MessListDP" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Count.aspx.cs" Inherits="IXROTRO.Common.Count" ContentType="text/javascript" %>

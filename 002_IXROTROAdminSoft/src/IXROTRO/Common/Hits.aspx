@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Hits.aspx.cs" Inherits="IXROTRO.Common.Hits" ContentType="text/javascript" %>

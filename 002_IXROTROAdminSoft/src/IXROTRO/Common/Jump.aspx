@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Jump.aspx.cs" Inherits="IXROTRO.Common.Jump" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="WapNews.aspx.cs" Inherits="IXROTRO.Common.WapNews" ContentType="application/json" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Index.cs" Inherits="IXROTRO.Wap.Index" %>

@@ -1,0 +1,53 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="YBBLAdd.aspx.cs" Inherits="IXROTRO.AdminSoft.Language.LanguageAdd" %>
+<!DOCTYPE html>
+<html>
+<head>
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title>添加语言</title>
+    <link href="../css/admin.css" rel="stylesheet" type="text/css" />
+    <script type="text/javascript" src="../js/jquery.min.js"></script>
+    <script type="text/javascript" src="../js/jquery-migrate.min.js"></script>
+    <script type="text/javascript" src="../js/admin.js"></script>
+    <script type="text/javascript">
+        function savelng() {
+            var f = document.form1;
+            if (!/^[A-Za-z_][A-Za-z0-9_]*$/.test(f.lng.value)) { alert('语言代码请用英文字母，如 en'); f.lng.focus(); return; }
+            if ($.trim(f.lngtitle.value) == '') { alert('请填写语言名称'); f.lngtitle.focus(); return; }
+            checkfree('LanguageSetting.aspx?Action=codedb&ispack=0&codename=' + encodeURIComponent(f.lng.value), '该语言代码已存在，请换一个', function () {
+                submiturl('LanguageSetting.aspx?Action=add', 'Load.aspx?', '添加成功', '添加失败', false, '', 'form1', '', '');
+            });
+        }
+    </script>
+</head>
+<body class="tabbody">
+    <form name="form1" id="form1" onsubmit="return false;">
+        <table class="formtable" border="0" cellpadding="0" cellspacing="0">
+            <tr class="trstyle2">
+                <td class="trtitle01">语言代码：</td>
+                <td class="trtitle02"><input type="text" class="infoInput" name="lng" id="lng" size="20" maxlength="20" /><span class="cautiontitle2">* 如 en、jp，添加后不能修改</span></td>
+            </tr>
+            <tr class="trstyle2">
+                <td class="trtitle01">语言名称：</td>
+                <td class="trtitle02"><input type="text" class="infoInput" name="lngtitle" id="lngtitle" size="30" maxlength="50" /><span class="cautiontitle2">*</span></td>
+            </tr>
+            <tr class="trstyle2">
+                <td class="trtitle01">绑定网址：</td>
+                <td class="trtitle02"><input type="text" class="infoInput" name="url" id="url" size="50" maxlength="200" /> <span class="cautiontitle">可留空</span></td>
+            </tr>
+            <tr class="trstyle2">
+                <td class="trtitle01">手机版：</td>
+                <td class="trtitle02"><input type="radio" name="iswap" value="1" /> 开启&nbsp; <input type="radio" name="iswap" value="0" checked="checked" /> 关闭</td>
+            </tr>
+            <tr class="trstyle2">
+                <td class="trtitle01">独立目录：</td>
+                <td class="trtitle02"><input type="radio" name="ispack" value="1" /> 是&nbsp; <input type="radio" name="ispack" value="0" checked="checked" /> 否
+                    &nbsp; 目录名：<input type="text" class="infoInput" name="packname" id="packname" size="20" maxlength="50" /></td>
+            </tr>
+            <tr>
+                <td class="trtitle01"></td>
+                <td class="trtitle02"><input type="button" class="botton" value="保存" onclick="javascript:savelng();" /></td>
+            </tr>
+        </table>
+    </form>
+</body>
+</html>

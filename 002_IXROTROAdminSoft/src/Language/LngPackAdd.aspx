@@ -1,0 +1,51 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="LngPackAdd.aspx.cs" Inherits="IXROTRO.AdminSoft.Language.LngPackAdd" %>
+<!DOCTYPE html>
+<html>
+<head>
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title>添加语言包</title>
+    <link href="../css/admin.css" rel="stylesheet" type="text/css" />
+    <script type="text/javascript" src="../js/jquery.min.js"></script>
+    <script type="text/javascript" src="../js/jquery-migrate.min.js"></script>
+    <script type="text/javascript" src="../js/admin.js"></script>
+    <script type="text/javascript">
+        function savepack() {
+            var f = document.form1;
+            if ($.trim($('#title').val()) == '') { alert('请填写名称'); $('#title').focus(); return; }
+            if (!/^[A-Za-z_][A-Za-z0-9_]*$/.test(f.keycode.value)) { alert('调用代码请用英文字母、数字和下划线'); f.keycode.focus(); return; }
+            checkfree('LngPackSetting.aspx?Action=codedb&lng=' + encodeURIComponent(f.lng.value) + '&codename=' + encodeURIComponent(f.keycode.value), '该调用代码已存在，请换一个', function () {
+                submiturl('LngPackSetting.aspx?Action=add', 'Load.aspx?', '添加成功', '添加失败', false, '', 'form1', '', '');
+            });
+        }
+    </script>
+</head>
+<body class="tabbody">
+    <form name="form1" id="form1" onsubmit="return false;">
+        <input type="hidden" name="lng" id="lng" value="<%= Server.HtmlEncode(GALVATRA.Web.GALVATRACommon.Lng) %>" />
+        <table class="formtable" border="0" cellpadding="0" cellspacing="0">
+            <tr class="trstyle2">
+                <td class="trtitle01">类型：</td>
+                <td class="trtitle02"><select name="typeid" id="typeid">
+<asp:Literal ID="Literal1" runat="server"></asp:Literal>
+                </select></td>
+            </tr>
+            <tr class="trstyle2">
+                <td class="trtitle01">名称：</td>
+                <td class="trtitle02"><input type="text" class="infoInput" name="title" id="title" size="40" maxlength="100" /><span class="cautiontitle2">*</span></td>
+            </tr>
+            <tr class="trstyle2">
+                <td class="trtitle01">调用代码：</td>
+                <td class="trtitle02"><input type="text" class="infoInput" name="keycode" id="keycode" size="30" maxlength="100" /><span class="cautiontitle2">* 英文字母开头，添加后不能修改</span></td>
+            </tr>
+            <tr class="trstyle2">
+                <td class="trtitle01">内容：</td>
+                <td class="trtitle02"><textarea name="langstr" id="langstr" class="smallInput" style="width:90%;height:80px;"></textarea></td>
+            </tr>
+            <tr>
+                <td class="trtitle01"></td>
+                <td class="trtitle02"><input type="button" class="botton" value="保存" onclick="javascript:savepack();" /></td>
+            </tr>
+        </table>
+    </form>
+</body>
+</html>

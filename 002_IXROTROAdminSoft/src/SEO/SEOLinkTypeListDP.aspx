@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SEOLinkTypeListDP.aspx.cs" Inherits="IXROTRO.AdminSoft.SEO.SEOLinkTypeListDP" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SEOLinkTypeSetting.aspx.cs" Inherits="IXROTRO.AdminSoft.SEO.SEOLinkTypeSetting" %>

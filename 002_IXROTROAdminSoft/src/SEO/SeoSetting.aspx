@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SeoSetting.aspx.cs" Inherits="IXROTRO.AdminSoft.SEO.SeoSetting" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="VoteMainListDP.aspx.cs" Inherits="IXROTRO.AdminSoft.Vote.VoteMainListDP" %>

@@ -1,0 +1,38 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="VoteResultList.aspx.cs" Inherits="IXROTRO.AdminSoft.Vote.VoteResultList" %>
+<%@ Register Src="../Control/MenuBotton.ascx" TagName="MenuBotton" TagPrefix="uc1" %>
+<%@ Register Src="../Control/TabLabel.ascx" TagName="TabLabel" TagPrefix="uc1" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server">
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title>答卷列表</title>
+    <link href="../css/admin.css" rel="stylesheet" type="text/css" />
+    <script type="text/javascript" src="../js/jquery.min.js"></script>
+    <script type="text/javascript" src="../js/jquery-migrate.min.js"></script>
+    <script type="text/javascript" src="../js/admin.js"></script>
+</head>
+<body class="tabbody">
+    <uc1:TabLabel ID="TabLabel1" runat="server" />
+    <uc1:MenuBotton ID="MenuBotton1" runat="server" />
+    <div class="menubotton">
+        <div class="menugroup"><span>操作：</span><ul>
+            <li><a class="menuclick" href="#body" onclick="callrun('VoteSetting.aspx?action=voteresultdel','selectinfoid',true,'','','Load.aspx?','确定要删除吗？删除后不能恢复。','请先选择要操作的记录',true,'操作成功','操作失败','selectform','selectall','check_all');return false;" hidefocus="true">删除所选</a></li>
+        </ul></div>
+    </div>
+    <form name="selectform" id="selectform" onsubmit="return false;">
+        <table class="listitle" border="0" cellpadding="0" cellspacing="0" width="100%">
+            <tr>
+                <td width="3%"><input type="checkbox" name="check_all" id="check_all" onclick="select_ok('selectform','selectall','check_all');" /></td>
+                <td width="7%"><a href="#body" onclick="listsort('vrid');return false;">编号</a></td>
+                <td width="30%">调查</td>
+                <td width="28%"><a href="#body" onclick="listsort('addip');return false;">IP地址</a></td>
+                <td width="15%"><a href="#body" onclick="listsort('addtime');return false;">提交时间</a></td>
+                <td width="17%">操作</td>
+            </tr>
+        </table>
+        <div id="listcontent"></div>
+        <div id="listpager"></div>
+    </form>
+    <script type="text/javascript">loadlist('<%= LoadUrl %>');</script>
+</body>
+</html>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="VoteResultListDP.aspx.cs" Inherits="IXROTRO.AdminSoft.Vote.VoteResultListDP" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="VoteSetting.aspx.cs" Inherits="IXROTRO.AdminSoft.Vote.VoteSetting" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="VoteTypeListDP.aspx.cs" Inherits="IXROTRO.AdminSoft.Vote.VoteTypeListDP" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="VoteTypeSetting.aspx.cs" Inherits="IXROTRO.AdminSoft.Vote.VoteTypeSetting" %>
