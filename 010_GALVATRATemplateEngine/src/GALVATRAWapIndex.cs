@@ -674,7 +674,7 @@ namespace GALVATRA.TemplateEngine
                                     }
                                     else
                                     {
-                                        HttpContext.Current.Response.Redirect(UrlLinkHelp.GetWapPath(M_Lngs) + "Index.aspx?ac=forum&at=list&btid=" + cid + "&keyword=" + keyword);
+                                        HttpContext.Current.Response.Redirect(UrlLinkHelp.GetWapPath(M_Lngs) + "Index.aspx?ac=forum&at=list&btid=" + cid + "&keyword=" + HttpUtility.UrlEncode(keyword, System.Text.Encoding.UTF8));
                                         HttpContext.Current.Response.End();
                                     }
                                     break;
@@ -736,7 +736,7 @@ namespace GALVATRA.TemplateEngine
                                         wclip = wclip && (document._.tid.In(array) || document._.extid.In(array));
                                     }
 
-                                    QueryCreator dcr = QueryCreator.NewCreator().From("document").Join("document_attr", "document.did = document_attr.did").AddWhere(wclip);
+                                    QueryCreator dcr = QueryCreator.NewCreator().From("document").Join("document_attr", "document.did = document_attr.did").Join("document_content", "document.did = document_content.did").AddWhere(wclip);
                                     int dcount = DbSession.Default.From(dcr).Count();
                                     if (dcount == 0)
                                     {
@@ -745,7 +745,7 @@ namespace GALVATRA.TemplateEngine
                                     }
                                     else
                                     {
-                                        HttpContext.Current.Response.Redirect(UrlLinkHelp.GetWapPath(M_Lngs) + "Index.aspx?ac=search&at=result&lng=" + M_Lngs + "&mid=" + mid + "&tid=" + cid + "&keyword=" + keyword);
+                                        HttpContext.Current.Response.Redirect(UrlLinkHelp.GetWapPath(M_Lngs) + "Index.aspx?ac=search&at=result&lng=" + M_Lngs + "&mid=" + mid + "&tid=" + cid + "&keyword=" + HttpUtility.UrlEncode(keyword, System.Text.Encoding.UTF8));
                                         HttpContext.Current.Response.End();
                                     }
                                     break;

@@ -352,6 +352,9 @@ namespace GALVATRA.TemplateEngine
 			case get_ArticlePagerOrder.clickdesc:
 				orderByClip = orderByClip && document._.click.Desc && document._.did.Desc;
 				break;
+			case get_ArticlePagerOrder.DateTimeDesc:
+				orderByClip = orderByClip && document._.addtime.Desc && document._.did.Desc;
+				break;
 			}
 			int count = 0;
 			System.Data.DataTable dataTable = null;

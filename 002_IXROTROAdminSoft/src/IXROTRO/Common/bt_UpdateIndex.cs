@@ -37,6 +37,8 @@ namespace IXROTRO.Common
         {
             try
             {
+                // the page runs on this timer's thread with the context of the application's start
+                HttpContext.Current = (HttpContext)obj;
                 Default d = new Default();
                 d._hc = (HttpContext)obj;
                 d.InitData();
