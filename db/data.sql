@@ -346,3 +346,24 @@ INSERT INTO `lngpack` (`pid`, `lng`, `title`, `keycode`, `langstr`, `lockin`, `t
   (134, 'cn', '加盟：投资方式', 'join_investment_way', '投资方式', 1, 4),
   (135, 'cn', '加盟：店铺市场', 'join_shop_market', '店铺市场', 1, 4),
   (136, 'cn', '加盟：留言', 'join_content', '留言', 1, 4);
+
+-- Issue 4: the content a new site opens with: a news category with three articles (two per page),
+-- a single-page category, a special topic and a guestbook board with one message.
+INSERT INTO typelist (tid, pid, mid, topid, upid, lng, typename, dirname, dirpath, purview, ismenu, isaccessory, isclass, ispart, styleid, pageclass, indextemplates, template, readtemplate, pageput, onlymastertable, conlymt, linkid, addtime, iswap, waptempalte, wapreadtemplate, waponlymastertable, wapconlymt) VALUES
+  (1, 1, 1, 0, 0, 'cn', '新闻中心', 'xinwenzhongxin', 'xinwenzhongxin', ',0,', 1, 1, 1, 1, 1, 1, 'article_list', 'article_list', 'article_read', 2, 3, 3, 0, NOW(), 1, 'article_list', 'article_read', 3, 3),
+  (2, 2, 1, 0, 0, 'cn', '关于我们', 'guanyuwomen', 'guanyuwomen', ',0,', 1, 1, 1, 1, 4, 1, 'article_list', 'article_list', 'article_read', 0, 3, 3, 4, NOW(), 1, 'article_list', 'article_read', 3, 3);
+INSERT INTO subjectlist (sid, pid, mid, lng, subjectname, dirname, purview, isclass, styleid, indextemplates, template, addtime) VALUES
+  (1, 1, 1, 'cn', '网站开通', 'wangzhankaitong', ',0,', 1, 1, 'subject_index', 'subject_list', NOW());
+INSERT INTO document (did, lng, pid, mid, tid, extid, sid, isclass, islink, purview, istemplates, isbase, title, tags, tsn, click, addtime, template) VALUES
+  (1, 'cn', 1, 1, 1, 0, 1, 1, 0, ',0,', 0, 0, '网站正式开通', ',公告,', '', 0, NOW(), ''),
+  (2, 'cn', 2, 1, 1, 0, 0, 1, 0, ',0,', 0, 0, '后台使用说明', ',公告,', '', 0, NOW(), ''),
+  (3, 'cn', 3, 1, 1, 0, 0, 1, 0, ',0,', 0, 0, '欢迎访问本站', '', '', 0, NOW(), ''),
+  (4, 'cn', 1, 1, 2, 0, 0, 1, 0, ',0,', 0, 1, '关于我们', '', '', 0, NOW(), '');
+INSERT INTO document_content (did, content) VALUES
+  (1, '<p>本站已正式开通。</p>'), (2, '<p>登录后台 /adminsoft/ 即可管理栏目、文档和网站设置。</p>'),
+  (3, '<p>欢迎访问本站。</p>'), (4, '<p>这里是公司简介。</p>');
+INSERT INTO document_attr (did, downloadurl) VALUES (1, ''), (2, ''), (3, ''), (4, '');
+INSERT INTO bbs_typelist (btid, pid, lng, typename, purview, ispage, isclass, pagemax, isaddclass, ismail, ismenu, isseccode, inputtime, addtime) VALUES
+  (1, 1, 'cn', '留言板', ',0,', 0, 1, 10, 0, 0, 1, 0, 30, NOW());
+INSERT INTO bbs (bid, btid, upbid, adminid, userid, lng, title, content, username, replynum, click, addtime, isclass, istop) VALUES
+  (1, 1, 0, 0, 0, 'cn', '欢迎留言', '有任何问题请在这里留言。', 'admin', 0, 0, NOW(), 1, 0);

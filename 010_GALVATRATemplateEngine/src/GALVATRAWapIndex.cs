@@ -863,18 +863,9 @@ namespace GALVATRA.TemplateEngine
                     SetHeadMeta(modelBbsTypeList.typename, "", "", "");
                     dicnavigation.Add(modelBbsTypeList.typename, "");
                     string forumkey = RALDENO.Common.UrlOper.GetString("keyword");
-                    WhereClip where = bbs._.btid == cid && bbs._.upbid == 0 && bbs._.isclass == 1;
-                    if (!ExpandUtility.StrIsNullOrEmpty(forumkey))
-                        where &= bbs._.title.Contains(forumkey);
                     if (modelBbsTypeList.pagemax.GetValueOrDefault() > 0)
                         pagesize = modelBbsTypeList.pagemax.Value;
-                    count = DbSession.Default.Count<bbs>(where);
-                    ybbdttable = DbSession.Default.From<bbs>().Where(where).OrderBy(bbs._.istop.Desc && bbs._.bid.Desc).GetPage(pagesize).ToTable(BasePager + 1);
-                    List<object> bids = new List<object>();
-                    foreach (DataRow row in ybbdttable.Rows)
-                        bids.Add(row["bid"]);
-                    data.Add("list", ybbdttable);
-                    data.Add("relist", DbSession.Default.From<bbs>().Where(bbs._.upbid.In(bids.ToArray()) && bbs._.isclass == 1).OrderBy(bbs._.bid.Asc).ToTable());
+                    ybbdttable = bt_common.PutForumList(data, cid, forumkey, pagesize, BasePager + 1, out count);
                     return new Tuple<int, int, bool, bool, string, string, int, string, int, string, int>(pagesize, count, true, true, ac, at, cid, forumkey, 0, "", 0);
                 case "search":
                     string keyword = string.Empty, tagkey = string.Empty;

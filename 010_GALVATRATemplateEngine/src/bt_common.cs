@@ -12,6 +12,24 @@ namespace GALVATRA.TemplateEngine
 {
 	public class bt_common
 	{
+        /// <summary>
+        /// 留言板列表: 一页主题(置顶在前)放入 data["list"], 这些主题的回复放入 data["relist"]
+        /// </summary>
+        public static System.Data.DataTable PutForumList(System.Collections.IDictionary data, int btid, string keyword, int pagesize, int page, out int count)
+        {
+            WhereClip where = bbs._.btid == btid && bbs._.upbid == 0 && bbs._.isclass == 1;
+            if (!ExpandUtility.StrIsNullOrEmpty(keyword))
+                where &= bbs._.title.Contains(keyword);
+            count = DbSession.Default.Count<bbs>(where);
+            System.Data.DataTable list = DbSession.Default.From<bbs>().Where(where).OrderBy(bbs._.istop.Desc && bbs._.bid.Desc).GetPage(pagesize).ToTable(page);
+            List<object> bids = new List<object>();
+            foreach (System.Data.DataRow row in list.Rows)
+                bids.Add(row["bid"]);
+            data.Add("list", list);
+            data.Add("relist", DbSession.Default.From<bbs>().Where(bbs._.upbid.In(bids.ToArray()) && bbs._.isclass == 1).OrderBy(bbs._.bid.Asc).ToTable());
+            return list;
+        }
+
 		protected static GALVATRAConfig cms = new GALVATRAConfig();
         public static bool CheckValidateCode(string code)
         {

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Web;
 using GALVATRA.BLL;
 using GALVATRA.Config;
+using GALVATRA.Tests;
 using Xunit;
 
 namespace GALVATRA.Libraries.Tests

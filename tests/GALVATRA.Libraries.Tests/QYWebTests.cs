@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Web;
 using GALVATRA.QYWeb;
+using GALVATRA.Tests;
 using Xunit;
 
 namespace GALVATRA.Libraries.Tests

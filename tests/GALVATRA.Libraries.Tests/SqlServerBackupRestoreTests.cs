@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using GALVATRA.Pager;
+using GALVATRA.Tests;
 using Xunit;
 
 namespace GALVATRA.Libraries.Tests
@@ -67,12 +68,12 @@ namespace GALVATRA.Libraries.Tests
 
         private static void Sql(string sql, params object[] args)
         {
-            TestDb.Execute(TestDb.ServerConnectionString, sql, args);
+            TestDb.ExecuteOnServer(sql, args);
         }
 
         private static object Scalar(string sql)
         {
-            return TestDb.Scalar(TestDb.ServerConnectionString, sql);
+            return TestDb.ScalarOnServer(sql);
         }
     }
 }

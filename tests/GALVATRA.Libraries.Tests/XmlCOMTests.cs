@@ -1,6 +1,7 @@
 using System.IO;
 using System.Web;
 using GALVATRA.Pager;
+using GALVATRA.Tests;
 using Xunit;
 
 namespace GALVATRA.Libraries.Tests

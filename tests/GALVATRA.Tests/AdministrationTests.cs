@@ -4,9 +4,9 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
+using static GALVATRA.Tests.TestHelp;
 
 namespace GALVATRA.Tests
 {
@@ -499,22 +499,6 @@ namespace GALVATRA.Tests
             site.Post(A + "Setting.aspx?Action=clearcache&cleartype=1", F());
         }
 
-        /// <summary>The body of the newest mail that the SMTP sink (.data/mail) received for address to.</summary>
-        private static string MailTo(string to)
-        {
-            string folder = Path.Combine(Root, ".data/mail");
-            foreach (string file in Directory.GetFiles(folder, "*.eml").OrderByDescending(f => File.GetLastWriteTimeUtc(f)))
-            {
-                string mail = File.ReadAllText(file);
-                int split = mail.IndexOf("\r\n\r\n", StringComparison.Ordinal);
-                if (split > 0 && mail.Substring(0, split).Contains("To: " + to + "\r\n"))
-                {
-                    return Encoding.UTF8.GetString(Convert.FromBase64String(mail.Substring(split + 4).Replace("\r\n", "").Trim()));
-                }
-            }
-            return string.Empty;
-        }
-
         private static long ColumnCount(string column)
         {
             return (long)TestDb.Scalar("SELECT COUNT(*) FROM information_schema.columns WHERE table_schema=DATABASE() AND table_name='member_value' AND column_name=@p0", column);
@@ -550,45 +534,6 @@ namespace GALVATRA.Tests
             TestDb.Execute("DELETE FROM admin_member WHERE username LIKE @p0", key + "%");
             TestDb.Execute("DELETE FROM admin_powergroup WHERE powername LIKE @p0", key + "%");
             TestDb.Execute("DELETE FROM logs WHERE username LIKE @p0", key + "%");
-        }
-
-        /// <summary>Loads a list page as the list loader does: the count first, then one page of that many rows.</summary>
-        private static string Rows(SiteClient site, string url)
-        {
-            string count = site.Get(url).Trim();
-            return site.Post(url, F("MaxPerPage", count == "0" ? "20" : count, "MinPageid", "0", "page_id", "0"));
-        }
-
-        private static SiteClient Admin()
-        {
-            var site = new SiteClient();
-            site.Login("admin", "admin123");
-            return site;
-        }
-
-        private static string Key()
-        {
-            return "t11" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
-        private static int Id(string sql, params object[] args)
-        {
-            return Convert.ToInt32(TestDb.Scalar(sql, args));
-        }
-
-        private static void Ok(string answer)
-        {
-            Assert.Equal("true", answer.Trim());
-        }
-
-        private static Dictionary<string, string> F(params string[] pairs)
-        {
-            var fields = new Dictionary<string, string>();
-            for (int i = 0; i + 1 < pairs.Length; i += 2)
-            {
-                fields[pairs[i]] = pairs[i + 1];
-            }
-            return fields;
         }
     }
 }

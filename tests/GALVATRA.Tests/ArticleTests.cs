@@ -6,6 +6,7 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text.RegularExpressions;
 using Xunit;
+using static GALVATRA.Tests.TestHelp;
 
 namespace GALVATRA.Tests
 {
@@ -404,33 +405,6 @@ namespace GALVATRA.Tests
             {
                 site.Post(A + "Class/TypeSetting.aspx?Action=deltype&tid=" + r["tid"], F("x", ""));
             }
-        }
-
-        private static SiteClient Admin()
-        {
-            var site = new SiteClient();
-            site.Login("admin", "admin123");
-            return site;
-        }
-
-        private static string Key()
-        {
-            return "w7" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
-        private static void Ok(string answer)
-        {
-            Assert.Equal("true", answer.Trim());
-        }
-
-        private static Dictionary<string, string> F(params string[] pairs)
-        {
-            var fields = new Dictionary<string, string>();
-            for (int i = 0; i + 1 < pairs.Length; i += 2)
-            {
-                fields[pairs[i]] = pairs[i + 1];
-            }
-            return fields;
         }
 
         /// <summary>

@@ -1,8 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using Xunit;
+using static GALVATRA.Tests.TestHelp;
 
 namespace GALVATRA.Tests
 {
@@ -330,33 +330,6 @@ namespace GALVATRA.Tests
         private static string SitePath(string file)
         {
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../site/" + file);
-        }
-
-        private static SiteClient Admin()
-        {
-            var site = new SiteClient();
-            site.Login("admin", "admin123");
-            return site;
-        }
-
-        private static string Key()
-        {
-            return "t8" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
-        private static void Ok(string answer)
-        {
-            Assert.Equal("true", answer.Trim());
-        }
-
-        private static Dictionary<string, string> F(params string[] pairs)
-        {
-            var fields = new Dictionary<string, string>();
-            for (int i = 0; i + 1 < pairs.Length; i += 2)
-            {
-                fields[pairs[i]] = pairs[i + 1];
-            }
-            return fields;
         }
     }
 }

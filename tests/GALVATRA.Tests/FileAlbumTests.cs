@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Xunit;
+using static GALVATRA.Tests.TestHelp;
 
 namespace GALVATRA.Tests
 {
@@ -14,13 +15,6 @@ namespace GALVATRA.Tests
     {
         private static readonly string UploadDir = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
             "../../../site", Convert.ToString(TestDb.Scalar("SELECT value FROM config WHERE valname='upfile_dir'"))));
-
-        private static SiteClient Admin()
-        {
-            var site = new SiteClient();
-            site.Login("admin", "admin123");
-            return site;
-        }
 
         private static string Unique(string prefix)
         {

@@ -1,10 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
-using System.IO;
 using System.Linq;
-using System.Text;
 using Xunit;
+using static GALVATRA.Tests.TestHelp;
 
 namespace GALVATRA.Tests
 {
@@ -362,24 +360,6 @@ namespace GALVATRA.Tests
             }
         }
 
-        /// <summary>The body of the mail that the SMTP sink (.data/mail) received for address to.</summary>
-        private static string MailTo(string to)
-        {
-            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.data/mail");
-            foreach (string file in Directory.GetFiles(folder, "*.eml").OrderByDescending(f => f))
-            {
-                string mail = File.ReadAllText(file);
-                int split = mail.IndexOf("\r\n\r\n", StringComparison.Ordinal);
-                if (split < 0 || !mail.Substring(0, split).Contains("To: " + to))
-                {
-                    continue;
-                }
-                string body = mail.Substring(split + 4);
-                return mail.Contains("Content-Transfer-Encoding: base64") ? Encoding.UTF8.GetString(Convert.FromBase64String(body.Replace("\r\n", "").Trim())) : body;
-            }
-            return string.Empty;
-        }
-
         /// <summary>Deletes each row that sql finds for key% through its Setting page, which also empties the site's cache.</summary>
         private static void DeleteThrough(SiteClient site, string sql, string key, string url)
         {
@@ -387,45 +367,6 @@ namespace GALVATRA.Tests
             {
                 site.Post(A + url + r[0], F());
             }
-        }
-
-        /// <summary>Loads a list page as the list loader does: the count first, then one page of that many rows.</summary>
-        private static string Rows(SiteClient site, string url)
-        {
-            string count = site.Get(url).Trim();
-            return site.Post(url, F("MaxPerPage", count == "0" ? "20" : count, "MinPageid", "0", "page_id", "0"));
-        }
-
-        private static SiteClient Admin()
-        {
-            var site = new SiteClient();
-            site.Login("admin", "admin123");
-            return site;
-        }
-
-        private static string Key()
-        {
-            return "t10" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
-        private static int Id(string sql, params object[] args)
-        {
-            return Convert.ToInt32(TestDb.Scalar(sql, args));
-        }
-
-        private static void Ok(string answer)
-        {
-            Assert.Equal("true", answer.Trim());
-        }
-
-        private static Dictionary<string, string> F(params string[] pairs)
-        {
-            var fields = new Dictionary<string, string>();
-            for (int i = 0; i + 1 < pairs.Length; i += 2)
-            {
-                fields[pairs[i]] = pairs[i + 1];
-            }
-            return fields;
         }
     }
 }

@@ -1,7 +1,6 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using Xunit;
+using static GALVATRA.Tests.TestHelp;
 
 namespace GALVATRA.Tests
 {
@@ -69,7 +68,7 @@ namespace GALVATRA.Tests
         [Fact]
         public void WithTheSecurityCodeOnAWrongOrMissingCodeIsRefused()
         {
-            SetConfig("is_adminseccode", "1");
+            SetConfig("is_adminseccode", "1", restart: true);
             try
             {
                 var site = new SiteClient();
@@ -86,17 +85,8 @@ namespace GALVATRA.Tests
             }
             finally
             {
-                SetConfig("is_adminseccode", "0");
+                SetConfig("is_adminseccode", "0", restart: true);
             }
-        }
-
-        /// <summary>Changes a setting in the database and restarts the site's application so that its cache reloads.</summary>
-        private static void SetConfig(string valname, string value)
-        {
-            TestDb.Execute("UPDATE config SET value=@p0 WHERE valname=@p1", value, valname);
-            string webConfig = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../site/Web.config");
-            File.SetLastWriteTime(webConfig, DateTime.Now);
-            System.Threading.Thread.Sleep(1500);
         }
     }
 }

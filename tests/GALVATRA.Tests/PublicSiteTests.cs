@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Http;
-using System.Text;
 using System.Xml;
 using RALDENO.Common;
 using Xunit;
+using static GALVATRA.Tests.TestHelp;
 
 namespace GALVATRA.Tests
 {
@@ -18,8 +17,6 @@ namespace GALVATRA.Tests
     /// </summary>
     public class PublicSiteTests : IClassFixture<PublicSiteData>
     {
-        private static readonly string Site = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../site/");
-
         [Fact]
         public void HomePageShowsTheMenuAndTheLatestDocumentsOfEachCategory()
         {
@@ -146,7 +143,7 @@ namespace GALVATRA.Tests
             // board 94002 asks for the security code: a wrong one is refused
             Assert.Contains("验证码错误", new SiteClient().Post("Index.aspx?ac=forum&at=save&btid=94002", Message("I4无码", "zzzz")));
             TestDb.Execute("UPDATE bbs_typelist SET isseccode=0 WHERE btid=94002");
-            PublicSiteData.ClearCache();
+            ClearCache();
             try
             {
                 var site = new SiteClient();
@@ -156,13 +153,13 @@ namespace GALVATRA.Tests
                 Assert.DoesNotContain("I4待审核", site.Get("Index.aspx?ac=forum&at=list&btid=94002"));
                 Assert.Contains("请不要重复提交", site.Post("Index.aspx?ac=forum&at=save&btid=94002", Message("I4再次")));
 
-                PublicSiteData.SetConfig("bbs_filter", "I4禁词|spam");
+                SetConfig("bbs_filter", "I4禁词|spam");
                 Assert.Contains("留言内容含有禁用词语", new SiteClient().Post("Index.aspx?ac=forum&at=save&btid=94002", Message("I4禁词 内容")));
             }
             finally
             {
                 TestDb.Execute("UPDATE bbs_typelist SET isseccode=1 WHERE btid=94002");
-                PublicSiteData.SetConfig("bbs_filter", "");
+                SetConfig("bbs_filter", "");
             }
         }
 
@@ -203,14 +200,14 @@ namespace GALVATRA.Tests
             Assert.Contains("欢迎您， i4member", page);
             Assert.Contains("i4member@example.com", page);
 
-            PublicSiteData.SetConfig("mem_isclose", "0");
+            SetConfig("mem_isclose", "0");
             try
             {
                 Assert.Contains("<h2>会员功能暂未开放</h2>", site.Get("Index.aspx?ac=member&at=reg"));
             }
             finally
             {
-                PublicSiteData.SetConfig("mem_isclose", "1");
+                SetConfig("mem_isclose", "1");
             }
         }
 
@@ -221,8 +218,7 @@ namespace GALVATRA.Tests
             Assert.Equal(HttpStatusCode.MovedPermanently, moved.Status);
             Assert.Equal("http://127.0.0.1:8080/Index.aspx?ac=article&at=list&tid=94001", moved.Location);
 
-            TestDb.Execute("UPDATE config SET value='1' WHERE valname='is_close'");
-            PublicSiteData.Restart();
+            SetConfig("is_close", "1", restart: true);
             try
             {
                 Assert.Equal("网站正在维护中，请稍后访问。", new SiteClient().Get("Index.aspx?ac=article&at=list&tid=94001"));
@@ -230,8 +226,7 @@ namespace GALVATRA.Tests
             }
             finally
             {
-                TestDb.Execute("UPDATE config SET value='0' WHERE valname='is_close'");
-                PublicSiteData.Restart();
+                SetConfig("is_close", "0", restart: true);
             }
         }
 
@@ -241,7 +236,7 @@ namespace GALVATRA.Tests
             string url = "Index.aspx?ac=article&at=list&tid=94001&t=" + Guid.NewGuid().ToString("N");
             string folder = Path.Combine(Site, "Cache/Temp/html/articlelist");
             var before = Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
-            PublicSiteData.SetConfig("is_templatecaching", "1");
+            SetConfig("is_templatecaching", "1");
             try
             {
                 string first = new SiteClient().Get(url);
@@ -256,7 +251,7 @@ namespace GALVATRA.Tests
             }
             finally
             {
-                PublicSiteData.SetConfig("is_templatecaching", "0");
+                SetConfig("is_templatecaching", "0");
             }
         }
 
@@ -286,7 +281,7 @@ namespace GALVATRA.Tests
         [Fact]
         public void WithRewriteOnTheLinksAreRewrittenAndResolve()
         {
-            PublicSiteData.SetConfig("is_rewrite", "1");
+            SetConfig("is_rewrite", "1");
             try
             {
                 var site = new SiteClient();
@@ -304,7 +299,7 @@ namespace GALVATRA.Tests
             }
             finally
             {
-                PublicSiteData.SetConfig("is_rewrite", "0");
+                SetConfig("is_rewrite", "0");
             }
         }
 
@@ -333,43 +328,6 @@ namespace GALVATRA.Tests
             return "GALVATRA_Member=UserName=" + DESEncrypt.Encrypt(DataSecurity.UrlEncodes("i4member"), key)
                 + "&PassWord=" + DESEncrypt.Encrypt(DataSecurity.UrlEncodes("i4pass"), key);
         }
-
-        private class Response
-        {
-            public HttpStatusCode Status;
-            public string Location;
-            public string ContentType;
-            public string Body;
-        }
-
-        /// <summary>A GET without following redirects, with the given cookie header and host.</summary>
-        private static Response Raw(string path, string cookie, string host = null)
-        {
-            using (var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false, UseCookies = false }))
-            {
-                var request = new HttpRequestMessage(HttpMethod.Get, SiteClient.BaseUrl + path);
-                if (cookie != null) request.Headers.Add("Cookie", cookie);
-                if (host != null) request.Headers.Host = host;
-                HttpResponseMessage response = http.SendAsync(request).Result;
-                return new Response
-                {
-                    Status = response.StatusCode,
-                    Location = response.Headers.Location == null ? null : response.Headers.Location.ToString(),
-                    ContentType = response.Content.Headers.ContentType == null ? null : response.Content.Headers.ContentType.MediaType,
-                    Body = response.Content.ReadAsStringAsync().Result
-                };
-            }
-        }
-
-        /// <summary>A mail of the SMTP sink: its headers and its body, decoded when it is base64.</summary>
-        private static string ReadMail(string file)
-        {
-            string text = File.ReadAllText(file);
-            int split = text.IndexOf("\r\n\r\n", StringComparison.Ordinal);
-            if (split < 0 || !text.Substring(0, split).Contains("Content-Transfer-Encoding: base64"))
-                return text;
-            return text.Substring(0, split) + Encoding.UTF8.GetString(Convert.FromBase64String(text.Substring(split + 4).Replace("\r\n", "")));
-        }
     }
 
     /// <summary>
@@ -381,8 +339,6 @@ namespace GALVATRA.Tests
     /// </summary>
     public class PublicSiteData : IDisposable
     {
-        private static readonly string Site = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../site/");
-
         public PublicSiteData()
         {
             Remove();
@@ -422,8 +378,7 @@ namespace GALVATRA.Tests
 
         private static void Remove()
         {
-            foreach (string sql in new[]
-            {
+            ExecuteEach(
                 "DELETE FROM document_content WHERE did IN (94001, 94002, 94003, 94004, 94005, 94010)",
                 "DELETE FROM document_attr WHERE did IN (94001, 94002, 94003, 94004, 94005, 94010)",
                 "DELETE FROM document WHERE did IN (94001, 94002, 94003, 94004, 94005, 94010)",
@@ -433,34 +388,9 @@ namespace GALVATRA.Tests
                 "DELETE FROM bbs_typelist WHERE btid IN (94001, 94002)",
                 "DELETE FROM filename WHERE fiid=94001",
                 "DELETE FROM member_value WHERE userid=94001",
-                "DELETE FROM member WHERE userid=94001",
-            })
-            {
-                TestDb.Execute(sql);
-            }
+                "DELETE FROM member WHERE userid=94001");
             string folder = Path.Combine(Site, "UploadFile/i4test");
             if (Directory.Exists(folder)) Directory.Delete(folder, true);
-        }
-
-        /// <summary>Changes a setting and clears the site's caches (the back office's "clear system cache").</summary>
-        public static void SetConfig(string valname, string value)
-        {
-            TestDb.Execute("UPDATE config SET value=@p0 WHERE valname=@p1", value, valname);
-            ClearCache();
-        }
-
-        public static void ClearCache()
-        {
-            var admin = new SiteClient();
-            admin.Login("admin", "admin123");
-            Assert.Equal("true", admin.Get("adminsoft/Setting.aspx?Action=clearcache&cleartype=1"));
-        }
-
-        /// <summary>Restarts the site's application (for is_close, which also closes the back office).</summary>
-        public static void Restart()
-        {
-            File.SetLastWriteTime(Path.Combine(Site, "Web.config"), DateTime.Now);
-            System.Threading.Thread.Sleep(1500);
         }
     }
 }

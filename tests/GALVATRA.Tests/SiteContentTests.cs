@@ -1,7 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using Xunit;
+using static GALVATRA.Tests.TestHelp;
 
 namespace GALVATRA.Tests
 {
@@ -400,38 +400,6 @@ namespace GALVATRA.Tests
             {
                 CopyFolder(sub, Path.Combine(to, Path.GetFileName(sub)));
             }
-        }
-
-        private static SiteClient Admin()
-        {
-            var site = new SiteClient();
-            site.Login("admin", "admin123");
-            return site;
-        }
-
-        private static string Key()
-        {
-            return "t9" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
-        private static int Id(string sql, params object[] args)
-        {
-            return Convert.ToInt32(TestDb.Scalar(sql, args));
-        }
-
-        private static void Ok(string answer)
-        {
-            Assert.Equal("true", answer.Trim());
-        }
-
-        private static Dictionary<string, string> F(params string[] pairs)
-        {
-            var fields = new Dictionary<string, string>();
-            for (int i = 0; i + 1 < pairs.Length; i += 2)
-            {
-                fields[pairs[i]] = pairs[i + 1];
-            }
-            return fields;
         }
     }
 }

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Http;
 using System.Text.RegularExpressions;
 using Xunit;
+using static GALVATRA.Tests.TestHelp;
 
 namespace GALVATRA.Tests
 {
@@ -15,8 +15,6 @@ namespace GALVATRA.Tests
     /// </summary>
     public class WapCommonTests : IClassFixture<WapCommonData>
     {
-        private static readonly string Site = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../site/");
-
         [Fact]
         public void WapHomeCategoryListWithPagerAndArticlePage()
         {
@@ -87,7 +85,7 @@ namespace GALVATRA.Tests
         [Fact]
         public void WithWapSwitchedOffTheWapPagesSendTheVisitorToTheSite()
         {
-            WapCommonData.SetConfig("is_wap", "0");
+            SetConfig("is_wap", "0");
             try
             {
                 var response = Raw("wap/Index.aspx?ac=article&at=list&tid=95001");
@@ -96,7 +94,7 @@ namespace GALVATRA.Tests
             }
             finally
             {
-                WapCommonData.SetConfig("is_wap", "1");
+                SetConfig("is_wap", "1");
             }
         }
 
@@ -145,7 +143,7 @@ namespace GALVATRA.Tests
             Assert.NotEqual(first, second);
             // a board that asks for the code refuses a wrong one from the session of VerifyCode.aspx
             TestDb.Execute("UPDATE bbs_typelist SET isseccode=1 WHERE btid=95001");
-            WapCommonData.ClearCache();
+            ClearCache();
             try
             {
                 string page = site.Post("wap/Index.aspx?ac=forum&at=save&btid=95001", new Dictionary<string, string> { { "lng", "cn" }, { "title", "W5无码" }, { "content", "W5" }, { "seccode", "zzzz" } });
@@ -154,7 +152,7 @@ namespace GALVATRA.Tests
             finally
             {
                 TestDb.Execute("UPDATE bbs_typelist SET isseccode=0 WHERE btid=95001");
-                WapCommonData.ClearCache();
+                ClearCache();
             }
         }
 
@@ -174,8 +172,7 @@ namespace GALVATRA.Tests
             foreach (string type in new[] { "1", "3" })
             {
                 File.WriteAllText(file, "W5 old home page");
-                var admin = new SiteClient();
-                admin.Login("admin", "admin123");
+                var admin = Admin();
                 Assert.Equal("true", admin.Get("adminsoft/Setting.aspx?Action=clearcache&cleartype=" + type));
                 Assert.Contains("W5手机新闻", File.ReadAllText(file));
             }
@@ -189,8 +186,7 @@ namespace GALVATRA.Tests
         {
             string file = Path.Combine(Site, "index.html");
             File.WriteAllText(file, "W5 old home page");
-            File.SetLastWriteTime(Path.Combine(Site, "Web.config"), DateTime.Now);
-            System.Threading.Thread.Sleep(1500);
+            Restart();
             new SiteClient().Get("ASPX/Error.aspx");
             for (int i = 0; i < 60 && File.ReadAllText(file).Contains("W5 old"); i++)
                 System.Threading.Thread.Sleep(500);
@@ -218,28 +214,6 @@ namespace GALVATRA.Tests
             Assert.Contains("<h3>错误提示</h3>", page);
             Assert.Contains("如有疑问请联系", page);
             Assert.Equal(licence, File.ReadAllText(Path.Combine(Site, "config/licence.config")));
-        }
-
-        private class Response
-        {
-            public HttpStatusCode Status;
-            public string Location;
-            public byte[] Bytes;
-        }
-
-        /// <summary>A GET that does not follow redirects.</summary>
-        private static Response Raw(string path)
-        {
-            using (var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }))
-            {
-                HttpResponseMessage response = http.GetAsync(SiteClient.BaseUrl + path).Result;
-                return new Response
-                {
-                    Status = response.StatusCode,
-                    Location = response.Headers.Location == null ? null : response.Headers.Location.ToString(),
-                    Bytes = response.Content.ReadAsByteArrayAsync().Result
-                };
-            }
         }
     }
 
@@ -275,33 +249,13 @@ namespace GALVATRA.Tests
 
         private static void Remove()
         {
-            foreach (string sql in new[]
-            {
+            ExecuteEach(
                 "DELETE FROM document_content WHERE did IN (95001, 95002, 95003)",
                 "DELETE FROM document_attr WHERE did IN (95001, 95002, 95003)",
                 "DELETE FROM document WHERE did IN (95001, 95002, 95003)",
                 "DELETE FROM typelist WHERE tid IN (95001, 95002)",
                 "DELETE FROM bbs WHERE btid=95001",
-                "DELETE FROM bbs_typelist WHERE btid=95001",
-            })
-            {
-                TestDb.Execute(sql);
-            }
-        }
-
-        /// <summary>Changes a setting and clears the site's caches.</summary>
-        public static void SetConfig(string valname, string value)
-        {
-            TestDb.Execute("UPDATE config SET value=@p0 WHERE valname=@p1", value, valname);
-            ClearCache();
-        }
-
-        /// <summary>The back office's "clear system cache" (which also rewrites index.html).</summary>
-        public static void ClearCache()
-        {
-            var admin = new SiteClient();
-            admin.Login("admin", "admin123");
-            Assert.Equal("true", admin.Get("adminsoft/Setting.aspx?Action=clearcache&cleartype=1"));
+                "DELETE FROM bbs_typelist WHERE btid=95001");
         }
     }
 }

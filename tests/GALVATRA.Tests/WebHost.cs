@@ -8,7 +8,9 @@ namespace GALVATRA.Tests
     /// Runs test code inside an ASP.NET application domain over a folder holding the test build and
     /// its config as Web.config, so that the libraries read their settings as they do in the site
     /// (under Mono, System.Web replaces the configuration of a process that it does not host).
-    /// The code must capture nothing: values are passed as arguments.
+    /// The code must capture nothing: values are passed as arguments. A failure inside comes back as
+    /// a plain Exception carrying the original type, message and stack (xunit's own exceptions
+    /// cannot cross the application domains). Both test projects compile this file.
     /// </summary>
     public static class WebHost
     {
@@ -35,7 +37,8 @@ namespace GALVATRA.Tests
                 {
                     File.Copy(dll, Path.Combine(root, "bin", Path.GetFileName(dll)), true);
                 }
-                File.Copy(Path.Combine(bin, "GALVATRA.Tests.dll.config"), Path.Combine(root, "Web.config"), true);
+                // the config of the test project that runs
+                File.Copy(Path.Combine(bin, typeof(WebHost).Assembly.GetName().Name + ".dll.config"), Path.Combine(root, "Web.config"), true);
                 runner = (Runner)ApplicationHost.CreateApplicationHost(typeof(Runner), "/", root);
             }
             return runner;
@@ -48,7 +51,6 @@ namespace GALVATRA.Tests
                 Run(a => action(), null);
             }
 
-            // Assertion exceptions cannot cross domains: their type, message and stack come back as text.
             public void Run(Action<string[]> action, string[] args)
             {
                 try
