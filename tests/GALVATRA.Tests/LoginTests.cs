@@ -1,4 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.Net;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using RALDENO.Common;
 using Xunit;
 using static GALVATRA.Tests.TestHelp;
 
@@ -82,6 +87,37 @@ namespace GALVATRA.Tests
                 string page = site.Login("admin", "admin123", "????");
                 Assert.EndsWith("/adminsoft/Admin_Message.aspx", site.LastUrl);
                 Assert.Contains("验证码错误", page);
+            }
+            finally
+            {
+                SetConfig("is_adminseccode", "0", restart: true);
+            }
+        }
+
+        [Fact]
+        public void WithTheSecurityCodeOnTheCodeOfTheImageLogsIn()
+        {
+            SetConfig("is_adminseccode", "1", restart: true);
+            try
+            {
+                // the site run in this process, where a test handler reads the session value back
+                SiteHost site = SiteHost.Start();
+                string page = site.Send("adminsoft/Login.aspx", null, null)[1];
+                Assert.Contains("name=\"txtSeCcode\"", page);
+                string form = "username=admin&password=admin123&Button1=1&txtSeCcode=";
+                foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"(__[A-Z]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+                {
+                    form = m.Groups[1].Value + "=" + Uri.EscapeDataString(WebUtility.HtmlDecode(m.Groups[2].Value)) + "&" + form;
+                }
+
+                site.Send("Common/ybbwebrandomcode_web.ashx", "http://127.0.0.1:8080/adminsoft/Login.aspx", null);
+                string key = (string)typeof(DESEncrypt).GetField("CodeKey", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                string code = DESEncrypt.Decrypt(site.Send("sessionvalue.axd", null, null)[1], key);
+                Assert.Matches("^[0-9a-z]{4}$", code);
+
+                Assert.EndsWith("/adminsoft/Admin_Message.aspx", site.Send("adminsoft/Login.aspx", null, form + "????")[0]);
+                Assert.EndsWith("/adminsoft/Index.aspx", site.Send("adminsoft/Login.aspx", null, form + code.ToUpper())[0]);
+                Assert.Contains("id=\"clickmenubotton\"", site.Send("adminsoft/Index.aspx", null, null)[1]);
             }
             finally
             {
