@@ -1,8 +1,10 @@
 /*
  * Licence check. The machine code is derived from this machine (host name, network hardware
  * addresses and processor count). A licence is valid only when its machine code is this machine's
- * and its serial equals the library's keyed hash (HMAC-SHA256) of user, domain and machine code.
- * Serials are issued by the licence server only: nothing here hands one out.
+ * and its serial is the licence server's RSA signature (SHA-256, PKCS#1, hex) of user, domain and
+ * machine code. Only the server can sign; this library holds no signing key. The server's public
+ * key is not available here, so the modulus below is a stand-in built from fixed hashes, for which
+ * no private key exists: every serial is refused until the server's own public key is put in.
  */
 using System;
 using System.Collections.Generic;
@@ -14,7 +16,7 @@ namespace RALDENO.Common
 {
     public static class Licence
     {
-        private static readonly byte[] SerialKey = Encoding.ASCII.GetBytes("RALDENO.Common/Licence/7f3a9c2e51b84d06");
+        private static readonly byte[] ServerKeyModulus = StandInModulus();
 
         /// <summary>
         /// 本机机器码, 形如 XXXX-XXXX-XXXX-XXXX
@@ -57,7 +59,7 @@ namespace RALDENO.Common
         }
 
         /// <summary>
-        /// 授权是否有效: 机器码须为本机, 序列号须与用户, 域名, 机器码相符
+        /// 授权是否有效: 机器码须为本机, 序列号须为授权服务器对用户, 域名, 机器码的签名
         /// </summary>
         public static bool IsAuthorized(string user, string domain, string machine, string serial)
         {
@@ -69,17 +71,48 @@ namespace RALDENO.Common
             {
                 return false;
             }
-            byte[] hash;
-            using (HMACSHA256 hmac = new HMACSHA256(SerialKey))
+            string hex = serial.Replace("-", "").Trim();
+            if (hex.Length != ServerKeyModulus.Length * 2)
             {
-                hash = hmac.ComputeHash(Encoding.UTF8.GetBytes(user.Trim() + "|" + domain.Trim().ToLowerInvariant() + "|" + machine.Trim().ToUpperInvariant()));
+                return false;
             }
-            StringBuilder expected = new StringBuilder();
-            for (int i = 0; i < 16; i++)
+            byte[] signature = new byte[ServerKeyModulus.Length];
+            for (int i = 0; i < signature.Length; i++)
             {
-                expected.Append(hash[i].ToString("X2"));
+                if (!byte.TryParse(hex.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber, null, out signature[i]))
+                {
+                    return false;
+                }
             }
-            return string.Equals(serial.Replace("-", "").Trim(), expected.ToString(), StringComparison.OrdinalIgnoreCase);
+            byte[] data = Encoding.UTF8.GetBytes(user.Trim() + "|" + domain.Trim().ToLowerInvariant() + "|" + machine.Trim().ToUpperInvariant());
+            using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider())
+            {
+                rsa.ImportParameters(new RSAParameters { Modulus = ServerKeyModulus, Exponent = new byte[] { 1, 0, 1 } });
+                try
+                {
+                    return rsa.VerifyData(data, CryptoConfig.MapNameToOID("SHA256"), signature);
+                }
+                catch (CryptographicException)
+                {
+                    return false;
+                }
+            }
+        }
+
+        // 2048-bit odd number from SHA-256 of fixed texts: nobody knows its factors, so nobody can sign.
+        private static byte[] StandInModulus()
+        {
+            byte[] modulus = new byte[256];
+            using (SHA256 sha = SHA256.Create())
+            {
+                for (int i = 0; i < 8; i++)
+                {
+                    sha.ComputeHash(Encoding.ASCII.GetBytes("licence server public key stand-in " + i)).CopyTo(modulus, i * 32);
+                }
+            }
+            modulus[0] |= 0x80;
+            modulus[255] |= 0x01;
+            return modulus;
         }
     }
 }
