@@ -44,7 +44,7 @@ namespace GALVATRA.BLL
             var doc = new document();
             OQL o = new OQL(doc);
             o.Select(Fields).Where(o.Condition.IN(doc.tid, StringArray.SplitString(tidstr, ",")));
-            o.Limit(6, 0);
+            o.Limit(count, 0);
             return EntityQuery<GALVATRA.Entity.document>.QueryList(o, BIZUtils.ado); ;
         }
     }

@@ -45,6 +45,7 @@ namespace GALVATRA.Libraries.Tests
                     Assert.Equal("7,8", documents.GetLinkDid(d1_));
                     Assert.Equal(new long[] { d1_ }, documents.GetTopListByDocument(6, news_, 0).Select(d => d.did));
                     Assert.Equal(new long[] { d1_, d2_, d3_ }, documents.GetTopListByDocument(6, news_, 1, "did", "tid").Select(d => d.did).OrderBy(d => d));
+                    Assert.Equal(2, documents.GetTopListByDocument(2, news_, 1).Count);
 
                     var types = new typelistBIZ();
                     types.ClearCache();
