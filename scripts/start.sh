@@ -1,8 +1,9 @@
 #!/usr/bin/env bash
 # Starts the whole program on 127.0.0.1: the project's MariaDB, the site under Mono's FastCGI
-# server, and nginx in front of it on port PORT (default 8080).
+# server, nginx in front of it on port PORT (default 8080), and the local SMTP and translation
+# stand-ins (stubs/).
 #   scripts/start.sh          build, start everything, print the address
-#   scripts/start.sh stop     stop the site and nginx (and the database)
+#   scripts/start.sh stop     stop all of it
 set -e
 ROOT="$(cd "$(dirname "$0")/.." && pwd)"
 PORT="${PORT:-8080}"
