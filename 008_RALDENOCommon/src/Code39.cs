@@ -1,12 +1,13 @@
+/*
+ * Code 39 barcode pictures: the text between the start and stop character *, black bars on white
+ * with the text written below them.
+ */
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 
 namespace RALDENO.Common
 {
-    /// <summary>
-    /// Code 39 条形码图片
-    /// </summary>
     public class Code39
     {
         public enum Code39Model
@@ -19,7 +20,7 @@ namespace RALDENO.Common
         public int Height = 40;
         /// <summary>窄条宽度(像素), 宽条为三倍</summary>
         public int Magnify = 1;
-        /// <summary>条码下方文字的字体, 为 null 时不写文字</summary>
+        /// <summary>条码下方文字的字体</summary>
         public Font ViewFont;
 
         // 每个字符 9 个单元(条、空交替, 以条开始), 1 为宽单元
@@ -46,7 +47,10 @@ namespace RALDENO.Common
             text = (text ?? string.Empty).ToUpper();
             foreach (char c in text)
             {
-                if (c == '*' || !Patterns.ContainsKey(c)) throw new ArgumentException("Code 39 不能编码字符: " + c);
+                if (c == '*' || !Patterns.ContainsKey(c))
+                {
+                    throw new ArgumentException("Code 39 不能编码字符: " + c);
+                }
             }
             string code = "*" + text + "*";
             int narrow = Math.Max(1, Magnify);
@@ -54,10 +58,13 @@ namespace RALDENO.Common
             int width = narrow * 10;
             foreach (char c in code)
             {
-                foreach (char u in Patterns[c]) width += u == '1' ? wide : narrow;
+                foreach (char u in Patterns[c])
+                {
+                    width += u == '1' ? wide : narrow;
+                }
                 width += narrow;
             }
-            int textHeight = ViewFont == null ? 0 : (int)Math.Ceiling(ViewFont.GetHeight()) + 2;
+            int textHeight = (int)Math.Ceiling(ViewFont.GetHeight()) + 2;
             Bitmap image = new Bitmap(width, Height + textHeight);
             using (Graphics g = Graphics.FromImage(image))
             {
@@ -69,17 +76,17 @@ namespace RALDENO.Common
                     for (int i = 0; i < pattern.Length; i++)
                     {
                         int w = pattern[i] == '1' ? wide : narrow;
-                        if (i % 2 == 0) g.FillRectangle(Brushes.Black, x, 0, w, Height);
+                        if (i % 2 == 0)
+                        {
+                            g.FillRectangle(Brushes.Black, x, 0, w, Height);
+                        }
                         x += w;
                     }
                     x += narrow;
                 }
-                if (ViewFont != null)
-                {
-                    string caption = showStar ? code : text;
-                    SizeF size = g.MeasureString(caption, ViewFont);
-                    g.DrawString(caption, ViewFont, Brushes.Black, (width - size.Width) / 2, Height + 1);
-                }
+                string caption = showStar ? code : text;
+                SizeF size = g.MeasureString(caption, ViewFont);
+                g.DrawString(caption, ViewFont, Brushes.Black, (width - size.Width) / 2, Height + 1);
             }
             return image;
         }

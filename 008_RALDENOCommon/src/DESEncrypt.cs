@@ -89,9 +89,7 @@ namespace RALDENO.Common
 
         private static DESCryptoServiceProvider CreateDes(string key)
         {
-            byte[] k = new byte[8];
-            byte[] keyBytes = Encoding.UTF8.GetBytes((key ?? string.Empty).Length > 8 ? key.Substring(0, 8) : (key ?? string.Empty));
-            Array.Copy(keyBytes, k, Math.Min(8, keyBytes.Length));
+            byte[] k = Encoding.ASCII.GetBytes(key.Substring(0, 8));
             DESCryptoServiceProvider des = new DESCryptoServiceProvider();
             des.Mode = CipherMode.CBC;
             des.Padding = PaddingMode.PKCS7;

@@ -2,7 +2,7 @@
  * Local file-system operations on physical paths: existence tests, creating, deleting and moving
  * files or folders, reading and writing UTF-8 text, and listing a site folder as a DataTable.
  * Folder and Master act on folders (Delete removes a folder with its contents), File and
- * SingleFile on single files, All on whichever exists.
+ * SingleFile on single files; Delete(path) uses All, which deletes whichever exists.
  */
 using System;
 using System.Data;
@@ -29,17 +29,7 @@ namespace RALDENO.Common
 
         public static bool IsExist(string path, FsoMethod method)
         {
-            switch (method)
-            {
-                case FsoMethod.Folder:
-                case FsoMethod.Master:
-                    return Directory.Exists(path);
-                case FsoMethod.File:
-                case FsoMethod.SingleFile:
-                    return File.Exists(path);
-                default:
-                    return Directory.Exists(path) || File.Exists(path);
-            }
+            return IsFolderMethod(method) ? Directory.Exists(path) : File.Exists(path);
         }
 
         /// <summary>
@@ -90,7 +80,7 @@ namespace RALDENO.Common
         /// </summary>
         public static void Move(string source, string target, FsoMethod method)
         {
-            if (IsFolderMethod(method) || (method == FsoMethod.All && Directory.Exists(source)))
+            if (IsFolderMethod(method))
             {
                 Directory.Move(source, target);
             }
@@ -131,10 +121,9 @@ namespace RALDENO.Common
         }
 
         /// <summary>
-        /// 列出站点路径 (虚拟路径, 如 "/upfile/") 下的内容. 列: name, type ("1" 文件夹, "2" 文件),
-        /// size (字节, 文件夹为 0), lastWriteTime ("yyyy-MM-dd HH:mm:ss"). Folder 只列文件夹; File 和
-        /// All 列出文件夹和文件, 因为文件管理页 (FsoMethod.File) 也要显示并打开子文件夹. 文件夹在前,
-        /// 各按名称排序; 路径不存在时为空表.
+        /// 列出站点路径 (虚拟路径, 如 "/upfile/") 下的文件夹和文件 (调用者传 File 或 All, 两者相同).
+        /// 列: name, type ("1" 文件夹, "2" 文件), size (字节, 文件夹为 0), lastWriteTime
+        /// ("yyyy-MM-dd HH:mm:ss"). 文件夹在前, 各按名称排序; 路径不存在时为空表.
         /// </summary>
         public static DataTable GetDirectoryInfos(string path, FsoMethod method)
         {
@@ -154,14 +143,11 @@ namespace RALDENO.Common
             {
                 dt.Rows.Add(d.Name, "1", 0L, d.LastWriteTime.ToString("yyyy-MM-dd HH:mm:ss"));
             }
-            if (method != FsoMethod.Folder)
+            FileInfo[] files = dir.GetFiles();
+            Array.Sort(files, (a, b) => string.CompareOrdinal(a.Name, b.Name));
+            foreach (FileInfo f in files)
             {
-                FileInfo[] files = dir.GetFiles();
-                Array.Sort(files, (a, b) => string.CompareOrdinal(a.Name, b.Name));
-                foreach (FileInfo f in files)
-                {
-                    dt.Rows.Add(f.Name, "2", f.Length, f.LastWriteTime.ToString("yyyy-MM-dd HH:mm:ss"));
-                }
+                dt.Rows.Add(f.Name, "2", f.Length, f.LastWriteTime.ToString("yyyy-MM-dd HH:mm:ss"));
             }
             return dt;
         }

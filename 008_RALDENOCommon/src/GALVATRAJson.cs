@@ -1,16 +1,13 @@
 /*
  * Converts between DataTables and JSON arrays of flat objects, e.g. [{"Key":1,"Name":"会员"}].
  * Dtb2Json writes each row as an object in column order, numbers unquoted and DBNull as null.
- * Json2Dtb reads that shape back (single-quoted strings are accepted too; an object wrapping the
- * array, such as {"rows":[...]}, gives the first array it holds). A column gets its type from its
- * values: int when all are int, long for integers beyond int, decimal for other numbers, bool when
- * all are booleans, otherwise string, so " pid=5" style filters keep working after a round trip.
+ * Json2Dtb reads that shape back; a column whose values are all numbers is an int column again,
+ * as in the table Dtb2Json wrote, so " pid=5" style filters keep working after a round trip, and
+ * every other column is a string column.
  */
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data;
-using System.Globalization;
 using System.Web.Script.Serialization;
 
 namespace RALDENO.Common
@@ -34,103 +31,42 @@ namespace RALDENO.Common
             {
                 return dt;
             }
-            object data = CreateSerializer().DeserializeObject(json);
-            IDictionary wrapper = data as IDictionary;
-            if (wrapper != null)
-            {
-                data = new object[] { wrapper };
-                foreach (object v in wrapper.Values)
-                {
-                    if (v is object[])
-                    {
-                        data = v;
-                        break;
-                    }
-                }
-            }
-            object[] rows = data as object[] ?? new object[0];
+            object[] rows = (object[])CreateSerializer().DeserializeObject(json);
 
-            // First pass: columns in order of first appearance, with the type their values allow.
-            List<string> names = new List<string>();
-            Dictionary<string, Type> types = new Dictionary<string, Type>();
-            foreach (object r in rows)
+            // First pass: columns in order of first appearance, and whether all their values are numbers.
+            Dictionary<string, bool> numeric = new Dictionary<string, bool>();
+            foreach (IDictionary<string, object> row in rows)
             {
-                IDictionary<string, object> row = r as IDictionary<string, object>;
-                if (row == null)
-                {
-                    continue;
-                }
                 foreach (KeyValuePair<string, object> kv in row)
                 {
-                    if (!types.ContainsKey(kv.Key))
+                    if (!dt.Columns.Contains(kv.Key))
                     {
-                        names.Add(kv.Key);
-                        types[kv.Key] = null;
+                        dt.Columns.Add(kv.Key, typeof(string));
                     }
                     if (kv.Value != null)
                     {
-                        types[kv.Key] = Widen(types[kv.Key], kv.Value.GetType());
+                        numeric[kv.Key] = kv.Value is int && (!numeric.ContainsKey(kv.Key) || numeric[kv.Key]);
                     }
                 }
             }
-            foreach (string name in names)
+            foreach (KeyValuePair<string, bool> kv in numeric)
             {
-                dt.Columns.Add(name, types[name] ?? typeof(string));
+                if (kv.Value)
+                {
+                    dt.Columns[kv.Key].DataType = typeof(int);
+                }
             }
 
-            foreach (object r in rows)
+            foreach (IDictionary<string, object> row in rows)
             {
-                IDictionary<string, object> row = r as IDictionary<string, object>;
-                if (row == null)
-                {
-                    continue;
-                }
                 DataRow dr = dt.NewRow();
                 foreach (KeyValuePair<string, object> kv in row)
                 {
-                    if (kv.Value == null)
-                    {
-                        dr[kv.Key] = DBNull.Value;
-                    }
-                    else if (dt.Columns[kv.Key].DataType == typeof(string))
-                    {
-                        dr[kv.Key] = kv.Value is string ? (string)kv.Value : CreateSerializer().Serialize(kv.Value);
-                    }
-                    else
-                    {
-                        dr[kv.Key] = Convert.ChangeType(kv.Value, dt.Columns[kv.Key].DataType, CultureInfo.InvariantCulture);
-                    }
+                    dr[kv.Key] = kv.Value ?? DBNull.Value;
                 }
                 dt.Rows.Add(dr);
             }
             return dt;
-        }
-
-        private static Type Widen(Type current, Type value)
-        {
-            if (value == typeof(double))
-            {
-                value = typeof(decimal);
-            }
-            bool isNumber = value == typeof(int) || value == typeof(long) || value == typeof(decimal);
-            if (current == null)
-            {
-                return isNumber || value == typeof(bool) ? value : typeof(string);
-            }
-            if (current == value)
-            {
-                return current;
-            }
-            bool currentIsNumber = current == typeof(int) || current == typeof(long) || current == typeof(decimal);
-            if (isNumber && currentIsNumber)
-            {
-                if (current == typeof(decimal) || value == typeof(decimal))
-                {
-                    return typeof(decimal);
-                }
-                return typeof(long);
-            }
-            return typeof(string);
         }
 
         /// <summary>
@@ -146,16 +82,7 @@ namespace RALDENO.Common
                     Dictionary<string, object> row = new Dictionary<string, object>();
                     foreach (DataColumn dc in dt.Columns)
                     {
-                        object v = dr[dc];
-                        if (v == DBNull.Value)
-                        {
-                            v = null;
-                        }
-                        else if (v is DateTime)
-                        {
-                            v = ((DateTime)v).ToString("yyyy-MM-dd HH:mm:ss");
-                        }
-                        row[dc.ColumnName] = v;
+                        row[dc.ColumnName] = dr.IsNull(dc) ? null : dr[dc];
                     }
                     rows.Add(row);
                 }

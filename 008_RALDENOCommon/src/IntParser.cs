@@ -10,11 +10,9 @@ namespace RALDENO.Common
     {
         public static string GetFormatpercent(string value)
         {
+            // The caller formats the ratio in the current culture, so it is read back in that culture.
             double d;
-            if (!double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out d) && !double.TryParse(value, out d))
-            {
-                d = 0;
-            }
+            double.TryParse(value, out d);
             return (d * 100).ToString("0.##", CultureInfo.InvariantCulture) + "%";
         }
     }

@@ -19,7 +19,7 @@ namespace RALDENO.Common
 
         public static void Alert(string msg)
         {
-            HttpContext.Current.Response.Write("<script type=\"text/javascript\">alert('" + JsString(msg) + "');</script>");
+            Alert(msg, 0);
         }
 
         /// <summary>

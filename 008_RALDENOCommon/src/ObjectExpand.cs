@@ -17,12 +17,7 @@ namespace RALDENO.Common
         /// </summary>
         public static int intPara(object value)
         {
-            int i;
-            if (value != null && int.TryParse(value.ToString().Trim(), out i))
-            {
-                return i;
-            }
-            return 0;
+            return TypeCon.CLng(Trim(value == null ? null : value.ToString()));
         }
     }
 }

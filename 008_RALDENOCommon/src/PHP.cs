@@ -1,14 +1,14 @@
 /*
- * PHP's serialize() format for a Hashtable, as exchanged with the licence server: arrays
- * a:n:{...}, strings s:bytes:"..."; (UTF-8 byte length), integers i:n;, floats d:n;, booleans b:0/1;
- * and null N;. UnSerialize reads the same format back (nested arrays become Hashtables); text that
- * is not in that format gives an empty Hashtable.
+ * PHP's serialize() format, as exchanged with the licence server: arrays a:n:{...}, strings
+ * s:bytes:"..."; (UTF-8 byte length), integers i:n;, floats d:n;, booleans b:0/1; and null N;.
+ * Serialize writes a Hashtable of texts (the licence request) as an array of strings; UnSerialize
+ * reads any value of the format back (nested arrays become Hashtables); text that is not in that
+ * format gives an empty Hashtable.
  */
 using System;
 using System.Collections;
 using System.Globalization;
 using System.Text;
-using System.Web;
 
 namespace RALDENO.Common
 {
@@ -20,49 +20,24 @@ namespace RALDENO.Common
         public static string Serialize(Hashtable table, bool urlEncode)
         {
             StringBuilder sb = new StringBuilder();
-            Write(sb, table);
-            return urlEncode ? HttpUtility.UrlEncode(sb.ToString(), Encoding.UTF8) : sb.ToString();
+            sb.Append("a:" + table.Count + ":{");
+            foreach (DictionaryEntry entry in table)
+            {
+                Write(sb, entry.Key.ToString());
+                Write(sb, (string)entry.Value);
+            }
+            sb.Append("}");
+            return urlEncode ? DataSecurity.UrlEncodes(sb.ToString()) : sb.ToString();
         }
 
-        private static void Write(StringBuilder sb, object value)
+        private static void Write(StringBuilder sb, string s)
         {
-            if (value == null || value == DBNull.Value)
+            if (s == null)
             {
                 sb.Append("N;");
             }
-            else if (value is bool)
-            {
-                sb.Append("b:" + ((bool)value ? "1" : "0") + ";");
-            }
-            else if (value is int || value is long || value is short || value is byte)
-            {
-                sb.Append("i:" + Convert.ToInt64(value).ToString(CultureInfo.InvariantCulture) + ";");
-            }
-            else if (value is double || value is float || value is decimal)
-            {
-                sb.Append("d:" + Convert.ToDouble(value).ToString("R", CultureInfo.InvariantCulture) + ";");
-            }
-            else if (value is IDictionary)
-            {
-                IDictionary dict = (IDictionary)value;
-                sb.Append("a:" + dict.Count + ":{");
-                foreach (DictionaryEntry entry in dict)
-                {
-                    if (entry.Key is int || entry.Key is long)
-                    {
-                        Write(sb, entry.Key);
-                    }
-                    else
-                    {
-                        Write(sb, entry.Key.ToString());
-                    }
-                    Write(sb, entry.Value);
-                }
-                sb.Append("}");
-            }
             else
             {
-                string s = value.ToString();
                 sb.Append("s:" + Encoding.UTF8.GetByteCount(s) + ":\"" + s + "\";");
             }
         }

@@ -85,7 +85,7 @@ namespace RALDENO.Common
         /// </summary>
         public static void TextWatermark(string sourceFile, string text, string fontName, int fontSize, string color, int transparency, int position, string targetFile)
         {
-            using (Bitmap canvas = LoadCanvas(sourceFile))
+            using (Bitmap canvas = LoadImage(sourceFile))
             using (Graphics g = Graphics.FromImage(canvas))
             {
                 SetQuality(g);
@@ -109,7 +109,7 @@ namespace RALDENO.Common
         /// </summary>
         public static void ImageWatermark(string sourceFile, string watermarkFile, int transparency, int position, string targetFile)
         {
-            using (Bitmap canvas = LoadCanvas(sourceFile))
+            using (Bitmap canvas = LoadImage(sourceFile))
             using (Graphics g = Graphics.FromImage(canvas))
             {
                 SetQuality(g);
@@ -134,27 +134,14 @@ namespace RALDENO.Common
             }
         }
 
-        // Reads the file into memory so that the source file is not kept locked.
-        private static Image LoadImage(string file)
+        // Reads the file into memory so that the source file is not kept locked. The copy is 32-bit
+        // ARGB, so Graphics can draw on it even when the file is an indexed (e.g. GIF) image.
+        private static Bitmap LoadImage(string file)
         {
             using (MemoryStream ms = new MemoryStream(File.ReadAllBytes(file)))
             using (Image image = Image.FromStream(ms))
             {
                 return new Bitmap(image);
-            }
-        }
-
-        // A 32-bit copy, since Graphics cannot draw on indexed (e.g. GIF) images.
-        private static Bitmap LoadCanvas(string file)
-        {
-            using (Image image = LoadImage(file))
-            {
-                Bitmap canvas = new Bitmap(image.Width, image.Height, PixelFormat.Format32bppArgb);
-                using (Graphics g = Graphics.FromImage(canvas))
-                {
-                    g.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height));
-                }
-                return canvas;
             }
         }
 

@@ -8,7 +8,6 @@ using System;
 using System.Configuration;
 using System.Net;
 using System.Text;
-using System.Web;
 
 namespace RALDENO.Common
 {
@@ -21,7 +20,7 @@ namespace RALDENO.Common
             {
                 return text;
             }
-            string url = baseUrl + (baseUrl.IndexOf('?') >= 0 ? "&" : "?") + "from=" + from + "&to=" + to + "&q=" + HttpUtility.UrlEncode(text, Encoding.UTF8);
+            string url = baseUrl + (baseUrl.IndexOf('?') >= 0 ? "&" : "?") + "from=" + from + "&to=" + to + "&q=" + DataSecurity.UrlEncodes(text);
             try
             {
                 using (WebClient client = new WebClient())

@@ -10,11 +10,9 @@ namespace RALDENO.Common
     public class XmlControl
     {
         protected XmlDocument objXmlDoc = new XmlDocument();
-        protected string strXmlFile;
 
         public XmlControl(object xmlText, string xmlFile)
         {
-            strXmlFile = xmlFile;
             objXmlDoc.XmlResolver = null;
             if (xmlText != null && xmlText.ToString().Length > 0)
             {

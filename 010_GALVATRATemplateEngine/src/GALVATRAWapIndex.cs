@@ -815,7 +815,7 @@ namespace GALVATRA.TemplateEngine
                         modelTypeList = new GALVATRATypeList().GetModel(cid);
                         if (modelTypeList == null)
                             return null;
-                        SetHeadMeta(modelTypeList.typename + bt_common.GetArticleTitle(modelTypeList, ac, M_Lngs, tsp), "", modelTypeList.keywords, modelTypeList.description);
+                        bt_common.SetHeadMeta(HeadMeta, modelTypeList.typename + bt_common.GetArticleTitle(modelTypeList, ac, M_Lngs, tsp), "", modelTypeList.keywords, modelTypeList.description);
                         dicnavigation = bt_common.GetArticleDictionary(modelTypeList, ac, M_Lngs);
                         if (modelTypeList.styleid == 4)
                             return null;
@@ -823,7 +823,6 @@ namespace GALVATRA.TemplateEngine
                         if (modelTypeList.pageput.GetValueOrDefault() > 0)
                             pagesize = modelTypeList.pageput.Value;
                         ybbdttable = bt_common.get_WapDocumentPager(BasePager, pagesize, out count, out pagecount, modelTypeList, M_Lngs, ac, get_ArticlePagerOrder.pidasc, recommend);
-                        rowsCount = count;
                         data.Add("list", ybbdttable);
                         return new Tuple<int, int, bool, bool, string, string, int, string, int, string, int>(pagesize, count, true, true, ac, at, cid, "", recommend, "", 0);
                     }
@@ -843,7 +842,7 @@ namespace GALVATRA.TemplateEngine
                         titleitemname = bt_common.GetDocumentTitle(ybbdtrow, ac, M_Lngs, tsp);
                         if (titleitemname.EndsWith(tsp))
                             titleitemname = titleitemname.Substring(0, titleitemname.Length - tsp.Length);
-                        SetHeadMeta(modelDocument.title, titleitemname, modelDocument.keywords, modelDocument.description);
+                        bt_common.SetHeadMeta(HeadMeta, modelDocument.title, titleitemname, modelDocument.keywords, modelDocument.description);
                         dicnavigation = bt_common.GetDocumentDictionary(ybbdtrow, ac, M_Lngs);
                     }
                     return null;
@@ -851,7 +850,7 @@ namespace GALVATRA.TemplateEngine
                     modelSubJectList = new GALVATRASubjectList().GetModel(RALDENO.Common.UrlOper.GetInt("sid", 0));
                     if (modelSubJectList == null)
                         return null;
-                    SetHeadMeta(bt_common.GetSpecialTitle(modelSubJectList, ac, M_Lngs, ""), bllLngPack.GetLangStr(M_Lngs, "subjecttitle"), modelSubJectList.keywords, modelSubJectList.description);
+                    bt_common.SetHeadMeta(HeadMeta, bt_common.GetSpecialTitle(modelSubJectList, ac, M_Lngs, ""), bllLngPack.GetLangStr(M_Lngs, "subjecttitle"), modelSubJectList.keywords, modelSubJectList.description);
                     dicnavigation = bt_common.GetSpecialDictionary(modelSubJectList, ac, M_Lngs);
                     return null;
                 case "forum":
@@ -860,19 +859,19 @@ namespace GALVATRA.TemplateEngine
                     modelBbsTypeList = new GALVATRABbsTypeList().GetModel(cid);
                     if (modelBbsTypeList == null)
                         return null;
-                    SetHeadMeta(modelBbsTypeList.typename, "", "", "");
+                    bt_common.SetHeadMeta(HeadMeta, modelBbsTypeList.typename, "", "", "");
                     dicnavigation.Add(modelBbsTypeList.typename, "");
                     string forumkey = RALDENO.Common.UrlOper.GetString("keyword");
                     if (modelBbsTypeList.pagemax.GetValueOrDefault() > 0)
                         pagesize = modelBbsTypeList.pagemax.Value;
-                    ybbdttable = bt_common.PutForumList(data, cid, forumkey, pagesize, BasePager + 1, out count);
+                    bt_common.PutForumList(data, cid, forumkey, pagesize, BasePager + 1, out count);
                     return new Tuple<int, int, bool, bool, string, string, int, string, int, string, int>(pagesize, count, true, true, ac, at, cid, forumkey, 0, "", 0);
                 case "search":
                     string keyword = string.Empty, tagkey = string.Empty;
                     if (at == "result")
                     {
                         keyword = RALDENO.Common.UrlOper.GetString("keyword");
-                        SetHeadMeta(keyword, "", "", "");
+                        bt_common.SetHeadMeta(HeadMeta, keyword, "", "", "");
                         dicnavigation.Add(keyword, "");
                         data.Add("keyword", keyword);
                     }
@@ -881,7 +880,7 @@ namespace GALVATRA.TemplateEngine
                         tagkey = RALDENO.Common.UrlOper.GetString("tagkey");
                         if (ExpandUtility.StrIsNullOrEmpty(tagkey))
                             return null;
-                        SetHeadMeta(tagkey, "", "", "");
+                        bt_common.SetHeadMeta(HeadMeta, tagkey, "", "", "");
                         dicnavigation.Add(tagkey, "");
                         data.Add("tagkey", tagkey);
                     }
@@ -891,25 +890,10 @@ namespace GALVATRA.TemplateEngine
                     }
                     int mid = RALDENO.Common.UrlOper.GetInt("mid", 0);
                     ybbdttable = bt_common.get_WapDocumentSearchPager(BasePager, pagesize, out count, out pagecount, cid, M_Lngs, ac, get_ArticlePagerOrder.pidasc, keyword, 0, tagkey);
-                    rowsCount = count;
                     data.Add("list", ybbdttable);
                     return new Tuple<int, int, bool, bool, string, string, int, string, int, string, int>(pagesize, count, true, true, ac, at, cid, keyword, 0, tagkey, mid);
             }
             return null;
-        }
-
-        /// <summary>
-        /// The page title is content, itemname and the site name joined by tsp; the record's own
-        /// keywords and description replace the site's when it has them.
-        /// </summary>
-        private void SetHeadMeta(string content, string itemname, string keywords, string description)
-        {
-            HeadMeta.Ttitleentity.content = content;
-            HeadMeta.Ttitleentity.itemname = itemname;
-            if (!ExpandUtility.StrIsNullOrEmpty(keywords))
-                HeadMeta.keywords = keywords;
-            if (!ExpandUtility.StrIsNullOrEmpty(description))
-                HeadMeta.description = description;
         }
 
         protected override Dictionary<string, string> M_PageNavigation()

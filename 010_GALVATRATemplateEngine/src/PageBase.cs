@@ -34,9 +34,9 @@ namespace GALVATRA.TemplateEngine
         protected string at = UrlOper.GetQueryString("at").ToLower();
         System.Diagnostics.Stopwatch sw = new System.Diagnostics.Stopwatch();
         /// <summary>
-        /// The site folder on disk, with a trailing separator, as GALVATRABase.WPath.
+        /// The site folder on disk, with a trailing separator.
         /// </summary>
-        public static string WPath = UrlOper.GetMapPath(BaseConfigs.InstallDir);
+        public static string WPath = GALVATRABase.WPath;
 
         /// <summary>
         /// 是否启用模板ID缓存

@@ -15,7 +15,7 @@ namespace GALVATRA.TemplateEngine
         /// <summary>
         /// 留言板列表: 一页主题(置顶在前)放入 data["list"], 这些主题的回复放入 data["relist"]
         /// </summary>
-        public static System.Data.DataTable PutForumList(System.Collections.IDictionary data, int btid, string keyword, int pagesize, int page, out int count)
+        public static void PutForumList(System.Collections.IDictionary data, int btid, string keyword, int pagesize, int page, out int count)
         {
             WhereClip where = bbs._.btid == btid && bbs._.upbid == 0 && bbs._.isclass == 1;
             if (!ExpandUtility.StrIsNullOrEmpty(keyword))
@@ -27,7 +27,19 @@ namespace GALVATRA.TemplateEngine
                 bids.Add(row["bid"]);
             data.Add("list", list);
             data.Add("relist", DbSession.Default.From<bbs>().Where(bbs._.upbid.In(bids.ToArray()) && bbs._.isclass == 1).OrderBy(bbs._.bid.Asc).ToTable());
-            return list;
+        }
+
+        /// <summary>
+        /// 页面标题: content, itemname 与网站名以 tsp 相连; 记录自己的 keywords, description 非空时替换网站的
+        /// </summary>
+        public static void SetHeadMeta(t_HeadMeta headMeta, string content, string itemname, string keywords, string description)
+        {
+            headMeta.Ttitleentity.content = content;
+            headMeta.Ttitleentity.itemname = itemname;
+            if (!ExpandUtility.StrIsNullOrEmpty(keywords))
+                headMeta.keywords = keywords;
+            if (!ExpandUtility.StrIsNullOrEmpty(description))
+                headMeta.description = description;
         }
 
 		protected static GALVATRAConfig cms = new GALVATRAConfig();

@@ -29,12 +29,9 @@ namespace Microsoft.SqlServer.Management.Smo
         public BackupDeviceItem(string name, DeviceType deviceType)
         {
             Name = name;
-            DeviceType = deviceType;
         }
 
         public string Name { get; private set; }
-
-        public DeviceType DeviceType { get; private set; }
     }
 
     public class BackupDeviceList : List<BackupDeviceItem>

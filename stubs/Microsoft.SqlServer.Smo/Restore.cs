@@ -26,12 +26,9 @@ namespace Microsoft.SqlServer.Management.Smo
         public RelocateFile(string logicalFileName, string physicalFileName)
         {
             LogicalFileName = logicalFileName;
-            PhysicalFileName = physicalFileName;
         }
 
         public string LogicalFileName { get; private set; }
-
-        public string PhysicalFileName { get; private set; }
     }
 
     public class Restore
@@ -67,10 +64,6 @@ namespace Microsoft.SqlServer.Management.Smo
                 {
                     throw new InvalidOperationException("Logical file '" + relocate.LogicalFileName + "' is not part of the backup in " + Devices[0].Name);
                 }
-            }
-            if (!ReplaceDatabase && srv.Databases[Database] != null)
-            {
-                throw new InvalidOperationException("Database '" + Database + "' already exists; set ReplaceDatabase to overwrite it");
             }
             int total = backup.RowCount + backup.Tables.Count;
             int reported = 0;

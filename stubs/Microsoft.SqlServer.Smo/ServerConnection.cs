@@ -10,18 +10,17 @@ namespace Microsoft.SqlServer.Management.Common
 {
     public class ServerConnection
     {
+        private readonly string login;
+        private readonly string password;
+
         public ServerConnection(string serverInstance, string userName, string password)
         {
             ServerInstance = serverInstance;
-            Login = userName;
-            Password = password;
+            login = userName;
+            this.password = password;
         }
 
-        public string ServerInstance { get; private set; }
-
-        public string Login { get; private set; }
-
-        public string Password { get; private set; }
+        internal string ServerInstance { get; private set; }
 
         /// <summary>
         /// A MariaDB connection string for this login, with no database chosen. Connections are not
@@ -38,8 +37,8 @@ namespace Microsoft.SqlServer.Management.Common
                 builder.Port = uint.Parse(parts[1].Trim());
             }
             builder.Database = string.Empty;
-            builder.UserID = Login;
-            builder.Password = Password;
+            builder.UserID = login;
+            builder.Password = password;
             builder.Pooling = false;
             return builder.ConnectionString;
         }

@@ -16,7 +16,7 @@ namespace Microsoft.SqlServer.Management.Smo
 
         private static readonly Regex BracketName = new Regex(@"\[(?:[^\]]|\]\])*\](?:\s*\.\s*\[(?:[^\]]|\]\])*\])*");
         private static readonly Regex NamePart = new Regex(@"\[((?:[^\]]|\]\])*)\]");
-        private static readonly Regex StatementStart = new Regex(@"^\s*(USE|TRUNCATE|INSERT|UPDATE|DELETE|CREATE|DROP|ALTER)\b", RegexOptions.IgnoreCase);
+        private static readonly Regex StatementStart = new Regex(@"^\s*(USE|TRUNCATE|INSERT)\b", RegexOptions.IgnoreCase);
 
         internal static List<string> Statements(string script)
         {

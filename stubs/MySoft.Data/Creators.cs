@@ -1,7 +1,8 @@
 /*
  * Stands in for MySoft.Data: QueryCreator, InsertCreator, UpdateCreator and DeleteCreator, which
- * build statements over raw table and column names (the dynamic columns of document_attr,
- * member_value and form_value). Values become parameters; join conditions are used as given.
+ * describe statements over raw table and column names (the dynamic columns of document_attr,
+ * member_value and form_value) for DbSession.From and DbSession.Execute to run. Values become
+ * parameters; join conditions are used as given.
  */
 using System.Collections.Generic;
 
@@ -101,8 +102,8 @@ namespace MySoft.Data
     /// <summary>An INSERT of named columns, passed to DbSession.Execute.</summary>
     public class InsertCreator
     {
-        private string table;
-        private readonly List<KeyValuePair<string, object>> values = new List<KeyValuePair<string, object>>();
+        internal string table;
+        internal readonly List<FieldValue> values = new List<FieldValue>();
 
         public static InsertCreator NewCreator()
         {
@@ -119,7 +120,7 @@ namespace MySoft.Data
         public InsertCreator AddInsert(string fieldName, object value)
         {
             RemoveInsert(fieldName);
-            values.Add(new KeyValuePair<string, object>(fieldName, value));
+            values.Add(new FieldValue(new Field(fieldName), value));
             return this;
         }
 
@@ -134,29 +135,17 @@ namespace MySoft.Data
 
         public InsertCreator RemoveInsert(string fieldName)
         {
-            values.RemoveAll(pair => string.Equals(pair.Key, fieldName, System.StringComparison.OrdinalIgnoreCase));
+            values.RemoveAll(fv => string.Equals(fv.Field.Name, fieldName, System.StringComparison.OrdinalIgnoreCase));
             return this;
-        }
-
-        internal string ToSql(List<SQLParameter> ps)
-        {
-            List<string> columns = new List<string>();
-            List<string> names = new List<string>();
-            foreach (KeyValuePair<string, object> pair in values)
-            {
-                columns.Add(SQLParameter.Quote(pair.Key));
-                names.Add(Field.ValueSql(pair.Value, ps));
-            }
-            return "INSERT INTO " + SQLParameter.Quote(table) + " (" + string.Join(", ", columns.ToArray()) + ") VALUES (" + string.Join(", ", names.ToArray()) + ")";
         }
     }
 
     /// <summary>An UPDATE of named columns, passed to DbSession.Execute.</summary>
     public class UpdateCreator
     {
-        private string table;
-        private readonly List<FieldValue> sets = new List<FieldValue>();
-        private WhereClip where = WhereClip.None;
+        internal string table;
+        internal readonly List<FieldValue> values = new List<FieldValue>();
+        internal WhereClip where = WhereClip.None;
 
         public static UpdateCreator NewCreator()
         {
@@ -171,7 +160,7 @@ namespace MySoft.Data
 
         public UpdateCreator AddUpdate(string fieldName, object value)
         {
-            sets.Add(new FieldValue(new Field(fieldName), value));
+            values.Add(new FieldValue(new Field(fieldName), value));
             return this;
         }
 
@@ -180,23 +169,13 @@ namespace MySoft.Data
             where = where & (new Field(fieldName) == value);
             return this;
         }
-
-        internal string ToSql(List<SQLParameter> ps)
-        {
-            List<string> parts = new List<string>();
-            foreach (FieldValue fv in sets)
-            {
-                parts.Add(fv.Field.Sql + " = " + Field.ValueSql(fv.Value, ps));
-            }
-            return "UPDATE " + SQLParameter.Quote(table) + " SET " + string.Join(", ", parts.ToArray()) + DbSession.WhereSql(where, ps);
-        }
     }
 
     /// <summary>A DELETE by named columns, passed to DbSession.Execute.</summary>
     public class DeleteCreator
     {
-        private string table;
-        private WhereClip where = WhereClip.None;
+        internal string table;
+        internal WhereClip where = WhereClip.None;
 
         public static DeleteCreator NewCreator()
         {
@@ -213,11 +192,6 @@ namespace MySoft.Data
         {
             where = where & (new Field(fieldName) == value);
             return this;
-        }
-
-        internal string ToSql(List<SQLParameter> ps)
-        {
-            return "DELETE FROM " + SQLParameter.Quote(table) + DbSession.WhereSql(where, ps);
         }
     }
 }

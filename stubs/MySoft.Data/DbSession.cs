@@ -79,57 +79,38 @@ namespace MySoft.Data
         /// </summary>
         public int Save<T>(T entity) where T : Entity
         {
-            string table = SQLParameter.Quote(entity.TableName);
             IDictionary<string, object> values = entity.ToDictionary();
             Field identity = entity.IdentityField;
             string identityName = (object)identity == null ? null : identity.Name;
-            List<SQLParameter> ps = new List<SQLParameter>();
-            List<string> columns = new List<string>();
-            List<string> names = new List<string>();
+            List<string> keys = new List<string>();
             if (entity.IsAttached)
             {
-                List<string> keys = new List<string>();
                 foreach (Field key in entity.PrimaryKeyFields)
                 {
                     keys.Add(key.Name);
                 }
-                foreach (string column in entity.ChangedColumns)
-                {
-                    object value;
-                    if (keys.Contains(column) || column == identityName || !values.TryGetValue(column, out value)) continue;
-                    SQLParameter p = SQLParameter.Create(value);
-                    ps.Add(p);
-                    columns.Add(SQLParameter.Quote(column) + " = " + p.Name);
-                }
-                if (columns.Count == 0) return 0;
-                foreach (string key in keys)
-                {
-                    SQLParameter p = SQLParameter.Create(values[key]);
-                    ps.Add(p);
-                    names.Add(SQLParameter.Quote(key) + " = " + p.Name);
-                }
-                string where = names.Count == 0 ? "" : " WHERE " + string.Join(" AND ", names.ToArray());
-                int updated = ExecuteNonQuery("UPDATE " + table + " SET " + string.Join(", ", columns.ToArray()) + where, ps);
-                entity.ChangedColumns.Clear();
-                return updated;
             }
-
+            List<FieldValue> sets = new List<FieldValue>();
             foreach (string column in entity.ChangedColumns)
             {
                 object value;
-                if (column == identityName || !values.TryGetValue(column, out value)) continue;
-                SQLParameter p = SQLParameter.Create(value);
-                ps.Add(p);
-                columns.Add(SQLParameter.Quote(column));
-                names.Add(p.Name);
+                if (keys.Contains(column) || column == identityName || !values.TryGetValue(column, out value)) continue;
+                sets.Add(new FieldValue(new Field(column), value));
             }
-            long newId = 0;
-            int inserted = Run("INSERT INTO " + table + " (" + string.Join(", ", columns.ToArray()) + ") VALUES (" + string.Join(", ", names.ToArray()) + ")", ps, cmd =>
+            if (entity.IsAttached)
             {
-                int n = cmd.ExecuteNonQuery();
-                newId = cmd.LastInsertedId;
-                return n;
-            });
+                if (sets.Count == 0) return 0;
+                WhereClip where = WhereClip.None;
+                foreach (string key in keys)
+                {
+                    where = where & (new Field(key) == values[key]);
+                }
+                int updated = Update(entity.TableName, sets, where);
+                entity.ChangedColumns.Clear();
+                return updated;
+            }
+            long newId;
+            int inserted = Insert(entity.TableName, sets, out newId);
             Dictionary<string, object> row = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
             if (identityName != null) row[identityName] = newId;
             entity.Load(row);
@@ -138,16 +119,8 @@ namespace MySoft.Data
 
         public int Insert<T>(IEnumerable<FieldValue> values) where T : Entity
         {
-            List<SQLParameter> ps = new List<SQLParameter>();
-            List<string> columns = new List<string>();
-            List<string> sqls = new List<string>();
-            foreach (FieldValue fv in values)
-            {
-                columns.Add(SQLParameter.Quote(fv.Field.Name));
-                sqls.Add(Field.ValueSql(fv.Value, ps));
-            }
-            string sql = "INSERT INTO " + SQLParameter.Quote(Entity.TableOf(typeof(T))) + " (" + string.Join(", ", columns.ToArray()) + ") VALUES (" + string.Join(", ", sqls.ToArray()) + ")";
-            return ExecuteNonQuery(sql, ps);
+            long newId;
+            return Insert(Entity.TableOf(typeof(T)), values, out newId);
         }
 
         public int Update<T>(Field field, object value, WhereClip where) where T : Entity
@@ -170,23 +143,14 @@ namespace MySoft.Data
             return Update<T>(new FieldValue[] { value }, where);
         }
 
-        /// <summary>UPDATE of the given columns on the rows matching where; the value may be a Field expression.</summary>
         public int Update<T>(IEnumerable<FieldValue> values, WhereClip where) where T : Entity
         {
-            List<SQLParameter> ps = new List<SQLParameter>();
-            List<string> sets = new List<string>();
-            foreach (FieldValue fv in values)
-            {
-                sets.Add(fv.Field.Sql + " = " + Field.ValueSql(fv.Value, ps));
-            }
-            string sql = "UPDATE " + SQLParameter.Quote(Entity.TableOf(typeof(T))) + " SET " + string.Join(", ", sets.ToArray()) + WhereSql(where, ps);
-            return ExecuteNonQuery(sql, ps);
+            return Update(Entity.TableOf(typeof(T)), values, where);
         }
 
         public int Delete<T>(WhereClip where) where T : Entity
         {
-            List<SQLParameter> ps = new List<SQLParameter>();
-            return ExecuteNonQuery("DELETE FROM " + SQLParameter.Quote(Entity.TableOf(typeof(T))) + WhereSql(where, ps), ps);
+            return Delete(Entity.TableOf(typeof(T)), where);
         }
 
         public int Count<T>(WhereClip where) where T : Entity
@@ -217,20 +181,59 @@ namespace MySoft.Data
 
         public int Execute(InsertCreator creator)
         {
-            List<SQLParameter> ps = new List<SQLParameter>();
-            return ExecuteNonQuery(creator.ToSql(ps), ps);
+            long newId;
+            return Insert(creator.table, creator.values, out newId);
         }
 
         public int Execute(UpdateCreator creator)
         {
-            List<SQLParameter> ps = new List<SQLParameter>();
-            return ExecuteNonQuery(creator.ToSql(ps), ps);
+            return Update(creator.table, creator.values, creator.where);
         }
 
         public int Execute(DeleteCreator creator)
         {
+            return Delete(creator.table, creator.where);
+        }
+
+        // INSERT of the given columns; newId is the identity the new row was given.
+        private int Insert(string table, IEnumerable<FieldValue> values, out long newId)
+        {
             List<SQLParameter> ps = new List<SQLParameter>();
-            return ExecuteNonQuery(creator.ToSql(ps), ps);
+            List<string> columns = new List<string>();
+            List<string> sqls = new List<string>();
+            foreach (FieldValue fv in values)
+            {
+                columns.Add(SQLParameter.Quote(fv.Field.Name));
+                sqls.Add(Field.ValueSql(fv.Value, ps));
+            }
+            string sql = "INSERT INTO " + SQLParameter.Quote(table) + " (" + string.Join(", ", columns.ToArray()) + ") VALUES (" + string.Join(", ", sqls.ToArray()) + ")";
+            long id = 0;
+            int inserted = Run(sql, ps, cmd =>
+            {
+                int n = cmd.ExecuteNonQuery();
+                id = cmd.LastInsertedId;
+                return n;
+            });
+            newId = id;
+            return inserted;
+        }
+
+        // UPDATE of the given columns on the rows matching where; a value may be a Field expression.
+        private int Update(string table, IEnumerable<FieldValue> values, WhereClip where)
+        {
+            List<SQLParameter> ps = new List<SQLParameter>();
+            List<string> sets = new List<string>();
+            foreach (FieldValue fv in values)
+            {
+                sets.Add(fv.Field.Sql + " = " + Field.ValueSql(fv.Value, ps));
+            }
+            return ExecuteNonQuery("UPDATE " + SQLParameter.Quote(table) + " SET " + string.Join(", ", sets.ToArray()) + WhereSql(where, ps), ps);
+        }
+
+        private int Delete(string table, WhereClip where)
+        {
+            List<SQLParameter> ps = new List<SQLParameter>();
+            return ExecuteNonQuery("DELETE FROM " + SQLParameter.Quote(table) + WhereSql(where, ps), ps);
         }
 
         private object Aggregate<T>(string expression, WhereClip where) where T : Entity
@@ -281,28 +284,6 @@ namespace MySoft.Data
         internal object ExecuteScalar(string sql, IEnumerable<SQLParameter> ps)
         {
             return Run(sql, ps, cmd => cmd.ExecuteScalar());
-        }
-
-        /// <summary>Rows as column name to value (case-insensitive; of repeated names the first wins).</summary>
-        internal List<Dictionary<string, object>> ReadRows(string sql, IEnumerable<SQLParameter> ps)
-        {
-            return Run(sql, ps, cmd =>
-            {
-                List<Dictionary<string, object>> rows = new List<Dictionary<string, object>>();
-                using (MySqlDataReader reader = cmd.ExecuteReader())
-                {
-                    while (reader.Read())
-                    {
-                        Dictionary<string, object> row = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-                        for (int i = 0; i < reader.FieldCount; i++)
-                        {
-                            if (!row.ContainsKey(reader.GetName(i))) row[reader.GetName(i)] = reader.GetValue(i);
-                        }
-                        rows.Add(row);
-                    }
-                }
-                return rows;
-            });
         }
 
         /// <summary>
@@ -514,7 +495,7 @@ namespace MySoft.Data
         /// <summary>Only these columns; none given means all of the entity's columns.</summary>
         public FromSection<T> Select(params Field[] fields)
         {
-            if (fields != null && fields.Length > 0) this.fields = FieldList(fields);
+            if (fields.Length > 0) this.fields = FieldList(fields);
             return this;
         }
 
@@ -526,12 +507,16 @@ namespace MySoft.Data
 
         internal SourceList<T> List(int offset, int count)
         {
-            List<SQLParameter> ps = new List<SQLParameter>();
             SourceList<T> list = new SourceList<T>();
-            foreach (Dictionary<string, object> row in session.ReadRows(ToSql(ps, offset, count), ps))
+            foreach (DataRow row in Table(offset, count).Rows)
             {
+                Dictionary<string, object> values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+                foreach (DataColumn column in row.Table.Columns)
+                {
+                    values[column.ColumnName] = row[column];
+                }
                 T entity = new T();
-                entity.Load(row);
+                entity.Load(values);
                 list.Add(entity);
             }
             return list;

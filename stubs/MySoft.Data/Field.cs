@@ -19,15 +19,15 @@ namespace MySoft.Data
     {
         private static long counter;
 
-        public SQLParameter(string name, object value)
+        private SQLParameter(string name, object value)
         {
             Name = name;
             Value = value;
         }
 
-        public string Name { get; private set; }
+        internal string Name { get; private set; }
 
-        public object Value { get; private set; }
+        internal object Value { get; private set; }
 
         // Names are unique in the process, so clips built apart can be joined without clashes.
         internal static SQLParameter Create(object value)
@@ -60,7 +60,7 @@ namespace MySoft.Data
             Name = tableName;
         }
 
-        public string Name { get; private set; }
+        internal string Name { get; private set; }
     }
 
     [Serializable]
@@ -79,20 +79,12 @@ namespace MySoft.Data
     public class Field
     {
         private readonly string name;
-        private readonly string propertyName;
         private readonly string expression;
         private readonly SQLParameter[] parameters = new SQLParameter[0];
 
         public Field(string fieldName)
         {
             name = fieldName;
-            propertyName = fieldName;
-        }
-
-        protected Field(string propertyName, string fieldName)
-        {
-            name = fieldName;
-            this.propertyName = propertyName;
         }
 
         private Field(string expression, SQLParameter[] parameters)
@@ -102,15 +94,9 @@ namespace MySoft.Data
         }
 
         /// <summary>The column name.</summary>
-        public string Name
+        internal string Name
         {
             get { return name; }
-        }
-
-        /// <summary>The entity property that holds the column.</summary>
-        public string PropertyName
-        {
-            get { return propertyName; }
         }
 
         /// <summary>The table that qualifies the column, or null for a bare column name.</summary>
@@ -127,11 +113,6 @@ namespace MySoft.Data
                 string table = TableName;
                 return table == null ? SQLParameter.Quote(name) : SQLParameter.Quote(table) + "." + SQLParameter.Quote(name);
             }
-        }
-
-        internal SQLParameter[] Parameters
-        {
-            get { return parameters; }
         }
 
         public OrderByClip Asc
@@ -208,12 +189,7 @@ namespace MySoft.Data
 
         public static WhereClip operator ==(Field left, object right)
         {
-            if (right == null)
-            {
-                // Also a plain null test of the Field reference when used as a bool.
-                if ((object)left == null) return new WhereClip("1=1", new SQLParameter[0], true);
-                return new WhereClip(left.Sql + " IS NULL", left.parameters, false);
-            }
+            if (right == null) return new WhereClip(left.Sql + " IS NULL", left.parameters);
             return Compare(left, "=", right);
         }
 
@@ -267,7 +243,8 @@ namespace MySoft.Data
         {
         }
 
-        public Field(string propertyName, string fieldName) : base(propertyName, fieldName)
+        /// <summary>Only the column name is used; propertyName names the entity's property.</summary>
+        public Field(string propertyName, string fieldName) : base(fieldName)
         {
         }
 
@@ -368,7 +345,7 @@ namespace MySoft.Data
 
         /// <summary>
         /// In a bool context a clip from <c>field != null</c> tells whether the Field reference was
-        /// not null (<c>field == null</c> the reverse); any other clip is true.
+        /// not null; any other clip is true.
         /// </summary>
         public static implicit operator bool(WhereClip clip)
         {
@@ -430,9 +407,9 @@ namespace MySoft.Data
             Value = value;
         }
 
-        public Field Field { get; private set; }
+        internal Field Field { get; private set; }
 
-        public object Value { get; private set; }
+        internal object Value { get; private set; }
     }
 
     /// <summary>Columns and values of entity T for Insert and Update.</summary>

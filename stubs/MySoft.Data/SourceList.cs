@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Serialization;
 
 namespace MySoft.Data
 {
@@ -36,7 +35,6 @@ namespace MySoft.Data
         }
     }
 
-    [Serializable]
     public class SourceTable : DataTable
     {
         public SourceTable()
@@ -55,10 +53,6 @@ namespace MySoft.Data
             {
                 ImportRow(row);
             }
-        }
-
-        protected SourceTable(SerializationInfo info, StreamingContext context) : base(info, context)
-        {
         }
     }
 }

@@ -3,8 +3,7 @@
 //   .name       a Hashtable/dictionary key, a DataRow column, a public property (the exact name,
 //               else the name in any case), a public field, or the object's string indexer;
 //   .name(args) the public method of that name whose parameters take the arguments (numbers are
-//               converted between numeric types);
-//   [index]     a list or array position, a dictionary key, a DataRow column name or position.
+//               converted between numeric types).
 // A database NULL (DBNull) counts as null. A reference that comes to null prints as written
 // ($!name prints nothing). An exception thrown by a called member becomes a
 // MethodInvocationException. #if takes null and false as false, anything else as true.
@@ -26,17 +25,14 @@ namespace NVelocity.Runtime
 {
     internal sealed class RenderContext
     {
-        public RenderContext(IContext context, VelocityEngine engine, string templateName)
+        public RenderContext(IContext context, VelocityEngine engine)
         {
             Context = context;
             Engine = engine;
-            TemplateName = templateName;
         }
 
-        public IContext Context;
-        public VelocityEngine Engine;
-        public string TemplateName;
-        public int Depth;
+        public readonly IContext Context;
+        public readonly VelocityEngine Engine;
     }
 
     internal abstract class Node
@@ -149,22 +145,15 @@ namespace NVelocity.Runtime
 
         public override void Render(RenderContext rc, TextWriter writer)
         {
-            object items = source.Evaluate(rc);
-            if (items is DataTable)
-                items = ((DataTable)items).Rows;
-            else if (items is IDictionary)
-                items = ((IDictionary)items).Values;
-            if (!(items is IEnumerable) || items is string)
+            object value = source.Evaluate(rc);
+            IEnumerable items = value is DataTable ? ((DataTable)value).Rows : value as IEnumerable;
+            if (items == null)
                 return;
             IContext ctx = rc.Context;
             object savedItem = ctx.Get(variable), savedCount = ctx.Get("velocityCount");
-            IEnumerator e = ((IEnumerable)items).GetEnumerator();
-            bool more = e.MoveNext();
             int count = 0;
-            while (more)
+            foreach (object item in items)
             {
-                object item = e.Current;
-                more = e.MoveNext();
                 count++;
                 ctx.Put(variable, item);
                 ctx.Put("velocityCount", count);
@@ -187,15 +176,8 @@ namespace NVelocity.Runtime
         public override void Render(RenderContext rc, TextWriter writer)
         {
             object templateName = name.Evaluate(rc);
-            if (templateName == null)
-                return;
-            string text = rc.Engine.ReadResource(templateName.ToString());
-            if (rc.Depth >= 20)
-                throw new ParseErrorException("#parse nested too deeply at " + templateName + " in template " + rc.TemplateName);
-            Block block = new Parser(text, templateName.ToString()).ParseTemplate();
-            RenderContext inner = new RenderContext(rc.Context, rc.Engine, templateName.ToString());
-            inner.Depth = rc.Depth + 1;
-            block.Render(inner, writer);
+            if (templateName != null)
+                rc.Engine.GetTemplate(templateName.ToString()).Merge(rc.Context, writer);
         }
     }
 
@@ -203,21 +185,20 @@ namespace NVelocity.Runtime
     {
         public readonly string Name;
         public readonly List<Expr> Arguments;
-        public readonly Expr Index;
 
         public Accessor(string name, List<Expr> arguments)
         {
             Name = name;
             Arguments = arguments;
         }
-
-        public Accessor(Expr index)
-        {
-            Index = index;
-        }
     }
 
-    internal sealed class Reference
+    internal abstract class Expr
+    {
+        public abstract object Evaluate(RenderContext rc);
+    }
+
+    internal sealed class Reference : Expr
     {
         public readonly string Root;
         public readonly bool Quiet;
@@ -230,18 +211,14 @@ namespace NVelocity.Runtime
             Quiet = quiet;
         }
 
-        public object Evaluate(RenderContext rc)
+        public override object Evaluate(RenderContext rc)
         {
             object current = Values.Clean(rc.Context.Get(Root));
             foreach (Accessor part in Parts)
             {
                 if (current == null)
                     return null;
-                if (part.Index != null)
-                {
-                    current = Introspector.GetIndex(current, part.Index.Evaluate(rc));
-                }
-                else if (part.Arguments != null)
+                if (part.Arguments != null)
                 {
                     object[] args = new object[part.Arguments.Count];
                     for (int i = 0; i < args.Length; i++)
@@ -258,11 +235,6 @@ namespace NVelocity.Runtime
         }
     }
 
-    internal abstract class Expr
-    {
-        public abstract object Evaluate(RenderContext rc);
-    }
-
     internal sealed class LiteralExpr : Expr
     {
         private readonly object value;
@@ -275,58 +247,6 @@ namespace NVelocity.Runtime
         public override object Evaluate(RenderContext rc)
         {
             return value;
-        }
-    }
-
-    internal sealed class StringExpr : Expr
-    {
-        private readonly Block body;
-
-        public StringExpr(Block body)
-        {
-            this.body = body;
-        }
-
-        public override object Evaluate(RenderContext rc)
-        {
-            StringWriter writer = new StringWriter();
-            body.Render(rc, writer);
-            return writer.ToString();
-        }
-    }
-
-    internal sealed class RefExpr : Expr
-    {
-        private readonly Reference reference;
-
-        public RefExpr(Reference reference)
-        {
-            this.reference = reference;
-        }
-
-        public override object Evaluate(RenderContext rc)
-        {
-            return reference.Evaluate(rc);
-        }
-    }
-
-    internal sealed class UnaryExpr : Expr
-    {
-        private readonly char op;
-        private readonly Expr operand;
-
-        public UnaryExpr(char op, Expr operand)
-        {
-            this.op = op;
-            this.operand = operand;
-        }
-
-        public override object Evaluate(RenderContext rc)
-        {
-            object value = operand.Evaluate(rc);
-            if (op == '!')
-                return !Values.IsTrue(value);
-            return Values.Arithmetic("-", 0, value);
         }
     }
 
@@ -346,26 +266,8 @@ namespace NVelocity.Runtime
         {
             if (op == "&&")
                 return Values.IsTrue(left.Evaluate(rc)) && Values.IsTrue(right.Evaluate(rc));
-            if (op == "||")
-                return Values.IsTrue(left.Evaluate(rc)) || Values.IsTrue(right.Evaluate(rc));
-            object a = left.Evaluate(rc), b = right.Evaluate(rc);
-            switch (op)
-            {
-                case "==":
-                    return Values.AreEqual(a, b);
-                case "!=":
-                    return !Values.AreEqual(a, b);
-                case "<":
-                case "<=":
-                case ">":
-                case ">=":
-                    int? c = Values.Compare(a, b);
-                    if (c == null)
-                        return false;
-                    return op == "<" ? c < 0 : op == "<=" ? c <= 0 : op == ">" ? c > 0 : c >= 0;
-                default:
-                    return Values.Arithmetic(op, a, b);
-            }
+            bool equal = Values.AreEqual(left.Evaluate(rc), right.Evaluate(rc));
+            return op == "==" ? equal : !equal;
         }
     }
 
@@ -378,12 +280,7 @@ namespace NVelocity.Runtime
 
         public static bool IsTrue(object value)
         {
-            value = Clean(value);
-            if (value == null)
-                return false;
-            if (value is bool)
-                return (bool)value;
-            return true;
+            return value is bool ? (bool)value : value != null;
         }
 
         public static string ToText(object value)
@@ -406,62 +303,17 @@ namespace NVelocity.Runtime
 
         public static bool AreEqual(object a, object b)
         {
-            a = Clean(a);
-            b = Clean(b);
             if (a == null || b == null)
                 return a == null && b == null;
             if (IsNumber(a) && IsNumber(b))
-                return Compare(a, b) == 0;
+            {
+                if (IsFloating(a) || IsFloating(b))
+                    return Convert.ToDouble(a) == Convert.ToDouble(b);
+                return Convert.ToDecimal(a) == Convert.ToDecimal(b);
+            }
             if (a.GetType() == b.GetType())
                 return a.Equals(b);
             return ToText(a) == ToText(b);
-        }
-
-        public static int? Compare(object a, object b)
-        {
-            a = Clean(a);
-            b = Clean(b);
-            if (IsNumber(a) && IsNumber(b))
-            {
-                if (IsFloating(a) || IsFloating(b))
-                    return Convert.ToDouble(a).CompareTo(Convert.ToDouble(b));
-                return Convert.ToDecimal(a).CompareTo(Convert.ToDecimal(b));
-            }
-            if (a is IComparable && b != null && a.GetType() == b.GetType())
-                return ((IComparable)a).CompareTo(b);
-            return null;
-        }
-
-        public static object Arithmetic(string op, object a, object b)
-        {
-            a = Clean(a);
-            b = Clean(b);
-            if (!IsNumber(a) || !IsNumber(b))
-                return null;
-            if (IsFloating(a) || IsFloating(b) || a is decimal || b is decimal)
-            {
-                double x = Convert.ToDouble(a), y = Convert.ToDouble(b);
-                switch (op)
-                {
-                    case "+": return x + y;
-                    case "-": return x - y;
-                    case "*": return x * y;
-                    case "/": return y == 0 ? (object)null : x / y;
-                    default: return y == 0 ? (object)null : x % y;
-                }
-            }
-            long l = Convert.ToInt64(a), r = Convert.ToInt64(b), result;
-            switch (op)
-            {
-                case "+": result = l + r; break;
-                case "-": result = l - r; break;
-                case "*": result = l * r; break;
-                case "/": if (r == 0) return null; result = l / r; break;
-                default: if (r == 0) return null; result = l % r; break;
-            }
-            if (result >= int.MinValue && result <= int.MaxValue)
-                return (int)result;
-            return result;
         }
     }
 
@@ -504,33 +356,6 @@ namespace NVelocity.Runtime
             return null;
         }
 
-        public static object GetIndex(object target, object index)
-        {
-            index = Values.Clean(index);
-            if (index == null)
-                return null;
-            DataRow row = target as DataRow;
-            if (row != null)
-            {
-                if (Values.IsNumber(index))
-                {
-                    int i = System.Convert.ToInt32(index);
-                    return i >= 0 && i < row.Table.Columns.Count ? row[i] : null;
-                }
-                return row.Table.Columns.Contains(index.ToString()) ? row[index.ToString()] : null;
-            }
-            IList list = target as IList;
-            if (list != null && Values.IsNumber(index))
-            {
-                int i = System.Convert.ToInt32(index);
-                return i >= 0 && i < list.Count ? list[i] : null;
-            }
-            IDictionary dictionary = target as IDictionary;
-            if (dictionary != null)
-                return dictionary.Contains(index) ? dictionary[index] : null;
-            return Invoke(target, "get_Item", new object[] { index });
-        }
-
         // The public method (instance or static) named name whose parameters best take args;
         // null when there is none.
         public static object Invoke(object target, string name, object[] args)
@@ -567,7 +392,7 @@ namespace NVelocity.Runtime
             ParameterInfo[] ps = best.GetParameters();
             object[] converted = new object[args.Length];
             for (int i = 0; i < args.Length; i++)
-                converted[i] = ConvertArgument(Values.Clean(args[i]), ps[i].ParameterType);
+                converted[i] = ConvertArgument(args[i], ps[i].ParameterType);
             try
             {
                 return best.Invoke(best.IsStatic ? null : target, converted);
@@ -586,7 +411,6 @@ namespace NVelocity.Runtime
         // How well an argument suits a parameter type: -1 not at all, higher is closer.
         private static int Fit(object arg, Type parameterType)
         {
-            arg = Values.Clean(arg);
             Type target = Nullable.GetUnderlyingType(parameterType) ?? parameterType;
             if (arg == null)
                 return !parameterType.IsValueType || target != parameterType ? 1 : -1;

@@ -1,13 +1,11 @@
 // Stand-in for the NVelocity template engine: the parser of the template language. It turns
 // template text into a tree of nodes (Nodes.cs):
-//   text;  references $name, $!name (prints nothing when null), ${name}, with .property,
-//   .method(args) and [index] parts;
+//   text;  references $name, $!name (prints nothing when null), ${name}, with .property and
+//   .method(args) parts;
 //   #set($name = expr)   #if(expr) ... #elseif(expr) ... #else ... #end   #foreach($x in expr) ... #end
-//   #parse(name) (another template, same context);  ## comment to the end of the line,
-//   #* block comment *#  (directive names may also be written #{else}); any other # is text.
-//   A directive or comment alone on its line leaves no blank line behind.
-// Expressions: numbers, "strings" (references and directives inside are rendered), true, false,
-// null, references, ( ), ! - * / % + - < <= > >= == != && ||.
+//   #parse(name) (another template, same context);  ## comment to the end of the line;
+//   any other # is text.  A directive or comment alone on its line leaves no blank line behind.
+// Expressions: whole numbers, "strings", references, == != &&.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -99,15 +97,6 @@ namespace NVelocity.Runtime
                             TrimLineStart(text);
                         continue;
                     }
-                    if (Peek(1) == '*')
-                    {
-                        int end = src.IndexOf("*#", pos + 2, StringComparison.Ordinal);
-                        if (end < 0)
-                            throw Error("unclosed #* comment");
-                        pos = end + 2;
-                        Gobble(alone, text);
-                        continue;
-                    }
                     int save = pos;
                     string directive = ReadDirectiveName();
                     Node node = null;
@@ -118,8 +107,7 @@ namespace NVelocity.Runtime
                             goto case "end";
                         case "end":
                         case "else":
-                            Gobble(alone, text);
-                            block.AddText(text);
+                            EndDirective(alone, text, block);
                             terminator = directive;
                             return block;
                         case "set":
@@ -137,8 +125,7 @@ namespace NVelocity.Runtime
                     }
                     if (node != null)
                     {
-                        Gobble(alone, text);
-                        block.AddText(text);
+                        EndDirective(alone, text, block);
                         block.Nodes.Add(node);
                         continue;
                     }
@@ -153,30 +140,16 @@ namespace NVelocity.Runtime
             return block;
         }
 
-        // At '#': the directive name of #name or #{name}, or null (pos is then undefined).
+        // At '#': the directive name of #name, or null (pos is then undefined).
         private string ReadDirectiveName()
         {
             pos++;
-            bool formal = Peek(0) == '{';
-            if (formal)
-                pos++;
             int start = pos;
             while (pos < src.Length && IsIdStart(src[pos]))
                 pos++;
-            if (pos == start)
+            if (pos == start || (pos < src.Length && IsIdChar(src[pos])))
                 return null;
-            string word = src.Substring(start, pos - start);
-            if (formal)
-            {
-                if (Peek(0) != '}')
-                    return null;
-                pos++;
-            }
-            else if (pos < src.Length && IsIdChar(src[pos]))
-            {
-                return null;
-            }
-            return word;
+            return src.Substring(start, pos - start);
         }
 
         // A directive or comment alone on its line leaves no blank line behind: the blanks before it
@@ -197,28 +170,36 @@ namespace NVelocity.Runtime
             text.Length = n;
         }
 
-        private void Gobble(bool alone, StringBuilder text)
+        // After a directive: the rest of its line goes when the directive was alone on it, and the
+        // text before it becomes a node of block.
+        private void EndDirective(bool alone, StringBuilder text, Block block)
         {
-            if (!alone)
-                return;
             int p = pos;
             while (p < src.Length && (src[p] == ' ' || src[p] == '\t' || src[p] == '\r'))
                 p++;
-            if (p < src.Length && src[p] != '\n')
-                return;
-            TrimLineStart(text);
-            pos = p < src.Length ? p + 1 : p;
+            if (alone && (p == src.Length || src[p] == '\n'))
+            {
+                TrimLineStart(text);
+                pos = p < src.Length ? p + 1 : p;
+            }
+            block.AddText(text);
         }
 
-        private Node ParseSet()
+        // "($name" of #set and #foreach: the name assigned to.
+        private string ParseVariable(string directive)
         {
             SkipWs();
             Expect('(');
             SkipWs();
             if (Peek(0) != '$' || !IsIdStart(Peek(1)))
-                throw Error("#set needs a $name to assign to");
+                throw Error("#" + directive + " needs a $name");
             pos++;
-            string variable = ReadIdentifier();
+            return ReadIdentifier();
+        }
+
+        private Node ParseSet()
+        {
+            string variable = ParseVariable("set");
             SkipWs();
             Expect('=');
             Expr value = ParseExpr();
@@ -231,8 +212,7 @@ namespace NVelocity.Runtime
         {
             IfNode node = new IfNode();
             Expr condition = ParseParenthesised();
-            Gobble(alone, parentText);
-            parent.AddText(parentText);
+            EndDirective(alone, parentText, parent);
             while (true)
             {
                 string terminator;
@@ -259,21 +239,15 @@ namespace NVelocity.Runtime
 
         private Node ParseForeach(Block parent, StringBuilder parentText, bool alone)
         {
+            string variable = ParseVariable("foreach");
             SkipWs();
-            Expect('(');
-            SkipWs();
-            if (Peek(0) != '$' || !IsIdStart(Peek(1)))
-                throw Error("#foreach needs a $name for the item");
-            pos++;
-            string variable = ReadIdentifier();
-            SkipWs();
-            if (!MatchWord("in"))
+            if (string.CompareOrdinal(src, pos, "in", 0, 2) != 0 || IsIdChar(Peek(2)))
                 throw Error("#foreach needs 'in'");
+            pos += 2;
             Expr source = ParseExpr();
             SkipWs();
             Expect(')');
-            Gobble(alone, parentText);
-            parent.AddText(parentText);
+            EndDirective(alone, parentText, parent);
             string terminator;
             Block body = ParseBlock(out terminator);
             if (terminator != "end")
@@ -317,31 +291,11 @@ namespace NVelocity.Runtime
             SkipWs();
             if (string.CompareOrdinal(src, pos, op, 0, op.Length) != 0)
                 return false;
-            // "=" of "==" and "!" of "!=" are not the start of these
-            if ((op == "<" || op == ">" || op == "!") && Peek(op.Length) == '=')
-                return false;
             pos += op.Length;
             return true;
         }
 
-        private bool MatchWord(string word)
-        {
-            SkipWs();
-            if (string.CompareOrdinal(src, pos, word, 0, word.Length) != 0 || IsIdChar(Peek(word.Length)))
-                return false;
-            pos += word.Length;
-            return true;
-        }
-
-        public Expr ParseExpr()
-        {
-            Expr left = ParseAnd();
-            while (MatchOp("||"))
-                left = new BinaryExpr("||", left, ParseAnd());
-            return left;
-        }
-
-        private Expr ParseAnd()
+        private Expr ParseExpr()
         {
             Expr left = ParseEquality();
             while (MatchOp("&&"))
@@ -351,85 +305,22 @@ namespace NVelocity.Runtime
 
         private Expr ParseEquality()
         {
-            Expr left = ParseRelational();
+            Expr left = ParsePrimary();
             while (true)
             {
                 if (MatchOp("=="))
-                    left = new BinaryExpr("==", left, ParseRelational());
+                    left = new BinaryExpr("==", left, ParsePrimary());
                 else if (MatchOp("!="))
-                    left = new BinaryExpr("!=", left, ParseRelational());
+                    left = new BinaryExpr("!=", left, ParsePrimary());
                 else
                     return left;
             }
-        }
-
-        private Expr ParseRelational()
-        {
-            Expr left = ParseAdditive();
-            while (true)
-            {
-                string op = null;
-                if (MatchOp("<=")) op = "<=";
-                else if (MatchOp(">=")) op = ">=";
-                else if (MatchOp("<")) op = "<";
-                else if (MatchOp(">")) op = ">";
-                if (op == null)
-                    return left;
-                left = new BinaryExpr(op, left, ParseAdditive());
-            }
-        }
-
-        private Expr ParseAdditive()
-        {
-            Expr left = ParseMultiplicative();
-            while (true)
-            {
-                if (MatchOp("+"))
-                    left = new BinaryExpr("+", left, ParseMultiplicative());
-                else if (MatchOp("-"))
-                    left = new BinaryExpr("-", left, ParseMultiplicative());
-                else
-                    return left;
-            }
-        }
-
-        private Expr ParseMultiplicative()
-        {
-            Expr left = ParseUnary();
-            while (true)
-            {
-                if (MatchOp("*"))
-                    left = new BinaryExpr("*", left, ParseUnary());
-                else if (MatchOp("/"))
-                    left = new BinaryExpr("/", left, ParseUnary());
-                else if (MatchOp("%"))
-                    left = new BinaryExpr("%", left, ParseUnary());
-                else
-                    return left;
-            }
-        }
-
-        private Expr ParseUnary()
-        {
-            if (MatchOp("!"))
-                return new UnaryExpr('!', ParseUnary());
-            if (MatchOp("-"))
-                return new UnaryExpr('-', ParseUnary());
-            return ParsePrimary();
         }
 
         private Expr ParsePrimary()
         {
             SkipWs();
             char c = Peek(0);
-            if (c == '(')
-            {
-                pos++;
-                Expr e = ParseExpr();
-                SkipWs();
-                Expect(')');
-                return e;
-            }
             if (c == '"')
             {
                 int end = src.IndexOf(c, pos + 1);
@@ -437,44 +328,23 @@ namespace NVelocity.Runtime
                     throw Error("unclosed string");
                 string value = src.Substring(pos + 1, end - pos - 1);
                 pos = end + 1;
-                if (value.IndexOf('$') >= 0 || value.IndexOf('#') >= 0)
-                    return new StringExpr(new Parser(value, name).ParseTemplate());
                 return new LiteralExpr(value);
             }
             if (c >= '0' && c <= '9')
-                return new LiteralExpr(ReadNumber());
+            {
+                int start = pos;
+                while (pos < src.Length && char.IsDigit(src[pos]))
+                    pos++;
+                return new LiteralExpr(int.Parse(src.Substring(start, pos - start), CultureInfo.InvariantCulture));
+            }
             if (c == '$')
             {
                 Reference reference = TryParseReference();
                 if (reference == null)
                     throw Error("expected a reference");
-                return new RefExpr(reference);
+                return reference;
             }
-            if (MatchWord("true"))
-                return new LiteralExpr(true);
-            if (MatchWord("false"))
-                return new LiteralExpr(false);
-            if (MatchWord("null"))
-                return new LiteralExpr(null);
             throw Error(pos < src.Length ? "unexpected '" + c + "'" : "unexpected end of template");
-        }
-
-        private object ReadNumber()
-        {
-            int start = pos;
-            while (pos < src.Length && char.IsDigit(src[pos]))
-                pos++;
-            if (Peek(0) == '.' && char.IsDigit(Peek(1)))
-            {
-                pos++;
-                while (pos < src.Length && char.IsDigit(src[pos]))
-                    pos++;
-                return double.Parse(src.Substring(start, pos - start), CultureInfo.InvariantCulture);
-            }
-            long value = long.Parse(src.Substring(start, pos - start), CultureInfo.InvariantCulture);
-            if (value <= int.MaxValue)
-                return (int)value;
-            return value;
         }
 
         // At '$': a reference with its parts, or null when what follows is not one (pos is then
@@ -495,34 +365,17 @@ namespace NVelocity.Runtime
             if (!IsIdStart(Peek(0)))
                 return null;
             Reference reference = new Reference(ReadIdentifier(), quiet);
-            while (true)
+            while (Peek(0) == '.' && IsIdStart(Peek(1)))
             {
-                if (Peek(0) == '.' && IsIdStart(Peek(1)))
+                pos++;
+                string member = ReadIdentifier();
+                List<Expr> arguments = null;
+                if (Peek(0) == '(')
                 {
                     pos++;
-                    string member = ReadIdentifier();
-                    if (Peek(0) == '(')
-                    {
-                        pos++;
-                        reference.Parts.Add(new Accessor(member, ParseArguments()));
-                    }
-                    else
-                    {
-                        reference.Parts.Add(new Accessor(member, null));
-                    }
+                    arguments = ParseArguments();
                 }
-                else if (Peek(0) == '[')
-                {
-                    pos++;
-                    Expr index = ParseExpr();
-                    SkipWs();
-                    Expect(']');
-                    reference.Parts.Add(new Accessor(index));
-                }
-                else
-                {
-                    break;
-                }
+                reference.Parts.Add(new Accessor(member, arguments));
             }
             if (formal)
             {

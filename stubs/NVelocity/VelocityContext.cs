@@ -8,10 +8,8 @@ namespace NVelocity.Context
 {
     public interface IContext
     {
-        object Put(string key, object value);
+        void Put(string key, object value);
         object Get(string key);
-        bool ContainsKey(object key);
-        object Remove(object key);
     }
 }
 
@@ -23,34 +21,20 @@ namespace NVelocity
 
         public VelocityContext(Hashtable context)
         {
-            values = context ?? new Hashtable();
+            values = context;
         }
 
-        public object Put(string key, object value)
+        public void Put(string key, object value)
         {
-            object old = values[key];
             if (value == null)
                 values.Remove(key);
             else
                 values[key] = value;
-            return old;
         }
 
         public object Get(string key)
         {
-            return key == null ? null : values[key];
-        }
-
-        public bool ContainsKey(object key)
-        {
-            return key != null && values.ContainsKey(key);
-        }
-
-        public object Remove(object key)
-        {
-            object old = values[key];
-            values.Remove(key);
-            return old;
+            return values[key];
         }
     }
 }

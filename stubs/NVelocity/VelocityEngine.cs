@@ -4,8 +4,8 @@
 //   "file.resource.loader.path"             the folder (or folders, comma-separated) templates are read from;
 //   "assembly.resource.loader.assembly"     the assembly whose embedded resources are the templates;
 //   "input.encoding"                        the templates' encoding, UTF-8 unless set.
-// GetTemplate(name) reads and parses a template: a leading "/" is ignored and a name that climbs out
-// of the folder with ".." is not found. Templates are read afresh on every GetTemplate.
+// GetTemplate(name) reads and parses a template (also for #parse): a leading "/" is ignored and a name
+// that climbs out of the folder with ".." is not found. Templates are read afresh on every GetTemplate.
 // Evaluate renders template text held in a string.
 using System;
 using System.Collections;
@@ -41,13 +41,13 @@ namespace NVelocity.App
 
         public Template GetTemplate(string name)
         {
-            return new Template(name, new Parser(ReadResource(name), name).ParseTemplate(), this);
+            return new Template(new Parser(ReadResource(name), name).ParseTemplate(), this);
         }
 
         public bool Evaluate(IContext context, TextWriter writer, string logTag, string inString)
         {
             Block block = new Parser(inString ?? string.Empty, logTag).ParseTemplate();
-            block.Render(new RenderContext(context, this, logTag), writer);
+            block.Render(new RenderContext(context, this), writer);
             return true;
         }
 
@@ -57,7 +57,7 @@ namespace NVelocity.App
             return value == null ? fallback : value.ToString();
         }
 
-        internal string ReadResource(string name)
+        private string ReadResource(string name)
         {
             string relative = (name ?? string.Empty).Replace('\\', '/').TrimStart('/');
             if (relative.Length == 0 || Array.IndexOf(relative.Split('/'), "..") >= 0)
@@ -98,18 +98,15 @@ namespace NVelocity
         private readonly Block body;
         private readonly App.VelocityEngine engine;
 
-        internal Template(string name, Block body, App.VelocityEngine engine)
+        internal Template(Block body, App.VelocityEngine engine)
         {
-            Name = name;
             this.body = body;
             this.engine = engine;
         }
 
-        public string Name { get; private set; }
-
         public void Merge(IContext context, TextWriter writer)
         {
-            body.Render(new RenderContext(context, engine, Name), writer);
+            body.Render(new RenderContext(context, engine), writer);
         }
     }
 }

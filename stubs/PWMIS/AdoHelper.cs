@@ -6,16 +6,16 @@ namespace PWMIS.DataProvider.Data
 {
     public class AdoHelper
     {
+        private readonly string connectionString;
+
         public AdoHelper(string connectionString)
         {
-            ConnectionString = connectionString;
+            this.connectionString = connectionString;
         }
-
-        public string ConnectionString { get; private set; }
 
         internal MySqlConnection OpenConnection()
         {
-            MySqlConnection connection = new MySqlConnection(ConnectionString);
+            MySqlConnection connection = new MySqlConnection(connectionString);
             connection.Open();
             return connection;
         }

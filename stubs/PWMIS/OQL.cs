@@ -33,26 +33,11 @@ namespace PWMIS.DataMap.Entity
         }
 
         /// <summary>
-        /// The columns to read: names (one argument may list several, comma-separated) or "*";
-        /// none at all means every column of the entity.
+        /// The columns to read: names or "*"; none at all means every column of the entity.
         /// </summary>
         public OQL Select(params string[] fields)
         {
-            List<string> list = new List<string>();
-            if (fields != null)
-            {
-                foreach (string field in fields)
-                {
-                    foreach (string name in field.Split(','))
-                    {
-                        if (name.Trim().Length > 0)
-                        {
-                            list.Add(name.Trim());
-                        }
-                    }
-                }
-            }
-            selectFields = list.Count > 0 ? list.ToArray() : entity.PropertyNames;
+            selectFields = fields.Length > 0 ? fields : entity.PropertyNames;
             return this;
         }
 
@@ -71,7 +56,7 @@ namespace PWMIS.DataMap.Entity
 
         public OQL Where(OQLCondition condition)
         {
-            where.Add(condition.ToSql(this));
+            where.Add(condition.Sql);
             return this;
         }
 
@@ -151,7 +136,7 @@ namespace PWMIS.DataMap.Entity
             else
             {
                 List<string> columns = new List<string>();
-                foreach (string name in selectFields ?? entity.PropertyNames)
+                foreach (string name in selectFields)
                 {
                     columns.Add(Quote(name));
                 }

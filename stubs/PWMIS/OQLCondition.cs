@@ -7,32 +7,26 @@ namespace PWMIS.DataMap.SqlExpression
     public class OQLCondition
     {
         private readonly OQL oql;
-        private string field;
-        private object[] values;
 
         internal OQLCondition(OQL oql)
         {
             this.oql = oql;
         }
 
+        internal string Sql { get; private set; }
+
         /// <summary>
         /// The entity property's column holds one of the values.
         /// </summary>
         public OQLCondition IN(object field, object[] values)
         {
-            this.field = oql.TakeFields(1)[0];
-            this.values = values;
-            return this;
-        }
-
-        internal string ToSql(OQL target)
-        {
             string[] names = new string[values.Length];
             for (int i = 0; i < values.Length; i++)
             {
-                names[i] = target.AddParameter(values[i]);
+                names[i] = oql.AddParameter(values[i]);
             }
-            return OQL.Quote(field) + " IN (" + string.Join(", ", names) + ")";
+            Sql = OQL.Quote(oql.TakeFields(1)[0]) + " IN (" + string.Join(", ", names) + ")";
+            return this;
         }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the SMTP server that the site's mails go to (the config row smtp_server, e.g.
 // 127.0.0.1:2525, used by GALVATRA.Web.GALVATRASendMail through System.Net.Mail.SmtpClient): a local
-// SMTP sink on 127.0.0.1:2525 that delivers nothing. It speaks EHLO/HELO, AUTH LOGIN and AUTH PLAIN
-// (any user and password is accepted), MAIL FROM, RCPT TO, DATA, RSET, NOOP and QUIT, and writes each
+// SMTP sink on 127.0.0.1:2525 that delivers nothing. It speaks what Mono's SmtpClient sends: EHLO,
+// AUTH LOGIN (any user and password is accepted), MAIL FROM, RCPT TO, DATA and QUIT, and writes each
 // message it receives, as sent (headers and body, dot-unstuffed), to a new .eml file in the mail folder.
 //   mono SmtpSink.exe [mail folder]      (default: .data/mail beside the bin folder of this program)
 using System;
@@ -53,45 +53,30 @@ namespace SmtpSink
         private static void Session(StreamReader reader, StreamWriter writer)
         {
             writer.WriteLine("220 127.0.0.1 SMTP sink ready");
-            bool from = false;
-            bool to = false;
             string line;
             while ((line = reader.ReadLine()) != null)
             {
                 string verb = line.Split(' ')[0].ToUpperInvariant();
-                string arg = line.Substring(verb.Length).Trim();
                 switch (verb)
                 {
                     case "EHLO":
-                        writer.WriteLine("250-127.0.0.1 hello " + arg);
-                        writer.WriteLine("250 AUTH LOGIN PLAIN");
-                        break;
-                    case "HELO":
-                        writer.WriteLine("250 127.0.0.1 hello " + arg);
+                        writer.WriteLine("250-127.0.0.1 hello " + line.Substring(verb.Length).Trim());
+                        writer.WriteLine("250 AUTH LOGIN");
                         break;
                     case "AUTH":
-                        Auth(arg, reader, writer);
+                        writer.WriteLine("334 VXNlcm5hbWU6");
+                        reader.ReadLine();
+                        writer.WriteLine("334 UGFzc3dvcmQ6");
+                        reader.ReadLine();
+                        writer.WriteLine("235 2.7.0 authentication successful");
                         break;
                     case "MAIL":
-                        from = true;
-                        to = false;
                         writer.WriteLine("250 2.1.0 OK");
                         break;
                     case "RCPT":
-                        if (!from)
-                        {
-                            writer.WriteLine("503 5.5.1 MAIL first");
-                            break;
-                        }
-                        to = true;
                         writer.WriteLine("250 2.1.5 OK");
                         break;
                     case "DATA":
-                        if (!to)
-                        {
-                            writer.WriteLine("503 5.5.1 RCPT first");
-                            break;
-                        }
                         writer.WriteLine("354 end data with <CR><LF>.<CR><LF>");
                         StringBuilder data = new StringBuilder();
                         while ((line = reader.ReadLine()) != null && line != ".")
@@ -103,16 +88,6 @@ namespace SmtpSink
                             return;
                         }
                         writer.WriteLine("250 2.0.0 OK queued as " + Save(data.ToString()));
-                        from = false;
-                        to = false;
-                        break;
-                    case "RSET":
-                        from = false;
-                        to = false;
-                        writer.WriteLine("250 2.0.0 OK");
-                        break;
-                    case "NOOP":
-                        writer.WriteLine("250 2.0.0 OK");
                         break;
                     case "QUIT":
                         writer.WriteLine("221 2.0.0 bye");
@@ -122,47 +97,6 @@ namespace SmtpSink
                         break;
                 }
             }
-        }
-
-        // AUTH LOGIN asks for the user and the password, AUTH PLAIN for one "\0user\0password"
-        // answer; either may come with the command as the initial response.
-        private static void Auth(string arg, StreamReader reader, StreamWriter writer)
-        {
-            string[] parts = arg.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            string mechanism = parts.Length > 0 ? parts[0].ToUpperInvariant() : "";
-            string answer = parts.Length > 1 ? parts[1] : null;
-            if (mechanism == "LOGIN")
-            {
-                if (answer == null)
-                {
-                    writer.WriteLine("334 VXNlcm5hbWU6");
-                    answer = reader.ReadLine();
-                }
-                if (answer != null && answer != "*")
-                {
-                    writer.WriteLine("334 UGFzc3dvcmQ6");
-                    answer = reader.ReadLine();
-                }
-            }
-            else if (mechanism == "PLAIN")
-            {
-                if (answer == null)
-                {
-                    writer.WriteLine("334 ");
-                    answer = reader.ReadLine();
-                }
-            }
-            else
-            {
-                writer.WriteLine("504 5.5.4 unrecognized authentication type");
-                return;
-            }
-            if (answer == null || answer == "*")
-            {
-                writer.WriteLine("501 5.7.0 authentication cancelled");
-                return;
-            }
-            writer.WriteLine("235 2.7.0 authentication successful");
         }
 
         // Writes the message under a new name (time and a counter), renaming it into place whole.

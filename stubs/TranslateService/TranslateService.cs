@@ -26,7 +26,7 @@ namespace TranslateService
                 HttpListenerContext context = listener.GetContext();
                 try
                 {
-                    Answer(context, address.AbsolutePath.TrimEnd('/'));
+                    Answer(context);
                 }
                 catch (Exception e)
                 {
@@ -35,20 +35,10 @@ namespace TranslateService
             }
         }
 
-        private static void Answer(HttpListenerContext context, string path)
+        private static void Answer(HttpListenerContext context)
         {
             HttpListenerResponse response = context.Response;
-            string text = null;
-            if (context.Request.Url.AbsolutePath.TrimEnd('/') == path)
-            {
-                text = Translator.Translate(QueryValue(context.Request.Url.Query, "q"));
-            }
-            else
-            {
-                response.StatusCode = 404;
-                text = "not found";
-            }
-            byte[] body = Encoding.UTF8.GetBytes(text);
+            byte[] body = Encoding.UTF8.GetBytes(Translator.Translate(QueryValue(context.Request.Url.Query, "q")));
             response.ContentType = "text/plain; charset=utf-8";
             response.ContentLength64 = body.Length;
             response.OutputStream.Write(body, 0, body.Length);

@@ -51,7 +51,7 @@ namespace UrlRewriter
         }
     }
 
-    public class RewriteRule
+    internal class RewriteRule
     {
         public Regex LookFor;
         public string SendTo;

@@ -204,20 +204,14 @@ function sdmenuvol() {
 // An open tab is focused, and reloaded with url when reload is true. opener is the caller's iframe
 // name; closing the tab goes back there.
 function onbotton(title, url, reload, key, opener) {
-    var api = $.fn.jerichoTab;
     if (typeof key !== 'string' || key === '') {
         key = title;
     }
-    var tab = api.find(key);
-    if (tab) {
-        tab.select();
-        if (reload) {
-            tab.data = { dataType: 'iframe', dataLink: url };
-            tab.showLoader().loadData();
-        }
-        return tab;
+    var tab = $.fn.jerichoTab.find(key);
+    if (tab && !reload) {
+        return tab.select();
     }
-    return api.addTab({ key: key, title: title, closeable: true, opener: opener, data: { dataType: 'iframe', dataLink: url } })
+    return $.fn.jerichoTab.addTab({ key: key, title: title, closeable: true, opener: opener, data: { dataType: 'iframe', dataLink: url } })
         .showLoader().loadData();
 }
 
@@ -330,9 +324,7 @@ function listpage(n) {
 
 // Sets a filter of the list's query and reloads from the first page ('' clears it).
 function listfilter(name, value) {
-    adminlist.url = setparam(adminlist.url, name, value);
-    adminlist.page = 0;
-    reloadlist();
+    loadlist(setparam(adminlist.url, name, value));
 }
 
 // Sorts by key; without cls the direction flips when the key is already the sort key.
@@ -340,9 +332,7 @@ function listsort(key, cls) {
     if (!cls) {
         cls = (getparam(adminlist.url, 'limitkey') === key && getparam(adminlist.url, 'limitclass') === 'asc') ? 'desc' : 'asc';
     }
-    adminlist.url = setparam(setparam(adminlist.url, 'limitkey', key), 'limitclass', cls);
-    adminlist.page = 0;
-    reloadlist();
+    loadlist(setparam(setparam(adminlist.url, 'limitkey', key), 'limitclass', cls));
 }
 
 // Loads the list from another data URL (the file and template browsers' folders).
@@ -405,15 +395,18 @@ function postsetting(url, data, loadurl, oktext, notext, formname, selectall, ch
     });
 }
 
+// The frame called name in the parent window (the tab that opened this page or dialog), or null.
+function openerframe(name) {
+    try {
+        return name && window.parent !== window ? parent.frames[name] : null;
+    } catch (e) {
+        return null;
+    }
+}
+
 // A form tab that saved: the list in the tab that opened it (query iframename) reloads.
 function reloadopener() {
-    var name = getparam(window.location.search, 'iframename');
-    var w = null;
-    try {
-        w = name && window.parent !== window ? parent.frames[name] : null;
-    } catch (e) {
-        w = null;
-    }
+    var w = openerframe(getparam(window.location.search, 'iframename'));
     if (w && w.adminlist && w.adminlist.url) {
         w.reloadlist();
     }
@@ -427,12 +420,7 @@ function pickerok(iframename, inputid, formname, name, sep) {
     if (!values.length) {
         values = checkedvalues(formname, name);
     }
-    var w = null;
-    try {
-        w = iframename && window.parent !== window ? parent.frames[iframename] : null;
-    } catch (e) {
-        w = null;
-    }
+    var w = openerframe(iframename);
     if (w) {
         $(w.document).find('#' + inputid + ', [name="' + inputid + '"]').first().val(values.join(sep));
     }
@@ -658,9 +646,7 @@ function appendvariable(token) {
 // Keyword group picker: copies the group's keywords and description into the form of the tab
 // that opened the dialog (query iframename), then closes the dialog.
 function checkkeydes(keys, des) {
-    var name = getparam(window.location.search, 'iframename');
-    var w = (name && parent.frames[name]) || window;
-    var doc = $(w.document);
+    var doc = $((openerframe(getparam(window.location.search, 'iframename')) || window).document);
     doc.find('#keywords, [name="keywords"]').first().val(keys);
     doc.find('#description, [name="description"]').first().val(des);
     if (parent.closedig) {

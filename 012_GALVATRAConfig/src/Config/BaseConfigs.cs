@@ -6,7 +6,7 @@
  * (InstallDir when the file is missing). CookieKey and SessionKey give the names under which the
  * site keeps its cookies and session values.
  */
-using System.Web;
+using RALDENO.Common;
 
 namespace GALVATRA.Config
 {
@@ -27,11 +27,7 @@ namespace GALVATRA.Config
         /// </summary>
         public static string InstallDir
         {
-            get
-            {
-                string dir = HttpRuntime.AppDomainAppVirtualPath;
-                return dir == null ? "/" : dir.TrimEnd('/') + "/";
-            }
+            get { return Utils.ApplicationRootPath + "/"; }
         }
 
         /// <summary>
