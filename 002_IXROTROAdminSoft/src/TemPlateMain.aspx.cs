@@ -30,7 +30,7 @@ namespace IXROTRO.AdminSoft
             inputtext = GALVATRAPage.GetString("inputtext");
             typeclass = GALVATRAPage.GetString("typeclass");
             skindir = GALVATRAPage.GetString("skindir");
-            filedir = GALVATRAPage.GetString("filedir");
+            filedir = (GALVATRAPage.GetString("filedir") + GALVATRAPage.GetString("dirlist")).Trim('/');
             fileclass = GALVATRAPage.GetString("fileclass");
             DigHeight = UrlOper.GetInt("digheight",0);   
             IframeName = GALVATRAPage.GetString("IframeName");

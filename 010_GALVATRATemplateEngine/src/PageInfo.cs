@@ -170,17 +170,23 @@ namespace GALVATRA.TemplateEngine
                 case "article":
                     if (recommend != 0)
                     {
-                        return UrlLinkHelp.GetArticleListLink(ac, Lngs, cid, recommend.ToString())+ GetUrlPrefix;
+                        return JoinPrefix(UrlLinkHelp.GetArticleListLink(ac, Lngs, cid, recommend.ToString()));
                     }
                     else
                     {
-                        return UrlLinkHelp.GetArticleListLink(ac, Lngs, cid, "") + GetUrlPrefix;
+                        return JoinPrefix(UrlLinkHelp.GetArticleListLink(ac, Lngs, cid, ""));
                     }                    
                 case "forum":
                 case "enquiry":
-                    return PageUrl + GetUrlPrefix;
+                    return JoinPrefix(PageUrl);
             }
             return string.Empty;
+        }
+
+        // The page prefix after link: its "?" becomes "&" where link already holds a query.
+        private string JoinPrefix(string link)
+        {
+            return link != null && link.Contains("?") ? link + "&" + GetUrlPrefix.Substring(1) : link + GetUrlPrefix;
         }
 
         #region 页面名称

@@ -92,7 +92,9 @@ namespace GALVATRA.Tests
                 int other = AddArticle(site, tid, key, "linked");
                 string picker = A + "Article/InfoLinkedDP.aspx?lng=cn&mid=1&tid=" + tid + "&sid=0&serchekey=&limitkey=did&limitclass=desc";
                 Assert.Equal("1", site.Get(picker).Trim());
-                Assert.Contains("name=\"articleselectinfoid\" value=\"" + other + "\"", site.Post(picker, F("MaxPerPage", "10", "page_id", "0")));
+                string rows = site.Post(picker, F("MaxPerPage", "10", "page_id", "0"));
+                Assert.Contains("name=\"articleselectinfoid\" value=\"" + other + "\"", rows);
+                Assert.Contains("href=\"/Index.aspx?ac=article&at=read&did=" + other + "\">" + key + "linked</a>", rows);
                 Assert.Contains("<li id=\"didlinklist" + other + "\">" + key + "linked", site.Get(A + "Article/ArticleSetting.aspx?action=linklist&did=" + other));
 
                 int did = AddArticle(site, tid, key, "main", "content", "<p>正文内容</p>", "pic", "UploadFile/x.png", "downloadurl", "UploadFile/f.zip",

@@ -91,8 +91,9 @@ namespace GALVATRA.Tests
                     "typepic", "../up/" + key + ".jpg", "beedit", "1", "purview", "0", "ismenu", "1", "ispart", "1", "pageclass", "1", "pageput", "15", "pagemax", "3",
                     "template", "list2.html", "readtemplate", "read2.html", "filenamestyle", "{tid}_list_{pageid}", "readnamestyle", "{did}", "beistemplatesedit", "1",
                     "waptempalte", "wlist.html", "wapreadtemplate", "wread.html", "wappagemax", "5", "editwap", "1")));
-                var me = TestDb.Table("SELECT typename, typepic, template, pageput FROM typelist WHERE tid=@p0", top).Rows[0];
+                var me = TestDb.Table("SELECT typename, typepic, template, pageput, waptempalte FROM typelist WHERE tid=@p0", top).Rows[0];
                 Assert.Equal(key + "x", me["typename"]);
+                Assert.Equal("wlist.html", me["waptempalte"]);
                 Assert.Equal("up/" + key + ".jpg", me["typepic"]);
                 Assert.Equal(15, Convert.ToInt32(me["pageput"]));
                 var kid = TestDb.Table("SELECT typename, typepic, template, readtemplate, filenamestyle, waptempalte, wappagemax FROM typelist WHERE tid=@p0", child).Rows[0];
@@ -107,6 +108,25 @@ namespace GALVATRA.Tests
             {
                 Clean(site, key);
             }
+        }
+
+        [Fact]
+        public void TemplateFieldsOfTheFormsOpenTheTemplatePickers()
+        {
+            var site = Admin();
+            foreach (string form in new[] { "Class/TypeAdd.aspx?upid=0&lng=cn&topid=0&styleid=1", "Class/TypeUpdate.aspx?tid=1&styleid=1", "Article/SubjectAdd.aspx?mid=1", "Article/SubjectUpdate.aspx?action=subedit&sid=1&type=edit" })
+            {
+                string page = site.Get(A + form + "&iframename=t0");
+                Assert.Contains("iframe:TemPlateMain.aspx?inputtext=template&filedir=article&iframename='", page);
+                Assert.Contains("iframe:TemPlateMain.aspx?inputtext=waptempalte&filedir=article&skindir=wap&iframename='", page);
+            }
+            Assert.Contains("name=\"selectinfoid\" value=\"article_list\"", site.Get(A + "TemPlateMain.aspx?inputtext=template&filedir=article&iframename=t0"));
+            Assert.Contains("当前目录：templates/wap/cn/article/", site.Get(A + "TemPlateMain.aspx?inputtext=waptempalte&filedir=article&skindir=wap&iframename=t0"));
+            foreach (string form in new[] { "Bbs/BbsTypeAdd.aspx?type=add", "Bbs/BbsTypeListUpdate.aspx?btid=1&type=edit", "Form/FormAdd.aspx?type=add" })
+            {
+                Assert.Contains("iframe:MailTemPlateMain.aspx?inputtext=mailcode&styleclass=3&iframename='", site.Get(A + form + "&iframename=t0"));
+            }
+            Assert.Contains("name=\"selectinfoid\" value=\"forumnew\"", site.Get(A + "MailTemPlateMain.aspx?inputtext=mailcode&styleclass=3&iframename=t0"));
         }
 
         [Fact]

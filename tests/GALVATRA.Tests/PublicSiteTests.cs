@@ -38,6 +38,7 @@ namespace GALVATRA.Tests
             Assert.Contains("I4第二篇新闻", first);
             Assert.DoesNotContain("I4第三篇新闻", first);
             Assert.Contains("<strong>1</strong><a href=\"/Index.aspx?ac=article&at=list&tid=94001&recommend=0&page=2\">2</a>", first);
+            Assert.Contains("window.location='/Index.aspx?ac=article&at=list&tid=94001&page='+this.value", first);
 
             string second = site.Get("Index.aspx?ac=article&at=list&tid=94001&recommend=0&page=2");
             Assert.Contains("I4第三篇新闻", second);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using Xunit;
 using static GALVATRA.Tests.TestHelp;
 
@@ -261,7 +262,11 @@ namespace GALVATRA.Tests
                 Assert.Equal("true", site.Get(A + "Template/TemplateSetting.aspx?Action=checkcode&dir=" + dir + "&filename=index.html&templatecode=" + key).Trim());
                 Ok(site.Post(A + "Template/TemplateSetting.aspx?Action=copy", F("dir", dir, "filename", "index.html", "templatecode", key, "content", "<p>$site.sitename</p>")));
                 Assert.Equal("<p>$site.sitename</p>", File.ReadAllText(copy));
-                Assert.Contains("value=\"" + key + "\"", site.Get(A + "TemPlateMain.aspx?inputtext=tpl&typeclass=&skindir=&filedir=&fileclass=&digheight=400&IframeName=t0"));
+                string picker = site.Get(A + "TemPlateMain.aspx?inputtext=tpl&typeclass=&skindir=&filedir=&fileclass=&digheight=400&IframeName=t0");
+                Assert.Contains("value=\"" + key + "\"", picker);
+                string folder = site.Get(A + Regex.Match(picker, "document.location='([^']*dirlist=Public/)'").Groups[1].Value);
+                Assert.Contains("当前目录：templates/" + skin + "/cn/Public/", folder);
+                Assert.Contains("name=\"selectinfoid\" value=\"header\"", folder);
 
                 Assert.Contains("&lt;p&gt;$site.sitename&lt;/p&gt;", site.Get(A + "Template/TemplateUpdate.aspx?dir=" + dir + "&filename=" + key + ".html&iframename=t0"));
                 Ok(site.Post(A + "Template/TemplateSetting.aspx?Action=update", F("dir", dir, "filename", key + ".html", "content", "<p>edited</p>")));

@@ -143,7 +143,7 @@ namespace IXROTRO.AdminSoft.Article
                     sb.AppendLine("		<tr>");
                     sb.AppendLine("			<td width=\"4%\"><input type=\"checkbox\" name=\"articleselectinfoid\" value=\"" + dr.did + "\"></td>");
                     sb.AppendLine("			<td width=\"12%\">" + dr.did + "</td>");
-                    sb.AppendLine("			<td width=\"84%\" id=\"left\" class=\"padding-left3\"><a target=\"_blank\" href=\"" + UrlLinkHelp.GetArticleListLink("article", lngs, dr.did,"") + "\">" + dr.title + "</a></td>");
+                    sb.AppendLine("			<td width=\"84%\" id=\"left\" class=\"padding-left3\"><a target=\"_blank\" href=\"" + UrlLinkHelp.GetArticleReadLink("article", lngs, dr.did) + "\">" + dr.title + "</a></td>");
                     sb.AppendLine("		</tr>");
                     sb.AppendLine("	</table>");
                     sb.AppendLine("</div>");

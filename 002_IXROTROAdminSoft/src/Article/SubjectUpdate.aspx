@@ -60,11 +60,11 @@
             </tr>
             <tr class="trstyle2">
                 <td class="trtitle01">首页模板</td>
-                <td class="trtitle02"><input type="text" name="indextemplates" id="indextemplates" size="30" value="<%= Server.HtmlEncode(modelSubjectList.indextemplates) %>" class="infoInput" /></td>
+                <td class="trtitle02"><input type="text" name="indextemplates" id="indextemplates" size="30" value="<%= Server.HtmlEncode(modelSubjectList.indextemplates) %>" class="infoInput" /> <a class="filecheck" href="#body" onclick="javascript:parent.windowsdig('选择模板文件','iframe:TemPlateMain.aspx?inputtext=indextemplates&filedir=article&iframename='+self.frameElement.getAttribute('name'),'600px','400px','iframe')">选择</a></td>
             </tr>
             <tr class="trstyle2">
                 <td class="trtitle01">列表模板</td>
-                <td class="trtitle02"><input type="text" name="template" id="template" size="30" value="<%= Server.HtmlEncode(modelSubjectList.template) %>" class="infoInput" /> 每页 <input type="text" name="pagemax" id="pagemax" size="5" value="<%= modelSubjectList.pagemax %>" class="infoInput" /> 条</td>
+                <td class="trtitle02"><input type="text" name="template" id="template" size="30" value="<%= Server.HtmlEncode(modelSubjectList.template) %>" class="infoInput" /> <a class="filecheck" href="#body" onclick="javascript:parent.windowsdig('选择模板文件','iframe:TemPlateMain.aspx?inputtext=template&filedir=article&iframename='+self.frameElement.getAttribute('name'),'600px','400px','iframe')">选择</a> 每页 <input type="text" name="pagemax" id="pagemax" size="5" value="<%= modelSubjectList.pagemax %>" class="infoInput" /> 条</td>
             </tr>
             <tr class="trstyle2">
                 <td class="trtitle01">生成静态</td>
@@ -74,7 +74,7 @@
             <tr class="trstyle2">
                 <td class="trtitle01">手机版</td>
                 <td class="trtitle02"><input type="radio" name="iswap" value="1" <%= modelSubjectList.iswap == 1 ? "checked=\"checked\"" : "" %> /> 支持 <input type="radio" name="iswap" value="0" <%= modelSubjectList.iswap != 1 ? "checked=\"checked\"" : "" %> /> 不支持
-                    　手机模板 <input type="text" name="waptempalte" id="waptempalte" size="20" value="<%= Server.HtmlEncode(modelSubjectList.waptempalte) %>" class="infoInput" /></td>
+                    　手机模板 <input type="text" name="waptempalte" id="waptempalte" size="20" value="<%= Server.HtmlEncode(modelSubjectList.waptempalte) %>" class="infoInput" /> <a class="filecheck" href="#body" onclick="javascript:parent.windowsdig('选择模板文件','iframe:TemPlateMain.aspx?inputtext=waptempalte&filedir=article&skindir=wap&iframename='+self.frameElement.getAttribute('name'),'600px','400px','iframe')">选择</a></td>
             </tr>
             <tr class="trstyle2">
                 <td class="trtitle01"></td>

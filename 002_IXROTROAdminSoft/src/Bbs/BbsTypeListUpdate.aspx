@@ -27,7 +27,7 @@
             <tr class="trstyle2"><td class="trtitle01">留言间隔：</td><td class="trtitle02"><select name="inputtime" id="inputtime"><asp:Literal ID="Literal2" runat="server"></asp:Literal></select></td></tr>
             <tr class="trstyle2"><td class="trtitle01">邮件提醒：</td><td class="trtitle02"><input type="radio" name="ismail" value="1"<%= modelbbstypelist.ismail == 1 ? " checked" : "" %> /> 是 <input type="radio" name="ismail" value="0"<%= modelbbstypelist.ismail == 1 ? "" : " checked" %> /> 否</td></tr>
             <tr class="trstyle2"><td class="trtitle01">提醒邮箱：</td><td class="trtitle02"><input type="text" name="putmail" size="40" class="infoInput" value="<%= Server.HtmlEncode(modelbbstypelist.putmail) %>" /></td></tr>
-            <tr class="trstyle2"><td class="trtitle01">邮件模板代码：</td><td class="trtitle02"><input type="text" name="mailcode" size="20" class="infoInput" value="<%= Server.HtmlEncode(modelbbstypelist.mailcode) %>" /></td></tr>
+            <tr class="trstyle2"><td class="trtitle01">邮件模板代码：</td><td class="trtitle02"><input type="text" name="mailcode" size="20" class="infoInput" value="<%= Server.HtmlEncode(modelbbstypelist.mailcode) %>" /> <a class="filecheck" href="#body" onclick="javascript:parent.windowsdig('选择邮件模板','iframe:MailTemPlateMain.aspx?inputtext=mailcode&styleclass=3&iframename='+self.frameElement.getAttribute('name'),'600px','400px','iframe')">选择</a></td></tr>
             <tr class="trstyle2"><td class="trtitle01"></td><td class="trtitle02"><input type="button" class="botton" value="保存" onclick="submiturl('BbsTypeSetting.aspx?action=update','Load.aspx?','操作成功','操作失败',false,'','form1','','');" /></td></tr>
         </table>
     </form>

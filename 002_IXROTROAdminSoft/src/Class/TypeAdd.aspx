@@ -109,23 +109,23 @@
             </tr>
             <tr>
                 <td class="trtitle01">封面模板：</td>
-                <td class="trtitle02"><input type="text" class="infoInput" name="indextemplates" id="indextemplates" size="40" /></td>
+                <td class="trtitle02"><input type="text" class="infoInput" name="indextemplates" id="indextemplates" size="40" /> <a class="filecheck" href="#body" onclick="javascript:parent.windowsdig('选择模板文件','iframe:TemPlateMain.aspx?inputtext=indextemplates&filedir=article&iframename='+self.frameElement.getAttribute('name'),'600px','400px','iframe')">选择</a></td>
             </tr>
             <tr>
                 <td class="trtitle01">列表模板：</td>
-                <td class="trtitle02"><input type="text" class="infoInput" name="template" id="template" size="40" /></td>
+                <td class="trtitle02"><input type="text" class="infoInput" name="template" id="template" size="40" /> <a class="filecheck" href="#body" onclick="javascript:parent.windowsdig('选择模板文件','iframe:TemPlateMain.aspx?inputtext=template&filedir=article&iframename='+self.frameElement.getAttribute('name'),'600px','400px','iframe')">选择</a></td>
             </tr>
             <tr>
                 <td class="trtitle01">内容模板：</td>
-                <td class="trtitle02"><input type="text" class="infoInput" name="readtemplate" id="readtemplate" size="40" /></td>
+                <td class="trtitle02"><input type="text" class="infoInput" name="readtemplate" id="readtemplate" size="40" /> <a class="filecheck" href="#body" onclick="javascript:parent.windowsdig('选择模板文件','iframe:TemPlateMain.aspx?inputtext=readtemplate&filedir=article&iframename='+self.frameElement.getAttribute('name'),'600px','400px','iframe')">选择</a></td>
             </tr>
             <tr>
                 <td class="trtitle01">WAP列表模板：</td>
-                <td class="trtitle02"><input type="text" class="infoInput" name="waptempalte" id="waptempalte" size="40" /></td>
+                <td class="trtitle02"><input type="text" class="infoInput" name="waptempalte" id="waptempalte" size="40" /> <a class="filecheck" href="#body" onclick="javascript:parent.windowsdig('选择模板文件','iframe:TemPlateMain.aspx?inputtext=waptempalte&filedir=article&skindir=wap&iframename='+self.frameElement.getAttribute('name'),'600px','400px','iframe')">选择</a></td>
             </tr>
             <tr>
                 <td class="trtitle01">WAP内容模板：</td>
-                <td class="trtitle02"><input type="text" class="infoInput" name="wapreadtemplate" id="wapreadtemplate" size="40" /></td>
+                <td class="trtitle02"><input type="text" class="infoInput" name="wapreadtemplate" id="wapreadtemplate" size="40" /> <a class="filecheck" href="#body" onclick="javascript:parent.windowsdig('选择模板文件','iframe:TemPlateMain.aspx?inputtext=wapreadtemplate&filedir=article&skindir=wap&iframename='+self.frameElement.getAttribute('name'),'600px','400px','iframe')">选择</a></td>
             </tr>
             <tr>
                 <td class="trtitle01">列表页文件名：</td>

@@ -336,6 +336,7 @@ namespace IXROTRO.AdminSoft.Class
                             dic[GALVATRA.Model.typelist._.wappagemax] = UrlOper.GetFormInt("wappagemax", 0);//手机最大分页数
                             DbSession.Default.Update<GALVATRA.Model.typelist>(new FieldValueCollection<GALVATRA.Model.typelist>(dic).ToList(), GALVATRA.Model.typelist._.tid.In(tidArr)); //调用类里的方法
                         }
+                        modelTypeList.waptempalte = GALVATRAPage.GetString("waptempalte");//手机栏目模板
                         modelTypeList.wapreadtemplate = GALVATRAPage.GetString("wapreadtemplate");//手机内容模板
 
                         if (bllTypeList.Update(modelTypeList) > 0)

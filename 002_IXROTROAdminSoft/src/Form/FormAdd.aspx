@@ -43,7 +43,7 @@
             <tr class="trstyle2"><td class="trtitle01">邮件提醒：</td><td class="trtitle02"><input type="radio" name="ismail" value="1" /> 是 <input type="radio" name="ismail" value="0" checked /> 否</td></tr>
             <tr class="trstyle2"><td class="trtitle01">提醒邮箱：</td><td class="trtitle02"><input type="text" name="putmail" id="putmail" size="40" class="infoInput" /></td></tr>
             <tr class="trstyle2"><td class="trtitle01">邮件附带字段：</td><td class="trtitle02"><input type="text" name="emailatt" id="emailatt" size="40" class="infoInput" /></td></tr>
-            <tr class="trstyle2"><td class="trtitle01">邮件模板代码：</td><td class="trtitle02"><input type="text" name="mailcode" id="mailcode" size="20" class="infoInput" /></td></tr>
+            <tr class="trstyle2"><td class="trtitle01">邮件模板代码：</td><td class="trtitle02"><input type="text" name="mailcode" id="mailcode" size="20" class="infoInput" /> <a class="filecheck" href="#body" onclick="javascript:parent.windowsdig('选择邮件模板','iframe:MailTemPlateMain.aspx?inputtext=mailcode&styleclass=3&iframename='+self.frameElement.getAttribute('name'),'600px','400px','iframe')">选择</a></td></tr>
             <tr class="trstyle2"><td class="trtitle01"></td><td class="trtitle02"><input type="button" class="botton" value="保存" onclick="formsave('FormSetting.aspx?action=add','<%= GALVATRA.Web.GALVATRACommon.Lng %>',null);" /></td></tr>
         </table>
     </form>
