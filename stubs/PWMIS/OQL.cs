@@ -37,7 +37,7 @@ namespace PWMIS.DataMap.Entity
         /// </summary>
         public OQL Select(params string[] fields)
         {
-            selectFields = fields.Length > 0 ? fields : entity.PropertyNames;
+            selectFields = fields.Length > 0 ? string.Join(",", fields).Split(',') : entity.PropertyNames;
             return this;
         }
 

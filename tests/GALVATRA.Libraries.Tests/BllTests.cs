@@ -1,5 +1,8 @@
 using System;
+using System.CodeDom.Compiler;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Web;
 using GALVATRA.BLL;
 using GALVATRA.Config;
@@ -112,6 +115,43 @@ namespace GALVATRA.Libraries.Tests
             {
                 Cleanup();
             }
+        }
+
+        [Fact]
+        public void StaticReadLinksPointAtTheDocumentsFile()
+        {
+            Cleanup();
+            int d = TestDb.Insert("INSERT INTO document (lng, tid, title, filepath) VALUES ('libtest', 1, 'LT static', 'news')");
+            TestDb.Execute("UPDATE config SET value='1' WHERE valname='is_html'");
+            try
+            {
+                WebHost.Run(a =>
+                {
+                    new configBIZ().ClearCache();
+                    Assert.Equal("/news/" + a[0] + ".html", UrlLinkHelp.GetArticleReadLink("article", "cn", a[0]));
+                    Assert.Equal("/wap/news/" + a[0] + ".html", UrlLinkHelp.GetWapArticleReadLink("article", "cn", a[0]));
+                    Assert.Equal("", UrlLinkHelp.GetArticleReadLink("article", "cn", int.MaxValue));
+                }, d.ToString());
+            }
+            finally
+            {
+                TestDb.Execute("UPDATE config SET value='0' WHERE valname='is_html'");
+                WebHost.Run(() => new configBIZ().ClearCache());
+                Cleanup();
+            }
+        }
+
+        [Fact]
+        public void ReadmeExampleCompilesAsWritten()
+        {
+            string readme = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../README.md"));
+            string[] lines = Regex.Match(readme, @"\*\*GALVATRA\.BLL\*\*[\s\S]*?```csharp\n([\s\S]*?)```").Groups[1].Value.Split('\n');
+            string source = string.Join("\n", lines.Where(l => l.StartsWith("using ")))
+                + "\nclass Example { void Run() {\n" + string.Join("\n", lines.Where(l => !l.StartsWith("using "))) + "\n} }";
+            string[] references = Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll")
+                .Where(f => Regex.IsMatch(Path.GetFileName(f), "^(GALVATRA\\.(BLL|Entity|Config)|PWMIS|RALDENO)")).Concat(new[] { "System.dll", "System.Web.dll" }).ToArray();
+            CompilerResults results = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters(references), source);
+            Assert.Empty(results.Errors.Cast<CompilerError>().Where(e => !e.IsWarning).Select(e => e.ErrorText));
         }
 
         private static void Cleanup()

@@ -71,6 +71,21 @@ namespace GALVATRA.Tests
     
 
         [Fact]
+        public void AMessageWithoutAPageSaysItIsUtf8()
+        {
+            var response = Raw("adminsoft/Home.aspx");
+            Assert.Equal("utf-8", response.Charset);
+            Assert.Contains("登录过期或者未登录", response.Body);
+        }
+
+        [Fact]
+        public void FolderAddressesWithoutTheLastSlashKeepHostAndPort()
+        {
+            Assert.Equal(SiteClient.BaseUrl + "adminsoft/", Raw("adminsoft").Location);
+            Assert.Equal(SiteClient.BaseUrl + "wap/", Raw("wap").Location);
+        }
+
+        [Fact]
         public void WithTheSecurityCodeOnAWrongOrMissingCodeIsRefused()
         {
             SetConfig("is_adminseccode", "1", restart: true);

@@ -110,6 +110,7 @@ namespace GALVATRA.Tests
             public HttpStatusCode Status;
             public string Location;
             public string ContentType;
+            public string Charset;
             public byte[] Bytes;
             public string Body;
         }
@@ -128,6 +129,7 @@ namespace GALVATRA.Tests
                     Status = response.StatusCode,
                     Location = response.Headers.Location == null ? null : response.Headers.Location.ToString(),
                     ContentType = response.Content.Headers.ContentType == null ? null : response.Content.Headers.ContentType.MediaType,
+                    Charset = response.Content.Headers.ContentType == null ? null : response.Content.Headers.ContentType.CharSet,
                     Bytes = response.Content.ReadAsByteArrayAsync().Result,
                     Body = response.Content.ReadAsStringAsync().Result
                 };

@@ -71,11 +71,14 @@ namespace GALVATRA.Tests
         {
             var site = new SiteClient();
             Assert.Contains("<p>没有要分享的内容</p>", site.Get("wap/Index.aspx?ac=public&at=share_cont"));
-            // the cookie's values go out as they are: an ASCII name, which HttpClient can send back
-            site.Get("Common/Share.aspx?method=submit1&productName=W5+product&newsName=&shareUrl=" + Uri.EscapeDataString("http://127.0.0.1:8080/index.html"));
+            // the read page's share link: Share.aspx keeps the title and the whole address, then the share page
+            string read = site.Get("wap/Index.aspx?ac=article&at=read&did=95002");
+            Assert.Contains("<a href=\"/wap/Index.aspx?ac=public&at=share_cont\" title=\"W5第二篇\" onclick=\"var a = this; fetch('/Common/Share.aspx?method=submit1&newsName=' + encodeURIComponent(a.title) + '&shareUrl=' + encodeURIComponent(location.href)", read);
+            string url = SiteClient.BaseUrl + "wap/Index.aspx?ac=article&at=read&did=95002";
+            site.Get("Common/Share.aspx?method=submit1&newsName=" + Uri.EscapeDataString("W5第二篇") + "&shareUrl=" + Uri.EscapeDataString(url));
             string page = site.Get("wap/Index.aspx?ac=public&at=share_cont");
-            Assert.Contains("<p>W5 product</p>", page);
-            Assert.Contains("<a href=\"http://127.0.0.1:8080/index.html\">", page);
+            Assert.Contains("<p>W5第二篇</p>", page);
+            Assert.Contains("<a href=\"" + url + "\">", page);
             Assert.Contains("<h2>分享本站</h2>", site.Get("wap/Index.aspx?ac=public&at=share"));
 
             Assert.Contains("<li><a href=\"/wap/Index.aspx?ac=article&at=list&tid=95001\">W5手机新闻</a></li>", site.Get("wap/Index.aspx?ac=public&at=map"));
@@ -115,12 +118,37 @@ namespace GALVATRA.Tests
         }
 
         [Fact]
-        public void HitsShowsTheClickCountThatAReadRaises()
+        public void EachViewOfAReadPageCountsAHitAndShowsTheCount()
         {
             var site = new SiteClient();
-            Assert.Equal("document.write('7')", site.Get("Common/Hits.aspx?ac=article&at=read&did=95001"));
-            site.Get("wap/Index.aspx?ac=public&at=readpuv&did=95001");
-            Assert.Equal("document.write('8')", site.Get("Common/Hits.aspx?ac=article&at=read&did=95001"));
+            foreach (string read in new[] { "Index.aspx?ac=article&at=read&did=95001", "wap/Index.aspx?ac=article&at=read&did=95001" })
+            {
+                long before = Convert.ToInt64(TestDb.Scalar("SELECT click FROM document WHERE did=95001"));
+                string page = site.Get(read);
+                // the page's two scripts, in their order: the hit, then the count
+                site.Get(Regex.Match(page, "src=\"/([^\"]*at=readpuv&did=95001)\"").Groups[1].Value);
+                Assert.Equal("document.write('" + (before + 1) + "')", site.Get(Regex.Match(page, "src=\"/(Common/Hits.aspx\\?ac=article&at=read&did=95001)\"").Groups[1].Value));
+            }
+        }
+
+        [Fact]
+        public void WithRewriteOnTheWapLinksAreRewrittenAndResolve()
+        {
+            SetConfig("is_rewrite", "1");
+            try
+            {
+                var site = new SiteClient();
+                Assert.Contains("href=\"/wap/article_list_95001.html\"", site.Get("wap/Index.html"));
+                string list = site.Get("wap/article_list_95001.html");
+                Assert.Contains("<title>W5手机新闻 - 加尔瓦特拉企业网站</title>", list);
+                Assert.Contains("href=\"/wap/article_read_95001.html\"", list);
+                Assert.Contains("<h1>W5第一篇</h1>", site.Get("wap/article_read_95001.html"));
+                Assert.Contains("W5第一条留言", site.Get("wap/forum_list_95001.html"));
+            }
+            finally
+            {
+                SetConfig("is_rewrite", "0");
+            }
         }
 
         [Fact]
@@ -194,9 +222,13 @@ namespace GALVATRA.Tests
         }
 
         [Fact]
-        public void ErrorPageShows()
+        public void ErrorsEndOnTheErrorPageAndACodeImageWithoutReferrerOnItsNotice()
         {
-            Assert.Contains("<h3>抱歉，页面出错了</h3>", new SiteClient().Get("ASPX/Error.aspx"));
+            var response = Raw("Common/Jump.aspx");
+            Assert.Equal(HttpStatusCode.Found, response.Status);
+            Assert.Contains("/ASPX/Error.aspx", response.Location);
+            Assert.Contains("<h3>抱歉，页面出错了</h3>", new SiteClient().Get("Common/Jump.aspx"));
+            Assert.Contains("请从本站页面访问此地址", new SiteClient().Get("Common/ybbwebrandomcode_web.ashx"));
         }
 
         [Fact]

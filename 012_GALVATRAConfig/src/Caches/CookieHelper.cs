@@ -31,12 +31,12 @@ namespace GALVATRA.Caches
         }
 
         /// <summary>
-        /// 读取 Cookie 中某个键的值
+        /// 读取 Cookie 中某个键的值(AddCookie 写入时已编码)
         /// </summary>
         public static string GetCookie(string name, string key)
         {
             HttpCookie cookie = GetCookies(name);
-            return cookie == null ? "" : cookie.Values[key] ?? "";
+            return cookie == null ? "" : HttpUtility.UrlDecode(cookie.Values[key] ?? "");
         }
 
         /// <summary>
@@ -72,10 +72,15 @@ namespace GALVATRA.Caches
         }
 
         /// <summary>
-        /// 写入调用者建好的 Cookie(名称已由调用者取自 BaseConfigs.CookieKey)
+        /// 写入调用者建好的 Cookie(名称已由调用者取自 BaseConfigs.CookieKey); 各键的值经 URL 编码,
+        /// 值中的 & 与 = 不会拆开 Cookie
         /// </summary>
         public static void AddCookie(HttpCookie cookie)
         {
+            foreach (string key in cookie.Values.AllKeys)
+            {
+                cookie.Values[key] = HttpUtility.UrlEncode(cookie.Values[key]);
+            }
             HttpContext.Current.Response.Cookies.Add(cookie);
         }
 
