@@ -37,8 +37,9 @@ http {
   server {
     listen 127.0.0.1:$PORT;
     root $ROOT/site;
-    # every response says its text is UTF-8 (Mono sends text/html without a charset)
+    # every text response says it is UTF-8 (Mono sends text/html without a charset)
     charset utf-8;
+    charset_types text/javascript application/javascript application/json text/css text/xml text/plain;
     # folder addresses without the last slash, answered here so the redirect keeps host and port
     location ~ ^/(adminsoft|wap)\$ { return 301 \$scheme://\$http_host\$uri/\$is_args\$args; }
     location / {

@@ -76,6 +76,7 @@ namespace GALVATRA.Tests
             var response = Raw("adminsoft/Home.aspx");
             Assert.Equal("utf-8", response.Charset);
             Assert.Contains("登录过期或者未登录", response.Body);
+            Assert.Equal("utf-8", Raw("Common/Hits.aspx?ac=article&at=read&did=0").Charset);
         }
 
         [Fact]
