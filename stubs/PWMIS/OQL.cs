@@ -33,7 +33,8 @@ namespace PWMIS.DataMap.Entity
         }
 
         /// <summary>
-        /// The columns to read: names or "*"; none at all means every column of the entity.
+        /// The columns to read: names (one argument may hold a comma list, as "filepath,did") or "*";
+        /// none at all means every column of the entity.
         /// </summary>
         public OQL Select(params string[] fields)
         {
