@@ -570,7 +570,7 @@ namespace GALVATRA.TemplateEngine
 			}
 			if (AC == "search" && !ExpandUtility.StrIsNullOrEmpty(tagkey))
 			{
-				whereClip = whereClip && document._.tags.Contains("," + keyword + ",");
+				whereClip = whereClip && document._.tags.Contains("," + tagkey + ",");
 			}
 			if (recommend != 0)
 			{

@@ -176,6 +176,20 @@ namespace GALVATRA.Tests
         }
 
         [Fact]
+        public void WapSiteShowsTheTopicTagListRegistrationAndCentre()
+        {
+            var site = new SiteClient();
+            string page = site.Get("wap/Index.aspx?ac=special&at=list&sid=94001");
+            Assert.Contains("<a href=\"/wap/Index.aspx?ac=article&at=read&did=94001\">I4第一篇新闻</a>", page);
+            Assert.DoesNotContain("I4第二篇新闻", page);
+            page = site.Get("wap/Index.aspx?ac=search&at=taglist&tagkey=" + Uri.EscapeDataString("I4标签"));
+            Assert.Contains("<a href=\"/wap/Index.aspx?ac=article&at=read&did=94001\">I4第一篇新闻</a>", page);
+            Assert.DoesNotContain("I4第二篇新闻", page);
+            Assert.Contains("<form id=\"regform\" action=\"/wap/Index.aspx?ac=member&at=reg\"", site.Get("wap/Index.aspx?ac=member&at=reg"));
+            Assert.Contains("欢迎您， i4member", Raw("wap/Index.aspx?ac=membermain&at=center", MemberCookie()).Body);
+        }
+
+        [Fact]
         public void AjaxChecksCityListUserNameAndEmail()
         {
             var site = new SiteClient();
