@@ -156,9 +156,9 @@ namespace IXROTRO.AdminSoft.Advert
                         // and the current frame name are appended to the URL.
                         if (bllAdmin.powercheck("communicate", "advertedit"))
                         {
-                            strAction = " ondblClick=\"javascript:parent.onbotton('" + item.title + "-" + GetText("setedit_botton") + "','Advert/AdvertUpdate.aspx?adid=" + item.adid + "&type=edit&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'articleeditbotton" + item.adid + "',self.frameElement.getAttribute('name'));\"";
+                            strAction = " ondblClick=\"javascript:parent.onbotton('" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(item.title)) + "-" + GetText("setedit_botton") + "','Advert/AdvertUpdate.aspx?adid=" + item.adid + "&type=edit&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'articleeditbotton" + item.adid + "',self.frameElement.getAttribute('name'));\"";
                         }
-                        sb.AppendLine("<div class=\"infolist\" title=\"" + item.title + " - " + item.addtime + "\" onselectstart=\"return false;\"" + strAction + ">");
+                        sb.AppendLine("<div class=\"infolist\" title=\"" + HttpUtility.HtmlAttributeEncode(item.title) + " - " + item.addtime + "\" onselectstart=\"return false;\"" + strAction + ">");
                         sb.AppendLine("	<table border=\"0\" style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\">");
                         sb.AppendLine("		<tr>");
                         sb.AppendLine("			<td width=\"5%\"><input type=\"checkbox\" name=\"selectinfoid\" value=\"" + item.adid + "\"></td>");
@@ -167,7 +167,7 @@ namespace IXROTRO.AdminSoft.Advert
                         // stored pid, and that pid is restored if the box is left empty.
                         sb.AppendLine("			<td width=\"8%\"><input type=\"hidden\" name=\"infoid\" value=\"" + item.adid + "\"><input type=\"text\" name=\"pid\" size=\"3\" value=\"" + item.pid + "\" class=\"infoInput\" onclick=\"if(this.value=='" + item.pid + "'){this.value = '';}else {this.select();}\" onblur=\"if(this.value ==''){this.value ='" + item.pid + "';}\"></td>");
                         sb.AppendLine("			<td width=\"8%\">" + item.adid + "</td>");
-                        sb.AppendLine("			<td width=\"38%\">" + item.title + "</td>");
+                        sb.AppendLine("			<td width=\"38%\">" + HttpUtility.HtmlEncode(item.title) + "</td>");
                         // .Value reads the nullable atid, so every listed advert is expected to
                         // have a type.
                         sb.AppendLine("			<td width=\"20%\">" + bllAdvertType.GetTypeName(item.atid.Value) + "</td>");
@@ -193,8 +193,8 @@ namespace IXROTRO.AdminSoft.Advert
                         {
                             sb.AppendLine("				<table border=\"0\" style=\"border-collapse:collapse\" bordercolor=\"#FFFFFF\">");
                             sb.AppendLine("					<tr>");
-                            sb.AppendLine("						<td><a class=\"setedit\" onclick=\"javascript:parent.onbotton('" + item.title + "-" + GetText("setedit_botton") + "','Advert/AdvertUpdate.aspx?adid=" + item.adid + "&type=edit&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'articleeditbotton" + item.adid + "',self.frameElement.getAttribute('name'));\" id=\"articleeditbotton" + item.adid + "\" href=\"#body\" title=\"" + item.title + GetText("setedit_botton") + "\" hidefocus=\"true\">" + GetText("setedit_botton") + "</a></td>");
-                            sb.AppendLine("						<td class=\"padding-left3\"><a class=\"setedit\" onclick=\"javascript:parent.onbotton('" + item.title + "-" + GetText("setcopy_botton") + "','Advert/AdvertUpdate.aspx?adid=" + item.adid + "&type=add&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'articleeditbotton" + item.adid + "',self.frameElement.getAttribute('name'));\" id=\"articleeditbotton" + item.adid + "\" href=\"#body\" title=\"" + item.title + GetText("setcopy_botton") + "\" hidefocus=\"true\">" + GetText("setcopy_botton") + "</a></td>");
+                            sb.AppendLine("						<td><a class=\"setedit\" onclick=\"javascript:parent.onbotton('" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(item.title)) + "-" + GetText("setedit_botton") + "','Advert/AdvertUpdate.aspx?adid=" + item.adid + "&type=edit&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'articleeditbotton" + item.adid + "',self.frameElement.getAttribute('name'));\" id=\"articleeditbotton" + item.adid + "\" href=\"#body\" title=\"" + HttpUtility.HtmlAttributeEncode(item.title) + GetText("setedit_botton") + "\" hidefocus=\"true\">" + GetText("setedit_botton") + "</a></td>");
+                            sb.AppendLine("						<td class=\"padding-left3\"><a class=\"setedit\" onclick=\"javascript:parent.onbotton('" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(item.title)) + "-" + GetText("setcopy_botton") + "','Advert/AdvertUpdate.aspx?adid=" + item.adid + "&type=add&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'articleeditbotton" + item.adid + "',self.frameElement.getAttribute('name'));\" id=\"articleeditbotton" + item.adid + "\" href=\"#body\" title=\"" + HttpUtility.HtmlAttributeEncode(item.title) + GetText("setcopy_botton") + "\" hidefocus=\"true\">" + GetText("setcopy_botton") + "</a></td>");
                             sb.AppendLine("					</tr>");
                             sb.AppendLine("				</table>");
                         }
