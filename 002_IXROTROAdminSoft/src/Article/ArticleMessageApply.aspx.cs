@@ -37,10 +37,13 @@ namespace IXROTRO.AdminSoft.Article
             {
                 GALVATRA.Web.AdminPage.IframeName = GALVATRAPage.GetString("iframename");
                 GALVATRA.Web.AdminPage.IframeHeightWindow = GALVATRAPage.GetString("iframeheightwindow");
-                modelDocumentMessage = bllDocumentMessage.GetModel(dmid);
-                modelMember = bllMember.GetModel(modelDocumentMessage.userid.Value);
-                modelAdmin = bllAdmin.GetModel(modelDocumentMessage.adminid.Value);
-                modelDocument = bllDocumnent.GetModel(modelDocumentMessage.did.Value);
+                modelDocumentMessage = bllDocumentMessage.GetModel(dmid) ?? new document_message();
+                if (modelDocumentMessage.userid.HasValue)
+                    modelMember = bllMember.GetModel(modelDocumentMessage.userid.Value);
+                if (modelDocumentMessage.adminid.HasValue)
+                    modelAdmin = bllAdmin.GetModel(modelDocumentMessage.adminid.Value);
+                if (modelDocumentMessage.did.HasValue)
+                    modelDocument = bllDocumnent.GetModel(modelDocumentMessage.did.Value);
             }
         }
     }
