@@ -411,13 +411,13 @@ namespace IXROTRO.AdminSoft.Article
                 }
                 else if (model.inputtype == "checkbox")
                 {
-                    // Checkbox names end in [], and a box is checked only when its option text
-                    // equals the whole stored string.
+                    // Checkbox names end in [], and a box is checked when its option text
+                    // appears in the stored list of selected options.
                     string[] rlistval = StringArray.SplitString(model.attrvalue, "\r\n");
                     for (int i = 0; i < rlistval.Length; i++)
                     {
                         string ss = string.Empty;
-                        if (rlistval[i] == docRow[model.attrname].ToString())
+                        if (StringArray.InArray(rlistval[i], docRow[model.attrname].ToString()))
                         {
                             ss = " checked";
                         }
@@ -577,7 +577,7 @@ namespace IXROTRO.AdminSoft.Article
             SourceList<GALVATRA.Model.document_album> alist = new GALVATRADocumentAlbum().GetList(modelDocument.did);
             foreach (GALVATRA.Model.document_album m1 in alist)
             {
-                editsimpleshow.AppendLine("\t\t\t\t\t\t\t\t<li ondblclick=\"$(this).remove();removeval('albumlist','" + m1.picfile + "');\">");
+                editsimpleshow.AppendLine("\t\t\t\t\t\t\t\t<li ondblclick=\"$(this).remove();removeval('albumlist','" + HttpUtility.HtmlEncode(HttpUtility.JavaScriptStringEncode(m1.picfile)) + "');\">");
                 editsimpleshow.AppendLine("\t\t\t\t\t\t\t\t\t<div class=\"albumpic\"><p><img src=\"../../" + HttpUtility.HtmlEncode(m1.picfile) + "\" width=\"100\" height=\"100\"></p></div>");
                 editsimpleshow.AppendLine("\t\t\t\t\t\t\t\t\t<div class=\"albuminput\">");
                 editsimpleshow.AppendLine("\t\t\t\t\t\t\t\t\t\t<p><input type=\"text\" name=\"picname[]\" value=\"" + HttpUtility.HtmlEncode(m1.picname) + "\" style=\"width:550px;\" maxlength=\"150\" class=\"infoInput\"></p>");
