@@ -137,9 +137,13 @@ namespace IXROTRO.AdminSoft.Article
 
                         Response.Write("ok");
                     }
-                    catch (Exception ex)
+                    catch (System.Threading.ThreadAbortException)
                     {
-                        Response.Write("程序异常，上传未成功。" + ex);
+                        throw;
+                    }
+                    catch (Exception)
+                    {
+                        Response.Write("程序异常，上传未成功。");
                     }
                 }
                 else
