@@ -36,6 +36,11 @@ namespace IXROTRO.AdminSoft.Article
                 AdminPage.IframeName = GALVATRAPage.GetString("iframename");
                 AdminPage.IframeHeightWindow = GALVATRAPage.GetString("iframeheightwindow");
                 this.modelSubjectList = this.bllSubjectList.GetModel(this.sid);
+                if (this.modelSubjectList == null)
+                {
+                    this.modelSubjectList = new subjectlist();
+                    return;
+                }
                 this.ModelName = this.bllModel.GetModelName(this.modelSubjectList.mid.Value);
                 StringBuilder builder = new StringBuilder();
                 List<member_class> memberClasses = new GALVATRAMemberClass().GetAll();
