@@ -33,8 +33,11 @@ namespace IXROTRO.AdminSoft
                 base.Response.ContentType = "image/jpeg";
                 base.Response.Clear();
                 base.Response.BufferOutput = true;
-                base.Response.BinaryWrite(stream.GetBuffer());
+                base.Response.BinaryWrite(stream.ToArray());
                 base.Response.Flush();
+                stream.Dispose();
+                codeImage.Dispose();
+                code.ViewFont.Dispose();
             }
         }
     }
