@@ -24,7 +24,10 @@ namespace IXROTRO.AdminSoft.Bbs
             IframeName = GALVATRAPage.GetString("iframename");
             IframeHeightWindow = GALVATRAPage.GetString("iframeheightwindow");
             Tab = "true";
-            modelbbstypelist = bllBbsTypeList.GetModel(Id);
+            GALVATRA.Model.bbs_typelist foundModel = bllBbsTypeList.GetModel(Id);
+            if (foundModel == null)
+                return;
+            modelbbstypelist = foundModel;
 
             //开始处理权限
             StringBuilder strHTML = new StringBuilder();
