@@ -96,7 +96,7 @@ namespace IXROTRO.AdminSoft.Bbs
                     {
                         if (("," + purview + ",").Contains(",0,"))
                         {
-                            purview = GALVATRAPage.Right(purview, purview.Length - 1);
+                            purview = GALVATRAPage.Right(purview, purview.Length - 1) + ",";
                         }
                         else
                         {
@@ -153,7 +153,7 @@ namespace IXROTRO.AdminSoft.Bbs
                     {
                         if (("," + purview + ",").Contains(",0,"))
                         {
-                            purview = GALVATRAPage.Right(purview, purview.Length - 1);
+                            purview = GALVATRAPage.Right(purview, purview.Length - 1) + ",";
                         }
                         else
                         {
