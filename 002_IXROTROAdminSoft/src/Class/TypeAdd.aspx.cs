@@ -56,6 +56,11 @@ namespace IXROTRO.AdminSoft.Class
                             topid = modelTypeList.topid.Value;
                         }
                     }
+                    else
+                    {
+                        upid = 0;
+                        modelTypeList = new typelist();
+                    }
                 }
                 System.Text.StringBuilder StrOption = new System.Text.StringBuilder();
                 List<model> modelList = new List<model>();
