@@ -52,13 +52,15 @@ namespace IXROTRO.AdminSoft.Class
                     foreach (var model in pageList)
                     {
                         string StrClass = string.Empty;
+                        string htmlName = HttpUtility.HtmlEncode(model.typename);
+                        string jsName = HttpUtility.HtmlEncode(HttpUtility.JavaScriptStringEncode(model.typename));
                         if (model.styleid != 3)
-                        { StrClass = " title=\"" + model.typename + " - " + GALVATRACommon.Lng + "/" + model.dirpath + "\""; }
+                        { StrClass = " title=\"" + htmlName + " - " + GALVATRACommon.Lng + "/" + HttpUtility.HtmlEncode(model.dirpath) + "\""; }
                         StrInfo.AppendLine("\t<div class=\"infolist\" onselectstart=\"return false;\""+StrClass+">");
 						StrClass = string.Empty;
 						if (bllAdmin.powercheck("article", "typeedit"))
                         {
-                            StrClass = " ondblClick=\"javascript:parent.onbotton('"+model.typename+GetText("typemanage_edit_title")+"','Class/TypeUpdate.aspx?tid="+model.tid+"&styleid="+model.styleid+"&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'typeedit"+model.tid+"',self.frameElement.getAttribute('name'));\"";
+                            StrClass = " ondblClick=\"javascript:parent.onbotton('"+jsName+GetText("typemanage_edit_title")+"','Class/TypeUpdate.aspx?tid="+model.tid+"&styleid="+model.styleid+"&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'typeedit"+model.tid+"',self.frameElement.getAttribute('name'));\"";
                         }
                         StrInfo.AppendLine("\t\t<table border=\"0\" style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\""+StrClass+">");
                         StrInfo.AppendLine("\t\t\t<tr>");					
@@ -72,11 +74,11 @@ namespace IXROTRO.AdminSoft.Class
 						StrInfo.AppendLine(model.level);
 						if (RALDENO.Common.ExpandUtility.StrIsNullOrEmpty(model.level))
                         {
-							StrInfo.AppendLine("<a target=\"_blank\" class=\"infolink04b\" href=\"" + model.glink + "\">" + model.typename + "</a></td>");
+							StrInfo.AppendLine("<a target=\"_blank\" class=\"infolink04b\" href=\"" + model.glink + "\">" + htmlName + "</a></td>");
 						}
 						else
                         {
-							StrInfo.AppendLine("<a target=\"_blank\" class=\"infolink04\" href=\"" + model.glink + "\">" + model.typename + "</a></td>");
+							StrInfo.AppendLine("<a target=\"_blank\" class=\"infolink04\" href=\"" + model.glink + "\">" + htmlName + "</a></td>");
 						}
 						StrInfo.AppendLine("\t\t\t\t<td width=\"8%\">" + model.stylename + "</td>");
 						StrInfo.AppendLine("\t\t\t\t<td width=\"56%\" id=\"infotype\">");
@@ -84,20 +86,20 @@ namespace IXROTRO.AdminSoft.Class
 						StrInfo.AppendLine("\t\t\t\t\t\t<tr>");
                         if (RALDENO.Common.TypeCon.StrToInt(model.styleid.ToString()) < 3)
                         {
-							  StrInfo.AppendLine("\t\t\t\t\t\t\t<td><a class=\"setedit\" onclick=\"javascript:parent.onbotton('" + model.typename + GetText("typemanage_text_infolist_title") + "','Article/ArticleList.aspx?loadfun=articlelist&tid=" + model.tid + "&mid=" + model.mid + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'typelist" + model.tid + "',self.frameElement.getAttribute('name'));\" id=\"typelist" + model.tid + "\" href=\"#body\" title=\"" + GetText("typemanage_text_infolist_title") + "\" hidefocus=\"true\">" + GetText("viewfield_botton") + "</a></td>");
+							  StrInfo.AppendLine("\t\t\t\t\t\t\t<td><a class=\"setedit\" onclick=\"javascript:parent.onbotton('" + jsName + GetText("typemanage_text_infolist_title") + "','Article/ArticleList.aspx?loadfun=articlelist&tid=" + model.tid + "&mid=" + model.mid + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'typelist" + model.tid + "',self.frameElement.getAttribute('name'));\" id=\"typelist" + model.tid + "\" href=\"#body\" title=\"" + GetText("typemanage_text_infolist_title") + "\" hidefocus=\"true\">" + GetText("viewfield_botton") + "</a></td>");
                         }
 						if (bllAdmin.powercheck("article", "typeadd"))
 						{
-							StrInfo.AppendLine("\t\t\t\t\t\t\t<td class=\"padding-left3\"><a class=\"setedit2\" onclick=\"javascript:parent.onbotton('" + model.typename + GetText("typemanage_add_title") + "','Class/TypeAdd.aspx?upid=" + model.tid + "&lng="+model.lng+"&topid=" + model.topid + "&styleid=1&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'typeadd" + model.tid + "',self.frameElement.getAttribute('name'));\" id=\"typeadd" + model.tid + "\" href=\"#body\" title=\"" + model.typename + GetText("typemanage_add_title") + "\" hidefocus=\"true\">" + GetText("typemanage_add_title") + "</a></td>");
-							StrInfo.AppendLine("\t\t\t\t\t\t\t<td class=\"padding-left3\"><a class=\"setedit2\" onclick=\"javascript:parent.onbotton('" + model.typename + GetText("typemanage_add_title") + "','Class/TypeAdd.aspx?upid=" + model.tid + "&lng=" + model.lng + "&topid=" + model.topid + "&styleid=4&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'typeadd" + model.tid + "',self.frameElement.getAttribute('name'));\" id=\"typeadd" + model.tid + "\" href=\"#body\" title=\"" + model.typename + GetText("typemanage_add_title") + "\" hidefocus=\"true\">" + GetText("typemanage_add_title2") + "</a></td>");
-							StrInfo.AppendLine("\t\t\t\t\t\t\t<td class=\"padding-left3\"><a class=\"setedit2\" onclick=\"javascript:parent.onbotton('" + model.typename + GetText("typemanage_add_title") + "','Class/TypeAdd.aspx?upid=" + model.tid + "&lng=" + model.lng + "&topid=" + model.topid + "&styleid=3&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'typeadd" + model.tid + "',self.frameElement.getAttribute('name'));\" id=\"typeadd" + model.tid + "\" href=\"#body\" title=\"" + model.typename + GetText("typemanage_add_title") + "\" hidefocus=\"true\">" + GetText("typemanage_add_title3") + "</a></td>");
+							StrInfo.AppendLine("\t\t\t\t\t\t\t<td class=\"padding-left3\"><a class=\"setedit2\" onclick=\"javascript:parent.onbotton('" + jsName + GetText("typemanage_add_title") + "','Class/TypeAdd.aspx?upid=" + model.tid + "&lng="+model.lng+"&topid=" + model.topid + "&styleid=1&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'typeadd" + model.tid + "',self.frameElement.getAttribute('name'));\" id=\"typeadd" + model.tid + "\" href=\"#body\" title=\"" + htmlName + GetText("typemanage_add_title") + "\" hidefocus=\"true\">" + GetText("typemanage_add_title") + "</a></td>");
+							StrInfo.AppendLine("\t\t\t\t\t\t\t<td class=\"padding-left3\"><a class=\"setedit2\" onclick=\"javascript:parent.onbotton('" + jsName + GetText("typemanage_add_title") + "','Class/TypeAdd.aspx?upid=" + model.tid + "&lng=" + model.lng + "&topid=" + model.topid + "&styleid=4&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'typeadd" + model.tid + "',self.frameElement.getAttribute('name'));\" id=\"typeadd" + model.tid + "\" href=\"#body\" title=\"" + htmlName + GetText("typemanage_add_title") + "\" hidefocus=\"true\">" + GetText("typemanage_add_title2") + "</a></td>");
+							StrInfo.AppendLine("\t\t\t\t\t\t\t<td class=\"padding-left3\"><a class=\"setedit2\" onclick=\"javascript:parent.onbotton('" + jsName + GetText("typemanage_add_title") + "','Class/TypeAdd.aspx?upid=" + model.tid + "&lng=" + model.lng + "&topid=" + model.topid + "&styleid=3&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'typeadd" + model.tid + "',self.frameElement.getAttribute('name'));\" id=\"typeadd" + model.tid + "\" href=\"#body\" title=\"" + htmlName + GetText("typemanage_add_title") + "\" hidefocus=\"true\">" + GetText("typemanage_add_title3") + "</a></td>");
 						}
 						if (bllAdmin.powercheck("article", "typeedit"))
 						{
-							 StrInfo.AppendLine("\t\t\t\t\t\t\t<td class=\"padding-left3\"><a class=\"setedit\" onclick=\"javascript:parent.onbotton('" + model.typename + GetText("typemanage_edit_title") + "','Class/TypeUpdate.aspx?tid=" + model.tid + "&styleid=" + model.styleid + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'typeedit" + model.tid + "',self.frameElement.getAttribute('name'));\" id=\"typeedit" + model.tid + "\"  href=\"#body\" title=\"" + model.typename + GetText("typemanage_edit_title") + "\" hidefocus=\"true\">" + GetText("setedit_botton") + "</a></td>");
+							 StrInfo.AppendLine("\t\t\t\t\t\t\t<td class=\"padding-left3\"><a class=\"setedit\" onclick=\"javascript:parent.onbotton('" + jsName + GetText("typemanage_edit_title") + "','Class/TypeUpdate.aspx?tid=" + model.tid + "&styleid=" + model.styleid + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'typeedit" + model.tid + "',self.frameElement.getAttribute('name'));\" id=\"typeedit" + model.tid + "\"  href=\"#body\" title=\"" + htmlName + GetText("typemanage_edit_title") + "\" hidefocus=\"true\">" + GetText("setedit_botton") + "</a></td>");
 							  if (RALDENO.Common.TypeCon.StrToInt(model.styleid.ToString()) < 3)
 							  {
-								  StrInfo.AppendLine("\t\t\t\t\t\t\t<td class=\"padding-left3\"><a class=\"setedit\" onclick=\"javascript:parent.onbotton('" + model.typename + GetText("typeshift_botton") + "','Class/TypeShift.aspx?tid=" + model.tid + "&styleid=" + model.styleid + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false);\" href=\"#body\" title=\"" + model.typename + GetText("typeshift_botton") + "\" hidefocus=\"true\">" + GetText("typeshift_botton") + "</a></td>");
+								  StrInfo.AppendLine("\t\t\t\t\t\t\t<td class=\"padding-left3\"><a class=\"setedit\" onclick=\"javascript:parent.onbotton('" + jsName + GetText("typeshift_botton") + "','Class/TypeShift.aspx?tid=" + model.tid + "&styleid=" + model.styleid + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false);\" href=\"#body\" title=\"" + htmlName + GetText("typeshift_botton") + "\" hidefocus=\"true\">" + GetText("typeshift_botton") + "</a></td>");
 							  }
 						}
 						if (bllAdmin.powercheck("article","synchro") && RALDENO.Common.TypeCon.StrToInt(model.styleid.ToString()) < 3)
