@@ -23,6 +23,7 @@ namespace IXROTRO.AdminSoft.File
         {
             if (Page.IsPostBack) return;
             dirlist = GALVATRAPage.GetString("dirlist");
+            if (!dirlist.StrIsNullOrEmpty() && dirlist.Contains("..")) dirlist = string.Empty;
             filedir = GALVATRAPage.GetString("filedir");
             DataTable dt = FileSystemObject.GetDirectoryInfos(bci.InstallPath + FilePath() + dirlist, FsoMethod.File);
             DataView dv = dt.DefaultView;
@@ -49,11 +50,11 @@ namespace IXROTRO.AdminSoft.File
                 string[] dirlistarray = StringArray.SplitString(dirlist, "/");
                 string updirlist = dirlistarray[dirlistarray.Length - 2] + "/";
                 updirlist = GALVATRAPage.Left(dirlist, dirlist.Length - updirlist.Length);
-                string updirlisturl = "FileAdminListDP.aspx?filedir=" + filedir + "&dirlist=" + updirlist;
+                string updirlisturl = "FileAdminListDP.aspx?filedir=" + JsAttr(filedir) + "&dirlist=" + JsAttr(updirlist);
                 strb.AppendLine("	<table border=\"0\" style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\" onclick=\"javascript:search('" + updirlisturl + "');\">");
                 strb.AppendLine("			<tr>");
                 strb.AppendLine("				<td width=\"5%\"></td>");
-                strb.AppendLine("				<td width=\"40%\" id=\"left\" class=\"padding-left3\"><img src=\"../images/fileicon/dir.png\"> /" + dirlist + "</td>");
+                strb.AppendLine("				<td width=\"40%\" id=\"left\" class=\"padding-left3\"><img src=\"../images/fileicon/dir.png\"> /" + HttpUtility.HtmlEncode(dirlist) + "</td>");
                 strb.AppendLine("				<td width=\"10%\"></td>");
                 strb.AppendLine("				<td width=\"20%\"></td>");
                 strb.AppendLine("				<td width=\"25%\" id=\"infotype\">");
@@ -67,7 +68,7 @@ namespace IXROTRO.AdminSoft.File
                 strb.AppendLine("		</table>");
                 strb.AppendLine("</div>");
             }
-            strb.AppendLine("<input type=\"hidden\" name=\"filepath\" id=\"filepath\" value=\"" + dirlist + "\">");
+            strb.AppendLine("<input type=\"hidden\" name=\"filepath\" id=\"filepath\" value=\"" + HttpUtility.HtmlEncode(dirlist) + "\">");
             if (fiilecount > 0)
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
@@ -78,15 +79,15 @@ namespace IXROTRO.AdminSoft.File
                     fileext = dr["type"].ToString() == "1" ? "dir" : Utils.GetFileExtName(dr["name"].ToString());
                     if (fileext == "dir")
                     {
-                        strb.AppendLine("	<table border=\"0\" style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\" title=\"" + GetText("filemanage_view_opendir") + "\" ondblClick=\"javascript:search('FileAdminListDP.aspx?filedir=" + filedir + "&dirlist=" + dirlist + dr["name"] + "/');\">");
+                        strb.AppendLine("	<table border=\"0\" style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\" title=\"" + GetText("filemanage_view_opendir") + "\" ondblClick=\"javascript:search('FileAdminListDP.aspx?filedir=" + JsAttr(filedir) + "&dirlist=" + JsAttr(dirlist + dr["name"] + "/") + "');\">");
                     }
                     else
                     {
                         strb.AppendLine("	<table border=\"0\"  style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\">");
                     }
                     strb.AppendLine("		<tr>");
-                    strb.AppendLine("			<td width=\"5%\"><input type=\"checkbox\" name=\"selectinfoid\" value=\"" + dr["name"].ToString() + "\"></td>");
-                    strb.AppendLine("			<td width=\"40%\" id=\"left\" class=\"padding-left3\"><img src=\"../images/fileicon/" + fileext + ".png\"> " + StringArray.SplitString(dr["name"].ToString(), ".")[0] + "</td>");
+                    strb.AppendLine("			<td width=\"5%\"><input type=\"checkbox\" name=\"selectinfoid\" value=\"" + HttpUtility.HtmlAttributeEncode(dr["name"].ToString()) + "\"></td>");
+                    strb.AppendLine("			<td width=\"40%\" id=\"left\" class=\"padding-left3\"><img src=\"../images/fileicon/" + fileext + ".png\"> " + HttpUtility.HtmlEncode(fileext == "dir" ? dr["name"].ToString() : System.IO.Path.GetFileNameWithoutExtension(dr["name"].ToString())) + "</td>");
                     if (fileext != "dir")
                         strb.AppendLine("			<td width=\"10%\">" + RALDENO.Common.Utils.ToSize(RALDENO.Common.TypeCon.CLng(dr["size"].ToString())) + "</td>");
                     else
@@ -103,12 +104,12 @@ namespace IXROTRO.AdminSoft.File
                         if (fileext == "jpg" || fileext == "gif" || fileext == "png")
                         {
                             strb.AppendLine("						<td>");
-                            strb.AppendLine("							<a class=\"setedit\" target=\"_blank\" href=\"" + fileurl + "\" hidefocus=\"true\">" + GetText("filemanage_view_botton") + "</a>");
+                            strb.AppendLine("							<a class=\"setedit\" target=\"_blank\" href=\"" + HttpUtility.HtmlAttributeEncode(fileurl) + "\" hidefocus=\"true\">" + GetText("filemanage_view_botton") + "</a>");
                             strb.AppendLine("						</td>");
                             if (bllAdmin.powercheck("communicate", "fileedit"))
                             {
                                 strb.AppendLine("						<td class=\"padding-left3\">");
-                                strb.AppendLine("							<a class=\"setedit2\" onclick=\"javascript:parent.onbotton('" + GetText("filemanage_view_edit") + "','File/ImageCrop.aspx?dir=" + dirlist + "&filename=" + dr["name"] + "&type=" + fileext + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'imagecrop" + filevalue + "',self.frameElement.getAttribute('name'));\" id=\"imagecrop" + filevalue + "\" href=\"#body\" title=\"" + GetText("filemanage_view_edit") + "\" hidefocus=\"true\">" + GetText("filemanage_view_edit") + "</a>");
+                                strb.AppendLine("							<a class=\"setedit2\" onclick=\"javascript:parent.onbotton('" + GetText("filemanage_view_edit") + "','File/ImageCrop.aspx?dir=" + JsAttr(dirlist) + "&filename=" + JsAttr(dr["name"].ToString()) + "&type=" + fileext + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'imagecrop" + filevalue + "',self.frameElement.getAttribute('name'));\" id=\"imagecrop" + filevalue + "\" href=\"#body\" title=\"" + GetText("filemanage_view_edit") + "\" hidefocus=\"true\">" + GetText("filemanage_view_edit") + "</a>");
                                 strb.AppendLine("						</td>");
                             }
                         }
@@ -116,13 +117,13 @@ namespace IXROTRO.AdminSoft.File
                     if (fileext == "dir" && bllAdmin.powercheck("communicate", "fileedit"))
                     {
                         strb.AppendLine("						<td class=\"padding-left3\">");
-                        strb.AppendLine("							<a class=\"setedit3\" onclick=\"javascript:parent.onbotton('" + GetText("filemanage_view_rename1") + "','File/RenameDir.aspx?dir=" + dirlist + "&filename=" + dr["name"] + "&type=dir&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'filerename" + filevalue + "',self.frameElement.getAttribute('name'));\" id=\"filerename" + filevalue + "\" href=\"#body\" title=\"" + GetText("filemanage_view_rename1") + "\" hidefocus=\"true\">" + GetText("filemanage_view_rename1") + "</a>");
+                        strb.AppendLine("							<a class=\"setedit3\" onclick=\"javascript:parent.onbotton('" + GetText("filemanage_view_rename1") + "','File/RenameDir.aspx?dir=" + JsAttr(dirlist) + "&filename=" + JsAttr(dr["name"].ToString()) + "&type=dir&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'filerename" + filevalue + "',self.frameElement.getAttribute('name'));\" id=\"filerename" + filevalue + "\" href=\"#body\" title=\"" + GetText("filemanage_view_rename1") + "\" hidefocus=\"true\">" + GetText("filemanage_view_rename1") + "</a>");
                         strb.AppendLine("						</td>");
                     }
                     if (fileext != "dir" && bllAdmin.powercheck("communicate", "fileedit"))
                     {
                         strb.AppendLine("						<td class=\"padding-left3\">");
-                        strb.AppendLine("							<a class=\"setedit3\" onclick=\"javascript:parent.onbotton('" + GetText("filemanage_view_rename") + "','File/RenameDir.aspx?dir=" + dirlist + "&filename=" + dr["name"] + "&type=" + fileext + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'filerename" + filevalue + "',self.frameElement.getAttribute('name'));\" id=\"filerename" + filevalue + "\" href=\"#body\" title=\"" + GetText("filemanage_view_rename") + "\" hidefocus=\"true\">" + GetText("filemanage_view_rename") + "</a>");
+                        strb.AppendLine("							<a class=\"setedit3\" onclick=\"javascript:parent.onbotton('" + GetText("filemanage_view_rename") + "','File/RenameDir.aspx?dir=" + JsAttr(dirlist) + "&filename=" + JsAttr(dr["name"].ToString()) + "&type=" + fileext + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'filerename" + filevalue + "',self.frameElement.getAttribute('name'));\" id=\"filerename" + filevalue + "\" href=\"#body\" title=\"" + GetText("filemanage_view_rename") + "\" hidefocus=\"true\">" + GetText("filemanage_view_rename") + "</a>");
                         strb.AppendLine("						</td>");
                     }
                     strb.AppendLine("					</tr>");
@@ -144,6 +145,11 @@ namespace IXROTRO.AdminSoft.File
                 strb.AppendLine("</div>");
             }
             Response.Write(strb);
+        }
+
+        private static string JsAttr(string value)
+        {
+            return HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(value));
         }
     }
 }
