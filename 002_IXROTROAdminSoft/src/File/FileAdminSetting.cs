@@ -138,10 +138,11 @@ namespace IXROTRO.AdminSoft.File
         public void ResetImg(string ImgFile, int PicWidth, int PicHeight, int PointX, int PointY, int CutWidth, int CutHeight, string toImgFile)
         {
             //原图
-            System.Drawing.Image ImgPhoto = System.Drawing.Image.FromFile(ImgFile);
+            using (System.Drawing.Image ImgPhoto = System.Drawing.Image.FromFile(ImgFile))
             //画版
-            System.Drawing.Bitmap MyPic = new System.Drawing.Bitmap(CutWidth, CutHeight, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            System.Drawing.Graphics MyGraphic = System.Drawing.Graphics.FromImage(MyPic);
+            using (System.Drawing.Bitmap MyPic = new System.Drawing.Bitmap(CutWidth, CutHeight, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
+            using (System.Drawing.Graphics MyGraphic = System.Drawing.Graphics.FromImage(MyPic))
+            {
 
             MyGraphic.DrawImage(ImgPhoto, new System.Drawing.Rectangle(0, 0, CutWidth, CutHeight),
              PointX * ImgPhoto.Width / PicWidth, PointY * ImgPhoto.Height / PicHeight, CutWidth * ImgPhoto.Width / PicWidth, CutHeight * ImgPhoto.Height / PicHeight,
@@ -152,6 +153,7 @@ namespace IXROTRO.AdminSoft.File
             ImgPhoto.Dispose();
             MyGraphic.Dispose();
             MyPic.Dispose();
+            }
         }
     }
 }
