@@ -61,7 +61,7 @@ namespace IXROTRO.AdminSoft
                                 string fileName = System.IO.Path.GetFileName(HttpContext.Current.Request.Files[0].FileName);
                                 string fileExtersion = System.IO.Path.GetExtension(fileName).ToLower();
                                 string fileContent = HttpContext.Current.Request.Files[0].ContentType.ToLower();
-                                if ((!StringArray.InArray(fileExtersion.TrimStart('.'), this.UpFile_PicType(), "|")) && (!fileContent.StartsWith("image")))
+                                if ((!StringArray.InArray(fileExtersion.TrimStart('.'), this.UpFile_PicType(), "|")) || (!fileContent.StartsWith("image")))
                                 {
                                     this.Response.Write("您上传的文件格式不受系统支持！");
                                     this.Response.End();
@@ -272,7 +272,7 @@ namespace IXROTRO.AdminSoft
                                 string fileName = System.IO.Path.GetFileName(HttpContext.Current.Request.Files[0].FileName);
                                 string fileExtersion = System.IO.Path.GetExtension(fileName).ToLower();
                                 string fileContent = HttpContext.Current.Request.Files[0].ContentType.ToLower();
-                                if ((!StringArray.InArray(fileExtersion.TrimStart('.'), this.UpFile_PicType(), "|")) && (!fileContent.StartsWith("image")))
+                                if ((!StringArray.InArray(fileExtersion.TrimStart('.'), this.UpFile_PicType(), "|")) || (!fileContent.StartsWith("image")))
                                 {
                                     this.Response.Write("您上传的文件格式不受系统支持！");
                                     this.Response.End();
@@ -283,7 +283,7 @@ namespace IXROTRO.AdminSoft
                                     this.Response.Write("文件大小超过限制！");
                                     this.Response.End();
                                 }
-                                string savepath = bci.InstallPath + Path() + path + Now().ToString("yyyy/MM/dd/", System.Globalization.DateTimeFormatInfo.InvariantInfo);
+                                string savepath = Path() + path + Now().ToString("yyyy/MM/dd/", System.Globalization.DateTimeFormatInfo.InvariantInfo);
                                 if (!IsUnderInstallPath(bci.InstallPath + savepath))
                                 {
                                     this.Response.Write("上传路径错误！");
@@ -363,7 +363,7 @@ namespace IXROTRO.AdminSoft
                                     this.Response.Write("文件大小超过限制！");
                                     this.Response.End();
                                 }
-                                string Mediapath = bci.InstallPath + Path() + path + Now().ToString("yyyy/MM/dd/", System.Globalization.DateTimeFormatInfo.InvariantInfo);
+                                string Mediapath = Path() + path + Now().ToString("yyyy/MM/dd/", System.Globalization.DateTimeFormatInfo.InvariantInfo);
                                 if (!IsUnderInstallPath(bci.InstallPath + Mediapath))
                                 {
                                     this.Response.Write("上传路径错误！");
@@ -406,7 +406,7 @@ namespace IXROTRO.AdminSoft
                                     this.Response.Write("文件大小超过限制！");
                                     this.Response.End();
                                 }
-                                string savepaths = bci.InstallPath + Path() + path + Now().ToString("yyyy/MM/dd/", System.Globalization.DateTimeFormatInfo.InvariantInfo);
+                                string savepaths = Path() + path + Now().ToString("yyyy/MM/dd/", System.Globalization.DateTimeFormatInfo.InvariantInfo);
                                 if (!IsUnderInstallPath(bci.InstallPath + savepaths))
                                 {
                                     this.Response.Write("上传路径错误！");
@@ -448,7 +448,7 @@ namespace IXROTRO.AdminSoft
                     ss.Append(" <option value=\"0\">请选择相册</option>");
                     foreach (album_images a in search)
                     {
-                        ss.Append("<option value=\"" + a.amid + "\">" + a.title + "</option>");
+                        ss.Append("<option value=\"" + a.amid + "\">" + HttpUtility.HtmlEncode(a.title) + "</option>");
                     }
                     ss.Append("</select>");
                     Response.Write(ss.ToString());
