@@ -142,7 +142,8 @@ namespace IXROTRO.AdminSoft.Form
 
                 // GetRange takes a start index and a count, so MinPageid 20 with MaxPerPage 10
                 // gives the 21st to 30th rows of the sorted list.
-                foreach (form_attr model in data.GetRange(minpageid, maxperpage))
+                int start = Math.Min(minpageid, data.Count);
+                foreach (form_attr model in data.GetRange(start, Math.Min(maxperpage, data.Count - start)))
                 {
                     barcolor = string.Empty;
                     // A double-click on the row opens the edit tab through the parent frame's
