@@ -63,8 +63,8 @@ namespace IXROTRO.AdminSoft.Form
                 {
                     infoMemberClass = " checked";
                 }
-                // The checkbox value is mcid, and the label is rankname written as stored.
-                sbMemberClass.Append("<input type=\"checkbox\" " + infoMemberClass + " value=\"" + model.mcid + "\" name=\"purview\"/> " + model.rankname + "&nbsp;");
+                // The checkbox value is mcid, and the label is rankname, HTML-encoded.
+                sbMemberClass.Append("<input type=\"checkbox\" " + infoMemberClass + " value=\"" + model.mcid + "\" name=\"purview\"/> " + System.Web.HttpUtility.HtmlEncode(model.rankname) + "&nbsp;");
             }
 			Literal1.Text=sbMemberClass.ToString();
 			
