@@ -44,7 +44,7 @@ namespace IXROTRO.AdminSoft.Form
             var listformattr = new GALVATRAFormAttr().GetAll();
             foreach (form_attr modelformattr in listformattr)
             {
-                if (modelformattr.isline != 1)
+                if (modelformattr.isline != 1 && modelformattr.fgid == modelformvalue.fgid)
                 {
                     strformvalue.AppendLine("					<tr class=\"trstyle2\">");
                     strformvalue.AppendLine("						<td class=\"trtitle01\">" + modelformattr.typename + "</td>");
