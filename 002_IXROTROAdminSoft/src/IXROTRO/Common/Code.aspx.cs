@@ -17,32 +17,34 @@ namespace IXROTRO.Common
             int width = 70;
             int height = 20;
 
-            Font font = new Font("Verdana", 12, FontStyle.Bold);
-            Brush brush = new SolidBrush(System.Drawing.Color.Navy);
-            Pen pen = new Pen(Color.FromArgb(255, 100, 100), 0f);
-            Pen linepen = new Pen(Color.FromArgb(255, 100, 100), 0f);
-
-            Bitmap pic = new Bitmap(width, height);
-            Graphics grp = Graphics.FromImage(pic);
-
-            grp.Clear(System.Drawing.ColorTranslator.FromHtml("#FFFFFF"));
-            RectangleF rect = new RectangleF(5, 0, width, height);
-            Random rand = new Random();
-            Pen p1 = new Pen(ChaosColor, 0f);
-            int randomLineCount = 40;
-            for (int i = 0; i < randomLineCount; i++)
+            using (Font font = new Font("Verdana", 12, FontStyle.Bold))
+            using (Brush brush = new SolidBrush(System.Drawing.Color.Navy))
+            using (Pen pen = new Pen(Color.FromArgb(255, 100, 100), 0f))
+            using (Pen linepen = new Pen(Color.FromArgb(255, 100, 100), 0f))
+            using (Bitmap pic = new Bitmap(width, height))
+            using (Graphics grp = Graphics.FromImage(pic))
             {
-                int x = rand.Next(width);
-                int y = rand.Next(height);
-                grp.DrawRectangle(p1, x, y, 1, 1);
+                grp.Clear(System.Drawing.ColorTranslator.FromHtml("#FFFFFF"));
+                RectangleF rect = new RectangleF(5, 0, width, height);
+                Random rand = new Random();
+                using (Pen p1 = new Pen(ChaosColor, 0f))
+                {
+                    int randomLineCount = 40;
+                    for (int i = 0; i < randomLineCount; i++)
+                    {
+                        int x = rand.Next(width);
+                        int y = rand.Next(height);
+                        grp.DrawRectangle(p1, x, y, 1, 1);
+                    }
+                }
+                string str = CreateCheckCodeString();
+
+                grp.DrawString(str, font, brush, rect);
+
+                pic.Save(Response.OutputStream, ImageFormat.Gif);
+                grp.Dispose();
+                pic.Dispose();
             }
-            string str = CreateCheckCodeString();
-
-            grp.DrawString(str, font, brush, rect);
-
-            pic.Save(Response.OutputStream, ImageFormat.Gif);
-            grp.Dispose();
-            pic.Dispose();
         }
 
         private Color chaosColor = Color.LightGray;
