@@ -8,8 +8,12 @@ namespace IXROTRO.Common
 {
     public class Count : System.Web.UI.Page
     {
+        private static readonly object countLock = new object();
+
         protected void Page_Load(object sender, EventArgs e)
         {
+            lock (countLock)
+            {
             int yAllcounts = 0;
             int yDaycounts = 0;
             int year = 0;
@@ -50,6 +54,7 @@ namespace IXROTRO.Common
             DbSession.Default.Update<Day_Count>(new Field[] { Day_Count._.DayCount, Day_Count._.GALVATRAYear, Day_Count._.GALVATRAMonth, Day_Count._.GALVATRADay }, new object[] { newDaycounts, yyear, ymonth, yday }, MySoft.Data.WhereClip.None);
 
             Response.Write("document.write('" + newAllcounts + "');");
+            }
         }
     }
 }
