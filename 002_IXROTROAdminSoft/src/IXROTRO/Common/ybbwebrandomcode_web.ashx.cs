@@ -47,11 +47,11 @@ namespace IXROTRO.Common
                     int n = BitConverter.ToInt32(buffer, 0) & int.MaxValue;
                     if (n % 2 == 0)
                     {
-                        checkCode += (char)('0' + (char)(n % 10));
+                        checkCode += (char)('0' + (char)(n / 2 % 10));
                     }
                     else
                     {
-                        checkCode += (char)('A' + (char)(n % 26));
+                        checkCode += (char)('A' + (char)(n / 2 % 26));
                     }
                 }
             }
@@ -76,6 +76,7 @@ namespace IXROTRO.Common
                 int y = rand.Next(0, image.Height);
                 graph.DrawRectangle(pen, x, y, 1, 1);
             }
+            pen.Dispose();
             //验证码旋转，防止机器识别    
             char[] chars = textCode.ToCharArray();//拆散字符串成单字符数组 
 
@@ -109,20 +110,26 @@ namespace IXROTRO.Common
 
             for (int i = 0; i < chars.Length; i++)
             {
-                cindex = rand.Next(5);
+                cindex = rand.Next(c.Length);
                 findex = rand.Next(5);
                 //创建验证码绘制格式 
                 f1 = new Font(font[findex], 16, FontStyle.Bold);//字体样式(参数2为字体大小) 
                 b = new SolidBrush(c[cindex]);//笔刷，为字体着色
                 if (ConfigUtil.GetConfig("codebgpoint") == "1")
                 {
-                    graph.DrawString(chars[i].ToString(), new Font(font[findex], 16, FontStyle.Regular), new SolidBrush(Color.YellowGreen), 15, 15, format);
+                    using (Font bgFont = new Font(font[findex], 16, FontStyle.Regular))
+                    using (Brush bgBrush = new SolidBrush(Color.YellowGreen))
+                    {
+                        graph.DrawString(chars[i].ToString(), bgFont, bgBrush, 15, 15, format);
+                    }
                 }
                 graph.TranslateTransform(dot.X, dot.Y);
                 graph.RotateTransform(angle);
                 graph.DrawString(chars[i].ToString(), f1, b, xpost, rand.Next(fSizeMin, fSizeMax), format);
                 graph.RotateTransform(-angle);
                 graph.TranslateTransform(2, -dot.Y);
+                f1.Dispose();
+                b.Dispose();
             }
 
             MemoryStream ms = new MemoryStream();
@@ -132,6 +139,8 @@ namespace IXROTRO.Common
             HttpContext.Current.Response.BinaryWrite(ms.ToArray());
             graph.Dispose();
             image.Dispose();
+            format.Dispose();
+            ms.Dispose();
         }
 
         public bool IsReusable
