@@ -215,20 +215,22 @@ namespace IXROTRO.AdminSoft.Model
                 foreach (model model in models)
                 {
                     odbtDH = string.Empty;
+                    string jsName = HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(model.modelname));
+                    string htmlName = HttpUtility.HtmlEncode(model.modelname);
                     // Double-clicking a row opens the same edit tab as the edit link below. It is
                     // wired only for administrators with the modeledit right.
                     if (bllAdmin.powercheck("article", "modeledit"))
                     {
-                        odbtDH = " ondblClick=\"javascript:parent.onbotton('" + model.modelname + GetText("modelmanage_edit_title") + "','Model/ModelUpdate.aspx?id=" + model.mid + "&type=edit&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'midedit" + model.mid + "',self.frameElement.getAttribute('name'));\"";
+                        odbtDH = " ondblClick=\"javascript:parent.onbotton('" + jsName + GetText("modelmanage_edit_title") + "','Model/ModelUpdate.aspx?id=" + model.mid + "&type=edit&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'midedit" + model.mid + "',self.frameElement.getAttribute('name'));\"";
                     }
-                    sblist.AppendLine("<div class=\"infolist\" onselectstart=\"return false;\" title=\"" + model.modelname + "\"" + odbtDH + ">");
+                    sblist.AppendLine("<div class=\"infolist\" onselectstart=\"return false;\" title=\"" + htmlName + "\"" + odbtDH + ">");
                     sblist.AppendLine("	<table border=\"0\" style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\">");
                     sblist.AppendLine("		<tr>");
                     // The checkbox value is the model id. The checked ids are what the batch
                     // setting action in ModelSetting.aspx receives as selectinfoid.
                     sblist.AppendLine("			<td width=\"10%\"><input type=\"checkbox\" name=\"selectinfoid\" value=\"" + model.mid + "\"></td>");
                     sblist.AppendLine("			<td width=\"10%\">" + model.mid + "</td>");
-                    sblist.AppendLine("			<td width=\"50%\">" + model.modelname + "</td>");
+                    sblist.AppendLine("			<td width=\"50%\">" + htmlName + "</td>");
                     sblist.AppendLine("			<td width=\"10%\" id=\"infotype\">");
                     sblist.AppendLine("				<table>");
                     sblist.AppendLine("					<tr>");
@@ -258,10 +260,10 @@ namespace IXROTRO.AdminSoft.Model
                     sblist.AppendLine("					<tr>");
                     // The attribute list link is shown to every administrator who reaches this
                     // page, with no rights check.
-                    sblist.AppendLine("						<td><a class=\"setedit2\" onclick=\"javascript:parent.onbotton('" + model.modelname + GetText("modelmanage_text_attlist_title") + "','Model/ModelAttList.aspx?mid=" + model.mid + "&loadfun=modelattlist&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'attlist" + model.mid + "',self.frameElement.getAttribute('name'));\" id=\"attlist" + model.mid + "\" href=\"#body\" title=\"" + GetText("modelmanage_text_attlist_title") + "\" hidefocus=\"true\">" + GetText("viewmodeatt_botton") + "</a></td>");
+                    sblist.AppendLine("						<td><a class=\"setedit2\" onclick=\"javascript:parent.onbotton('" + jsName + GetText("modelmanage_text_attlist_title") + "','Model/ModelAttList.aspx?mid=" + model.mid + "&loadfun=modelattlist&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'attlist" + model.mid + "',self.frameElement.getAttribute('name'));\" id=\"attlist" + model.mid + "\" href=\"#body\" title=\"" + GetText("modelmanage_text_attlist_title") + "\" hidefocus=\"true\">" + GetText("viewmodeatt_botton") + "</a></td>");
                     if (bllAdmin.powercheck("article", "modeledit"))
                     {
-                        sblist.AppendLine("						<td class=\"padding-left3\"><a class=\"setedit\" onclick=\"javascript:parent.onbotton('" + model.modelname + GetText("modelmanage_edit_title") + "','Model/ModelUpdate.aspx?id=" + model.mid + "&type=edit&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'midedit" + model.mid + "',self.frameElement.getAttribute('name'));\" id=\"midedit" + model.mid + "\" href=\"#body\" title=\"" + model.modelname + GetText("modelmanage_edit_title") + "\" hidefocus=\"true\">" + GetText("setedit_botton") + "</a></td>");
+                        sblist.AppendLine("						<td class=\"padding-left3\"><a class=\"setedit\" onclick=\"javascript:parent.onbotton('" + jsName + GetText("modelmanage_edit_title") + "','Model/ModelUpdate.aspx?id=" + model.mid + "&type=edit&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'midedit" + model.mid + "',self.frameElement.getAttribute('name'));\" id=\"midedit" + model.mid + "\" href=\"#body\" title=\"" + htmlName + GetText("modelmanage_edit_title") + "\" hidefocus=\"true\">" + GetText("setedit_botton") + "</a></td>");
                     }
                     // Delete needs the delmodel right and is never offered for a locked model
                     // (lockin == 1).
