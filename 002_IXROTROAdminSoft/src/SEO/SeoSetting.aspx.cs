@@ -180,7 +180,7 @@ namespace IXROTRO.AdminSoft.SEO
                             sbseolinktypelist.AppendLine("			<td width=\"8%\" id=\"infotype\">");
                             sbseolinktypelist.AppendLine("				<table>");
                             sbseolinktypelist.AppendLine("					<tr>");
-                            sbseolinktypelist.AppendLine("						<td><a class=\"setedit\" onclick=\"checkkeydes('"+dr.keyworklist+"','"+dr.description+"');\" href=\"#body\" title=\""+GetText("filemanage_view_check")+"\" hidefocus=\"true\">"+GetText("filemanage_view_check")+"</a></td>");
+                            sbseolinktypelist.AppendLine("						<td><a class=\"setedit\" onclick=\"checkkeydes('"+System.Web.HttpUtility.HtmlAttributeEncode(System.Web.HttpUtility.JavaScriptStringEncode(dr.keyworklist))+"','"+System.Web.HttpUtility.HtmlAttributeEncode(System.Web.HttpUtility.JavaScriptStringEncode(dr.description))+"');\" href=\"#body\" title=\""+GetText("filemanage_view_check")+"\" hidefocus=\"true\">"+GetText("filemanage_view_check")+"</a></td>");
                             sbseolinktypelist.AppendLine("					</tr>");
                             sbseolinktypelist.AppendLine("				</table>");
                             sbseolinktypelist.AppendLine("			</td>");
