@@ -58,7 +58,8 @@ namespace IXROTRO.AdminSoft.Skin
 
                 maxperpage = UrlOper.GetInt("MaxPerPage", maxperpage);
                 minpageid = UrlOper.GetInt("MinPageid", minpageid);
-                foreach (var modelSkin in list.GetRange(minpageid, maxperpage))
+                int start = Math.Min(minpageid, list.Count);
+                foreach (var modelSkin in list.GetRange(start, Math.Min(maxperpage, list.Count - start)))
                 {
                     strhtml.Append("<div class=\"infolist\" title=\"" + modelSkin.name + "\">");
                     strhtml.Append("	<table border=\"0\" style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\">");
