@@ -51,7 +51,7 @@ namespace IXROTRO.AdminSoft.Skin
                     break;
                 case "delskin":
                     int skid = UrlOper.GetInt("skid", 0);
-                    int isclass = UrlOper.GetInt("isclass", 0);
+                    int isclass = DbSession.Default.From<skin>().Where(skin._.skid == skid & skin._.isclass == 1).Count() > 0 ? 1 : 0;
                     if (isclass == 1)
                     {
                         Response.Write("false");
