@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Text;
@@ -32,6 +33,11 @@ namespace IXROTRO.AdminSoft
             skindir = GALVATRAPage.GetString("skindir");
             filedir = (GALVATRAPage.GetString("filedir") + GALVATRAPage.GetString("dirlist")).Trim('/');
             fileclass = GALVATRAPage.GetString("fileclass");
+            if (skindir.Contains("..") || filedir.Contains(".."))
+            {
+                skindir = string.Empty;
+                filedir = string.Empty;
+            }
             DigHeight = UrlOper.GetInt("digheight",0);   
             IframeName = GALVATRAPage.GetString("IframeName");
 
@@ -65,7 +71,7 @@ namespace IXROTRO.AdminSoft
 
                     if (sExt == "dir")
                     {
-                        strhtml.AppendLine("		<table border=\"0\" style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\" onclick=\"javascript:document.location='TemPlateMain.aspx?inputtext=" + inputtext + "&typeclass=" + typeclass + "&skindir=" + skindir + "&filedir=" + filedir + "/&fileclass=" + fileclass + "&digheight=" + DigHeight + "&iframename=" + IframeName + "&dirlist=" + dr["name"] + "/';\">");
+                        strhtml.AppendLine("		<table border=\"0\" style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\" onclick=\"javascript:document.location='TemPlateMain.aspx?inputtext=" + JsUrl(inputtext) + "&typeclass=" + JsUrl(typeclass) + "&skindir=" + JsUrl(skindir) + "&filedir=" + JsUrl(filedir) + "/&fileclass=" + JsUrl(fileclass) + "&digheight=" + DigHeight + "&iframename=" + JsUrl(IframeName) + "&dirlist=" + JsUrl(dr["name"].ToString()) + "/';\">");
                     }
                     else
                     {
@@ -99,6 +105,10 @@ namespace IXROTRO.AdminSoft
         }
         #endregion
         #region 其它方法
+        private static string JsUrl(string value)
+        {
+            return HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(value));
+        }
         #endregion
     }
 }
