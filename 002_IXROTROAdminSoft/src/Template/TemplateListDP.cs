@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Text;
+using System.Web;
 using GALVATRA.Model;
 using GALVATRA.Web;
 using GALVATRA.Pager;
@@ -65,10 +66,10 @@ namespace IXROTRO.AdminSoft.Template
                 string[] sArray = StringArray.SplitString(dirlist, "/");
                 string updir = sArray[sArray.Length - 2] + "/";
                 updir = GALVATRAPage.Left(dirlist, dirlist.Length - updir.Length);
-                string oncklick_updir = "TemplateListDP.aspx?skindir=" + skindir + "&filedir=" + filedir + "&dirlist=" + updir;
+                string oncklick_updir = "TemplateListDP.aspx?skindir=" + JsAttr(skindir) + "&filedir=" + JsAttr(filedir) + "&dirlist=" + JsAttr(updir);
                 sb.AppendLine("\t<table border=\"0\" style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\" onclick=\"javascript:search('" + oncklick_updir + "');\">");
                 sb.AppendLine("\t\t\t<tr>");
-                sb.AppendLine("\t\t\t\t<td width=\"45%\" id=\"left\" class=\"padding-left3\"><img src=\"../images/fileicon/dir.png\"> /" + dirlist + "</td>");
+                sb.AppendLine("\t\t\t\t<td width=\"45%\" id=\"left\" class=\"padding-left3\"><img src=\"../images/fileicon/dir.png\"> /" + HttpUtility.HtmlEncode(dirlist) + "</td>");
                 sb.AppendLine("\t\t\t\t<td width=\"10%\"></td>");
                 sb.AppendLine("\t\t\t\t<td width=\"20%\"></td>");
                 sb.AppendLine("\t\t\t\t<td width=\"25%\" id=\"infotype\">");
@@ -101,7 +102,7 @@ namespace IXROTRO.AdminSoft.Template
                     if (picd == "dir")
                     {
 
-                        sb.AppendLine("\t<table border=\"0\" style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\" title=\"" + GetText("filemanage_view_opendir") + "\" onclick=\"javascript:search('TemplateListDP.aspx?skindir=" + skindir + "&filedir=" + filedir + "&dirlist=" + dirlist + dr["name"] + "/');\">");
+                        sb.AppendLine("\t<table border=\"0\" style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\" title=\"" + GetText("filemanage_view_opendir") + "\" onclick=\"javascript:search('TemplateListDP.aspx?skindir=" + JsAttr(skindir) + "&filedir=" + JsAttr(filedir) + "&dirlist=" + JsAttr(dirlist + dr["name"]) + "/');\">");
                     }
                     else
                     {
@@ -168,6 +169,11 @@ namespace IXROTRO.AdminSoft.Template
                 throw new UnauthorizedAccessException();
             }
             return fullPath;
+        }
+
+        private static string JsAttr(string value)
+        {
+            return HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(value));
         }
     }
 }
