@@ -87,13 +87,13 @@ namespace IXROTRO.AdminSoft.User
                         ondbclick = "ondblClick=\"javascript:parent.onbotton('" + GetText("mangerlist_edit_title") + "','User/AdminUpdate.aspx?id=" + dr.id + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,true);\"";
                     }
 
-                    sb.AppendLine("<div class=\"infolist\" title=\"" + dr.username + "-" + bllPowerGroup.GetPowerName(dr.powergroup.Value) + "\" onselectstart=\"return false;\" " + ondbclick + ">");
+                    sb.AppendLine("<div class=\"infolist\" title=\"" + Server.HtmlEncode(dr.username) + "-" + bllPowerGroup.GetPowerName(dr.powergroup.Value) + "\" onselectstart=\"return false;\" " + ondbclick + ">");
                     sb.AppendLine("\t<table border=\"0\" style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\">");
                     sb.AppendLine("\t\t<tr>");
                     sb.AppendLine("\t\t\t<td width=\"4%\"><input type=\"checkbox\" name=\"selectinfoid\" value=\"" + dr.id + "\"></td>");
                     sb.AppendLine("\t\t\t<td width=\"6%\">" + dr.id + "</td>");
-                    sb.AppendLine("\t\t\t<td width=\"15%\">" + dr.username + "</td>");
-                    sb.AppendLine("\t\t\t<td width=\"13%\">" + dr.name + "</td>");
+                    sb.AppendLine("\t\t\t<td width=\"15%\">" + Server.HtmlEncode(dr.username) + "</td>");
+                    sb.AppendLine("\t\t\t<td width=\"13%\">" + Server.HtmlEncode(dr.name) + "</td>");
                     sb.AppendLine("\t\t\t<td width=\"10%\">" + bllPowerGroup.GetPowerName(dr.powergroup.Value) + "</td>");
                     sb.AppendLine("\t\t\t<td width=\"14%\">" + dr.intotime + "</td>");
                     sb.AppendLine("\t\t\t<td width=\"5%\">" + dr.hit + "</td>");
@@ -129,7 +129,7 @@ namespace IXROTRO.AdminSoft.User
                     {
                         sb.AppendLine("\t\t\t\t<table>");
                         sb.AppendLine("\t\t\t\t\t<tr>");
-                        sb.AppendLine("\t\t\t\t\t\t<td><a class=\"setedit3\" onclick=\"javascript:parent.onbotton('" + dr.username + GetText("mangerlist_set_loglist") + "','User/LogList.aspx?loadfun=loglist&logusername=" + dr.username + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'managerloglist" + dr.id + "',self.frameElement.getAttribute('name'));\" id=\"managerloglist" + dr.id + "\" href=\"#body\" title=\"" + GetText("mangerlist_set_loglist") + "\" hidefocus=\"true\">" + GetText("mangerlist_set_loglist") + "</a></td>");
+                        sb.AppendLine("\t\t\t\t\t\t<td><a class=\"setedit3\" onclick=\"javascript:parent.onbotton('" + JsAttrEncode(dr.username) + GetText("mangerlist_set_loglist") + "','User/LogList.aspx?loadfun=loglist&logusername=" + JsAttrEncode(Server.UrlEncode(dr.username)) + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'managerloglist" + dr.id + "',self.frameElement.getAttribute('name'));\" id=\"managerloglist" + dr.id + "\" href=\"#body\" title=\"" + GetText("mangerlist_set_loglist") + "\" hidefocus=\"true\">" + GetText("mangerlist_set_loglist") + "</a></td>");
                         sb.AppendLine("\t\t\t\t\t\t<td class=\"padding-left3\"><a class=\"setedit\" onclick=\"javascript:parent.onbotton('" + GetText("mangerlist_edit_title") + "','User/AdminUpdate.aspx?id=" + dr.id + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,true);\" href=\"#body\" title=\"" + GetText("mangerlist_edit_title") + "\" hidefocus=\"true\">" + GetText("setedit_botton") + "</a></td>");
                         sb.AppendLine("\t\t\t\t\t</tr>");
                         sb.AppendLine("\t\t\t\t</table>");
@@ -154,6 +154,11 @@ namespace IXROTRO.AdminSoft.User
 
             Response.Write(sb);
             Response.End();
+        }
+
+        private string JsAttrEncode(string s)
+        {
+            return Server.HtmlEncode(System.Web.HttpUtility.JavaScriptStringEncode(s));
         }
     }
 }
