@@ -55,15 +55,15 @@ namespace IXROTRO.AdminSoft.User
             {
                 foreach (logs modelLog in modelLogs)
                 {
-                    StrBuilder.AppendLine("<div class=\"infolist\" title=\"" + modelLog.username + "\">");
+                    StrBuilder.AppendLine("<div class=\"infolist\" title=\"" + HttpUtility.HtmlEncode(modelLog.username) + "\">");
                     StrBuilder.AppendLine("	<table border=\"0\" style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\">");
                     StrBuilder.AppendLine("		<tr>");
                     StrBuilder.AppendLine("			<td width=\"10%\">" + modelLog.id + "</td>");
-                    StrBuilder.AppendLine("			<td width=\"20%\">" + modelLog.username + "</td>");
+                    StrBuilder.AppendLine("			<td width=\"20%\">" + HttpUtility.HtmlEncode(modelLog.username) + "</td>");
                     StrBuilder.AppendLine("			<td width=\"10%\" class=\"colorgorning2\">" + modelLog.addtime + "</td>");
-                    StrBuilder.AppendLine("			<td width=\"10%\" class=\"colorgorning2\">" + modelLog.onlineip + "</td>");
-                    StrBuilder.AppendLine("			<td width=\"10%\">" + modelLog.actions + "</td>");
-                    StrBuilder.AppendLine("			<td width=\"40%\" id=\"left\" class=\"padding-left5\">" + StringHelper.CutStrByte(modelLog.remarks, 30) + "</td>");
+                    StrBuilder.AppendLine("			<td width=\"10%\" class=\"colorgorning2\">" + HttpUtility.HtmlEncode(modelLog.onlineip) + "</td>");
+                    StrBuilder.AppendLine("			<td width=\"10%\">" + HttpUtility.HtmlEncode(modelLog.actions) + "</td>");
+                    StrBuilder.AppendLine("			<td width=\"40%\" id=\"left\" class=\"padding-left5\">" + HttpUtility.HtmlEncode(StringHelper.CutStrByte(modelLog.remarks, 30)) + "</td>");
                     StrBuilder.AppendLine("		</tr>");
                     StrBuilder.AppendLine("	</table>");
                     StrBuilder.AppendLine("</div>");
