@@ -52,11 +52,8 @@ namespace IXROTRO.AdminSoft.User
 
                     int rsCheckField = bllMemberAtt.ExistField(attrname2, inputtype2);
                     int varlenth = 0;
-                    if (rsCheckField == 1)
-                    {
-                        Response.Write("true");
-                    }
-                    else
+                    // A column of this name and type exists already: only the attribute row is added.
+                    if (rsCheckField != 1)
                     {
                         DataTable dt = GALVATRAJson.Json2Dtb(GALVATRACommon.FormType());
                         for (int i = 0; i < dt.Rows.Count; i++)
