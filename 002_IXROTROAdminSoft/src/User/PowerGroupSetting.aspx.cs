@@ -84,6 +84,7 @@ namespace IXROTRO.AdminSoft.User
 
                         bllLog.Add(AdminName, GetText("grouplist_del_log"), GetText("log_extra_no"));
                     }
+                    Response.End();
                     break;
 
                 default:
