@@ -95,7 +95,7 @@ namespace IXROTRO.AdminSoft.User
                         }
                         sb.AppendLine("												</td>");
 
-                        if (inc == 6)
+                        if (inc % 7 == 6)
                         {
                             sb.AppendLine("											</tr><tr>");
                         }
