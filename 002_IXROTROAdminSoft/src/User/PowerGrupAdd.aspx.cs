@@ -60,7 +60,7 @@ namespace IXROTRO.AdminSoft.User
                         sb.AppendLine("													<input type=\"checkbox\" name=\"powerlist[]\" CHECKED value=\"" + row3.loadfun + "\" id=\"powerlist\"> " + row3.menuname);
                         sb.AppendLine("												</td>");
 
-                        if (inc == 6)
+                        if (inc % 7 == 6)
                         {
                             sb.AppendLine("											</tr><tr>");
                         }
