@@ -163,7 +163,7 @@ namespace IXROTRO.AdminSoft.User
                         for (int j = 0; j < s.Length; j++)
                         {
                             string selectedname = string.Empty;
-                            if (s[j] == read[modelmemberatt.attrname].ToString())
+                            if (Array.IndexOf(read[modelmemberatt.attrname].ToString().Split(','), s[j]) >= 0)
                             {
                                 selectedname = " checked";
                             }
