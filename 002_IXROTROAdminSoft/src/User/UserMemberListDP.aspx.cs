@@ -110,14 +110,14 @@ namespace IXROTRO.AdminSoft.User
                     {
                         dbclick = " ondblClick=\"javascript:parent.onbotton('" + GetText("membermain_edit_title") + "','User/UserMemberEdit.aspx?action=memberedit&userid=" + row.userid + "&type=edit&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'memberedit" + row.userid + "',self.frameElement.getAttribute('name'));\"";
                     }
-                    html.AppendLine("<div class=\"infolist\" onselectstart=\"return false;\" title=\"" + row.username + " - " + bllMemberClass.GetMemberType((int)row.mcid) + "-" + row.addtime + " - " + GetText("membermain_text_lasttime") + row.lasttime + "\"" + dbclick + ">");
+                    html.AppendLine("<div class=\"infolist\" onselectstart=\"return false;\" title=\"" + HttpUtility.HtmlEncode(row.username) + " - " + bllMemberClass.GetMemberType((int)row.mcid) + "-" + row.addtime + " - " + GetText("membermain_text_lasttime") + row.lasttime + "\"" + dbclick + ">");
                     html.AppendLine("\t<table border=\"0\" style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\">");
                     html.AppendLine("\t\t<tr>");
                     html.AppendLine("\t\t\t<td width=\"4%\"><input type=\"checkbox\" name=\"memberselectinfoid\" value=\"" + row.userid + "\"></td>");
                     html.AppendLine("\t\t\t<td width=\"8%\">" + row.userid + "</td>");
-                    html.AppendLine("\t\t\t<td width=\"20%\">" + row.username + "</td>");
+                    html.AppendLine("\t\t\t<td width=\"20%\">" + HttpUtility.HtmlEncode(row.username) + "</td>");
                     html.AppendLine("\t\t\t<td width=\"15%\">" + bllMemberClass.GetMemberType((int)row.mcid) + "</td>");
-                    html.AppendLine("\t\t\t<td width=\"25%\">" + row.email + "</td>");
+                    html.AppendLine("\t\t\t<td width=\"25%\">" + HttpUtility.HtmlEncode(row.email) + "</td>");
                     html.AppendLine("\t\t\t<td width=\"8%\">" + row.integral + "</td>");
                     html.AppendLine("\t\t\t<td width=\"8%\">" + row.visitcount + "</td>");
                     html.AppendLine("\t\t\t<td width=\"5%\" id=\"infotype\">");
@@ -139,7 +139,7 @@ namespace IXROTRO.AdminSoft.User
                     {
                         html.AppendLine("\t\t\t\t<table border=\"0\" style=\"border-collapse:collapse\" bordercolor=\"#FFFFFF\">");
                         html.AppendLine("\t\t\t\t\t<tr>");
-                        html.AppendLine("\t\t\t\t\t\t<td><a class=\"setedit\" onclick=\"javascript:parent.onbotton('" + GetText("membermain_edit_title") + "','User/UserMemberEdit.aspx?action=memberedit&userid=" + row.userid + "&type=edit&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'memberedit" + row.userid + "',self.frameElement.getAttribute('name'));\" id=\"memberedit" + row.userid + "\" href=\"#body\" title=\"" + row.username + GetText("membermain_edit_title") + "\" hidefocus=\"true\">" + GetText("setedit_botton") + "</a></td>");
+                        html.AppendLine("\t\t\t\t\t\t<td><a class=\"setedit\" onclick=\"javascript:parent.onbotton('" + GetText("membermain_edit_title") + "','User/UserMemberEdit.aspx?action=memberedit&userid=" + row.userid + "&type=edit&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'memberedit" + row.userid + "',self.frameElement.getAttribute('name'));\" id=\"memberedit" + row.userid + "\" href=\"#body\" title=\"" + HttpUtility.HtmlEncode(row.username) + GetText("membermain_edit_title") + "\" hidefocus=\"true\">" + GetText("setedit_botton") + "</a></td>");
                         html.AppendLine("\t\t\t\t\t</tr>");
                         html.AppendLine("\t\t\t\t</table>");
                     }
