@@ -32,7 +32,7 @@ namespace IXROTRO.AdminSoft.User
             {
                 case "checkmemberuser":
                     string username = GALVATRAPage.GetString("username");
-                    if (bllMember.ExistUserName(username) == true && !("," + cms.GetValName("mem_lock") + ",").Contains("," + username + ","))
+                    if (bllMember.ExistUserName(username) == true || ("," + cms.GetValName("mem_lock") + ",").Contains("," + username + ","))
                     {
                         Response.Write("false");
                     }
