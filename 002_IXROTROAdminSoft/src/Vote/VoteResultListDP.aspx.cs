@@ -91,9 +91,8 @@ namespace IXROTRO.AdminSoft.Vote
                     strText.AppendLine("		<tr>");
                     strText.AppendLine("			<td width=\"3%\"><input type=\"checkbox\" name=\"selectinfoid\" value=\"" + model.vrid + "\"></td>");
                     strText.AppendLine("			<td width=\"7%\">" + model.vrid + "</td>");
-                    // The name is looked up from the query's vtid, not the row's, so every row
-                    // shows the same text and it is fetched again for each row.
-                    strText.AppendLine("			<td width=\"30%\">" + StringHelper.CutStrings(bllVoteInfo.GetCName(vtid), 35) + "</td>");
+                    // The name is looked up from the row's vtid and is fetched again for each row.
+                    strText.AppendLine("			<td width=\"30%\">" + StringHelper.CutStrings(bllVoteInfo.GetCName(model.vtid.Value), 35) + "</td>");
                     strText.AppendLine("			<td width=\"28%\">" + model.addip + "</td>");
                     strText.AppendLine("			<td width=\"15%\">" + model.addtime + "</td>");
                     strText.AppendLine("			<td width=\"17%\" id=\"infotype\">");
