@@ -109,7 +109,7 @@ namespace IXROTRO.AdminSoft.Vote
                     }
                     // Example: n=3 and num=8 give 0.375, rounded to four places and passed as the
                     // string "0.375" to IntParser.GetFormatpercent.
-                    str.AppendLine("<span class=\"colorgorningage\">" + n + GetText("voteresult_view_youxiaodajuanpiao") + "  (" + IntParser.GetFormatpercent((Math.Round(((double)n / (double)num), 4).ToString())) + ")</span>");
+                    str.AppendLine("<span class=\"colorgorningage\">" + n + GetText("voteresult_view_youxiaodajuanpiao") + "  (" + IntParser.GetFormatpercent((Math.Round((num == 0 ? 0 : (double)n / (double)num), 4).ToString())) + ")</span>");
 
                     str.AppendLine("					</td>");
                     // The bar's width in pixels equals the count, so 3 matching entries draw a bar
@@ -150,7 +150,7 @@ namespace IXROTRO.AdminSoft.Vote
                             }
                         }
                         // The "other" percentage uses the same divisor, num, as the option rows.
-                        str.AppendLine("<span class=\"colorgorningage\">" + n + GetText("voteresult_view_youxiaodajuanpiao") + "  (" + IntParser.GetFormatpercent((Math.Round(((double)n / (double)num),4).ToString())) + ")</span>");
+                        str.AppendLine("<span class=\"colorgorningage\">" + n + GetText("voteresult_view_youxiaodajuanpiao") + "  (" + IntParser.GetFormatpercent((Math.Round((num == 0 ? 0 : (double)n / (double)num),4).ToString())) + ")</span>");
                         str.AppendLine("					</td>");
                         str.AppendLine("					<td class=\"trtitle02\"><img src=\"../images/vote.jpg\" width=" + n + " height=10></td>");
                         str.AppendLine("				</tr>");
