@@ -148,7 +148,7 @@ namespace IXROTRO.AdminSoft.Vote
                                     {
                                         try
                                         {
-                                            strbStatus.Append("<table width=\"100%\" border=\"0\" cellpadding=\"0\" cellspacing=\"0\"><tr class=\"trstyle2\"><td class=\"trtitle01\">" + GetText("votemain_add_Option") + i + "</td><td class=\"trtitle02\"><input type=\"text\" id=\"voteoption" + i + "\" name=\"voteoption" + i + "\" size=\"60\" maxlength=\"80\" value=\"" + dic["voteoption" + i] + "\" class=\"infoInput\"/></td></tr></table>");
+                                            strbStatus.Append("<table width=\"100%\" border=\"0\" cellpadding=\"0\" cellspacing=\"0\"><tr class=\"trstyle2\"><td class=\"trtitle01\">" + GetText("votemain_add_Option") + i + "</td><td class=\"trtitle02\"><input type=\"text\" id=\"voteoption" + i + "\" name=\"voteoption" + i + "\" size=\"60\" maxlength=\"80\" value=\"" + HttpUtility.HtmlAttributeEncode(Convert.ToString(dic["voteoption" + i])) + "\" class=\"infoInput\"/></td></tr></table>");
                                         }
                                         catch
                                         {
