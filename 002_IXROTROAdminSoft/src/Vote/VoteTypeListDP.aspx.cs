@@ -73,7 +73,7 @@ namespace IXROTRO.AdminSoft.Vote
                         {
                             doubleclick = " ondblClick=\"javascript:parent.onbotton('" + GetText("setedit_botton") + "','Vote/VoteTypeListUpdate.aspx?vtid=" + model.vtid + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'ifrmatlistedit" + model.vtid + "',self.frameElement.getAttribute('name'));\"";
                         }
-                        strStatus.AppendLine("<div class=\"infolist\" onselectstart=\"return false;\" title=\"" + model.typename + "\"" + doubleclick + ">");
+                        strStatus.AppendLine("<div class=\"infolist\" onselectstart=\"return false;\" title=\"" + HttpUtility.HtmlAttributeEncode(model.typename) + "\"" + doubleclick + ">");
                         strStatus.AppendLine("	<table border=\"0\" style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\">");
                         strStatus.AppendLine("		<tr>");
                         strStatus.AppendLine("			<td width=\"4%\"><input type=\"checkbox\" name=\"selectinfoid\" value=\"" + model.vtid + "\"></td>");
@@ -83,7 +83,7 @@ namespace IXROTRO.AdminSoft.Vote
                         strStatus.AppendLine("			</td>");
                         strStatus.AppendLine("			<td width=\"7%\">" + model.vtid + "</td>");
                         strStatus.AppendLine("			<td width=\"6%\">" + model.lng + "</td>");
-                        strStatus.AppendLine("			<td width=\"25%\">" + model.typename + "</td>");
+                        strStatus.AppendLine("			<td width=\"25%\">" + HttpUtility.HtmlEncode(model.typename) + "</td>");
                         strStatus.AppendLine("			<td width=\"8%\">" + bllMemberClass.GetMemberType(model.purview) + "</td>");
                         strStatus.AppendLine("			<td width=\"5%\" id=\"infotype\">");
                         strStatus.AppendLine("				<table>");
