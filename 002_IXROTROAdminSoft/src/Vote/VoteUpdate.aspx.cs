@@ -48,7 +48,7 @@ namespace IXROTRO.AdminSoft.Vote
                 sHtml.Append("<tr class=\"trstyle2\">");
                 sHtml.Append("<td class=\"trtitle01\">" + GetText("votemain_add_Option") + i + "</td>");
                 sHtml.Append("<td class=\"trtitle02\">");
-                sHtml.Append("<input type=\"text\" id=\"voteoption" + i + "\" name=\"voteoption" + i + "\" size=\"60\" maxlength=\"80\" value=\"" + vm["voteoption" + i] + "\" class=\"infoInput\"/>");
+                sHtml.Append("<input type=\"text\" id=\"voteoption" + i + "\" name=\"voteoption" + i + "\" size=\"60\" maxlength=\"80\" value=\"" + System.Web.HttpUtility.HtmlEncode(Convert.ToString(vm["voteoption" + i])) + "\" class=\"infoInput\"/>");
                 sHtml.Append("</td>");
                 sHtml.Append("</tr>");
                 sHtml.Append("</table>");
