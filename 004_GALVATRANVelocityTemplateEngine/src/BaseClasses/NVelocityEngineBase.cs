@@ -18,6 +18,7 @@ namespace GALVATRA.NVelocityTemplateEngine.BaseClasses
             // bool.ToString gives "True" or "False", so ToLower makes the property value "true" or
             // "false".
             SetProperty("assembly.resource.loader.cache", cacheTemplate.ToString().ToLower());
+            SetProperty("file.resource.loader.cache", cacheTemplate.ToString().ToLower());
 		} 
 
 		protected static IContext CreateContext(IDictionary context)
