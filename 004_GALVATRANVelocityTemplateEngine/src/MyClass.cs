@@ -169,21 +169,21 @@ namespace GALVATRA.NVelocityTemplateEngine
                     // source and size reuse the file.
                     if (!FileSystemObject.IsExist(UrlOper.GetMapPath(ThumbFile), FsoMethod.File))
                     {
-                        string bgcolor = imgsize[2];
+                        string bgcolor = imgsize.Length > 2 ? imgsize[2] : string.Empty;
                         // An empty third field falls back to the img_bgcolor setting from the site
                         // config.
                         if (ExpandUtility.StrIsNullOrEmpty(bgcolor))
                         {
                             bgcolor = Cms.GetValName("img_bgcolor");
                         }
-                        if (System.Text.RegularExpressions.Regex.Match(bgcolor, "/^#[a-zA-Z0-9]{3,6}$/i").Success)
+                        if (!System.Text.RegularExpressions.Regex.Match(bgcolor, "^#[a-zA-Z0-9]{3,6}$").Success)
                         {
                             bgcolor = "#ffffff";
                         }
                         string bordcolor = "#ffffff";
                         // The border color starts as white and is replaced by the fourth field
                         // only when that field is non-empty.
-                        if (!ExpandUtility.StrIsNullOrEmpty(imgsize[3]))
+                        if (imgsize.Length > 3 && !ExpandUtility.StrIsNullOrEmpty(imgsize[3]))
                         {
                             bordcolor = imgsize[3];
                         }
@@ -191,7 +191,7 @@ namespace GALVATRA.NVelocityTemplateEngine
                         {
                             bordcolor = Cms.GetValName("img_bordcolor");
                         }
-                        if (System.Text.RegularExpressions.Regex.Match(bgcolor, "/^#[a-zA-Z0-9]{3,6}$/i").Success)
+                        if (!System.Text.RegularExpressions.Regex.Match(bordcolor, "^#[a-zA-Z0-9]{3,6}$").Success)
                         {
                             bordcolor = "#ffffff";
                         }
@@ -216,6 +216,7 @@ namespace GALVATRA.NVelocityTemplateEngine
                     // gives 1.333..., so "200|0" yields width 200 and height 200 / 1.333..., about
                     // 150.
                     decimal oImages = TypeCon.CDecimal(oImage.Width) / TypeCon.CDecimal(oImage.Height);
+                    oImage.Dispose();
                     decimal zoomwidth;
                     decimal zoomheight;
                     if (imgwidth == 0)
@@ -243,12 +244,12 @@ namespace GALVATRA.NVelocityTemplateEngine
                     // int.
                     if (!FileSystemObject.IsExist(UrlOper.GetMapPath(ThumbFile), FsoMethod.File))
                     {
-                        string bgcolor = imgsize[2];
+                        string bgcolor = imgsize.Length > 2 ? imgsize[2] : string.Empty;
                         if (ExpandUtility.StrIsNullOrEmpty(bgcolor))
                         {
                             bgcolor = Cms.GetValName("img_bgcolor");
                         }
-                        if (System.Text.RegularExpressions.Regex.Match(bgcolor, "/^#[a-zA-Z0-9]{3,6}$/i").Success)
+                        if (!System.Text.RegularExpressions.Regex.Match(bgcolor, "^#[a-zA-Z0-9]{3,6}$").Success)
                         {
                             bgcolor = "#ffffff";
                         }
@@ -265,7 +266,7 @@ namespace GALVATRA.NVelocityTemplateEngine
                             {
                                 bordcolor = Cms.GetValName("img_bordcolor");
                             }
-                            if (System.Text.RegularExpressions.Regex.Match(bgcolor, "/^#[a-zA-Z0-9]{3,6}$/i").Success)
+                            if (!System.Text.RegularExpressions.Regex.Match(bordcolor, "^#[a-zA-Z0-9]{3,6}$").Success)
                             {
                                 bordcolor = "#ffffff";
                             }
