@@ -271,7 +271,8 @@ namespace GALVATRA.NVelocityTemplateEngine
                     olm.id = om.tid;
                     olm.content = om.content;
                     olm.pic = om.typepic;
-                    // ac is not copied, so a child's ac stays null.
+                    // ac is copied, so a child's ac matches this item's ac.
+                    olm.ac = ac;
                     olm.lngs = lngs;
 
                     olms.Add(olm);
