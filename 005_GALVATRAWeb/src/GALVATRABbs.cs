@@ -26,7 +26,7 @@ namespace GALVATRA.Web
         /// </summary>
         public bbs GetCModel(int id)
         {
-            return DbSession.Default.From<bbs>().Where(bbs._.upbid == id).ToSingle();
+            return DbSession.Default.From<bbs>().Where(bbs._.upbid == id).OrderBy(bbs._.bid.Desc).ToSingle();
         }
 
         #endregion==========================================
