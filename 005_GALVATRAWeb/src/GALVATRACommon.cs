@@ -693,7 +693,7 @@ namespace GALVATRA.Web
                 AddMailTemplateRow(dt, "mailorder", "收件人手机", "[%mobile%]", "mobile");
                 AddMailTemplateRow(dt, "mailorder", "收件人电话", "[%tel%]", "tel");
                 AddMailTemplateRow(dt, "mailorder", "订单编号", "[%ordersn%]", "ordersn");
-                AddMailTemplateRow(dt, "mailorder", "订单金额", "[%orderamount%]", "consignee");
+                AddMailTemplateRow(dt, "mailorder", "订单金额", "[%orderamount%]", "orderamount");
                 // Token and field name need not match. Here "[%time%]" is filled from "addtime",
                 // and the enquiry and other groups map their own time tokens to "addtime" too.
                 AddMailTemplateRow(dt, "mailorder", "订单时间", "[%time%]", "addtime");
