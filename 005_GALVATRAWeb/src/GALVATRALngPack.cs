@@ -85,15 +85,27 @@ namespace GALVATRA.Web
                         };
             //使用中的事务
             var db = DbSession.Default.BeginTrans();
-            //执行代码
-            foreach (var m in model)
+            try
             {
-                // The LINQ query runs lazily, so the new objects are built as this loop enumerates
-                // it.
-                db.Save<lngpack>(m);
+                //执行代码
+                foreach (var m in model)
+                {
+                    // The LINQ query runs lazily, so the new objects are built as this loop enumerates
+                    // it.
+                    db.Save<lngpack>(m);
+                }
+                //提交事务
+                db.Commit();
             }
-            //提交事务
-            db.Commit();
+            catch
+            {
+                db.Rollback();
+                throw;
+            }
+            finally
+            {
+                db.Dispose();
+            }
             // The cache is cleared only after the commit, so the next GetAll includes the new
             // language's rows.
             ClearCache();

@@ -323,7 +323,8 @@ namespace MySoft.Data
         }
     }
 
-    /// <summary>A transaction from BeginTrans: Save inside it, then Commit.</summary>
+    /// <summary>A transaction from BeginTrans: Save inside it, then Commit, or Rollback on a failure;
+    /// Dispose closes its connection.</summary>
     public class DbTrans
     {
         private readonly DbSession session;
@@ -345,6 +346,17 @@ namespace MySoft.Data
         public void Commit()
         {
             transaction.Commit();
+            connection.Dispose();
+        }
+
+        public void Rollback()
+        {
+            transaction.Rollback();
+            connection.Dispose();
+        }
+
+        public void Dispose()
+        {
             connection.Dispose();
         }
     }
