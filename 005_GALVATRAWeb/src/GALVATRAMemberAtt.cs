@@ -163,7 +163,7 @@ namespace GALVATRA.Web
                     } 
                 }
 			}
-            member_attr memberinfo = GetAll().Find(p => p.attrname == attrname.ToLower() && p.lng == GALVATRACommon.Lng);
+            member_attr memberinfo = GetAll().Find(p => p.attrname.ToLower() == attrname.ToLower() && p.lng == GALVATRACommon.Lng);
             if (memberinfo != null)
             {
                 if (memberinfo.inputtype == inputtype) return 1;
