@@ -139,9 +139,9 @@ namespace GALVATRA.Web
                     }
                 }
             }
-            // Compares exactly with the lower-cased name, so only lower-case stored names are
-            // found: 1 for the same input type, 0 for a different one, -1 when unknown.
-            var list = GetAll().Find(p => p.attrname == attrname.ToLower());
+            // Compares the stored name with the given name ignoring case, returning
+            // 1 for the same input type, 0 for a different one, -1 when unknown.
+            var list = GetAll().Find(p => p.attrname.ToLower() == attrname.ToLower());
             if (list != null)
             {
                 return list.inputtype == inputtype ? 1 : 0;
