@@ -8,6 +8,7 @@
  * the root for the language and for the desktop, mobile or mail target.
  */
 using System;
+using System.Web;
 using System.Web.UI;
 using RALDENO.Common;
 
@@ -523,11 +524,11 @@ namespace GALVATRA.Web
             // links have no static or rewritten form.
             if (pages != 0)
             {//带页数
-                return GetPath(Lngs) + "Index.aspx?ac=" + AC + "&at=" + AT + "&lng=" + Lngs + "&mid=" + mid + "&tid=" + tid + "&keyword=" + searchkey + "&page=" + pages;
+                return GetPath(Lngs) + "Index.aspx?ac=" + AC + "&at=" + AT + "&lng=" + Lngs + "&mid=" + mid + "&tid=" + tid + "&keyword=" + HttpUtility.UrlEncode(searchkey) + "&page=" + pages;
             }
             else
             {
-                return GetPath(Lngs) + "Index.aspx?ac=" + AC + "&at=" + AT + "&lng=" + Lngs + "&mid=" + mid + "&tid=" + tid + "&keyword=" + searchkey + "";
+                return GetPath(Lngs) + "Index.aspx?ac=" + AC + "&at=" + AT + "&lng=" + Lngs + "&mid=" + mid + "&tid=" + tid + "&keyword=" + HttpUtility.UrlEncode(searchkey) + "";
             }
         }
 
@@ -539,11 +540,11 @@ namespace GALVATRA.Web
             // and page. The language is given only by the prefix.
             if (pages != 0)
             {//带页数
-                return GetPath(Lngs) + "Index.aspx?ac=" + AC + "&at=" + AT + "&tagkey=" + searchkey + "&page=" + pages;
+                return GetPath(Lngs) + "Index.aspx?ac=" + AC + "&at=" + AT + "&tagkey=" + HttpUtility.UrlEncode(searchkey) + "&page=" + pages;
             }
             else
             {
-                return GetPath(Lngs) + "Index.aspx?ac=" + AC + "&at=" + AT + "&tagkey=" + searchkey + "";
+                return GetPath(Lngs) + "Index.aspx?ac=" + AC + "&at=" + AT + "&tagkey=" + HttpUtility.UrlEncode(searchkey) + "";
             }
         }
 
