@@ -99,13 +99,13 @@ namespace GALVATRA.BLL
             switch (styleid)
             {
                 case 1:
-                    return "<font color=\"#489D66\">" + GetText("typemanage_text_styleid1") + "<font>";
+                    return "<font color=\"#489D66\">" + GetText("typemanage_text_styleid1") + "</font>";
                 case 2:
                     return GetText("typemanage_text_styleid2");
                 case 3:
-                    return "<font color=\"#FF0F0F\">" + GetText("typemanage_text_styleid3") + "<font>";
+                    return "<font color=\"#FF0F0F\">" + GetText("typemanage_text_styleid3") + "</font>";
                 case 4:
-                    return "<font color=\"#2E43E0\">" + GetText("typemanage_text_styleid4") + "<font>";
+                    return "<font color=\"#2E43E0\">" + GetText("typemanage_text_styleid4") + "</font>";
             }
             return string.Empty;
         }
@@ -175,17 +175,17 @@ namespace GALVATRA.BLL
                 int height = TypeCon.StrToInt(previewList[1]);
                 if (width > 0 && height > 0)
                 {
-                    string bgcolor = previewList[2];
+                    string bgcolor = previewList.Length > 2 ? previewList[2] : string.Empty;
                     if (ExpandUtility.StrIsNullOrEmpty(bgcolor))
                         bgcolor = cbll.GetValName("img_bgcolor");
-                    if (Regex.Match(bgcolor, @"/^#[a-zA-Z0-9]{3,6}$/i").Success)
+                    if (!Regex.IsMatch(bgcolor, @"^#[a-zA-Z0-9]{3,6}$"))
                         bgcolor = "#ffffff";
                     string bordcolor = "#ffffff";
-                    if (!ExpandUtility.StrIsNullOrEmpty(previewList[3]))
+                    if (previewList.Length > 3 && !ExpandUtility.StrIsNullOrEmpty(previewList[3]))
                         bordcolor = previewList[3];
                     if (ExpandUtility.StrIsNullOrEmpty(bordcolor))
                         bordcolor = cbll.GetValName("img_bordcolor");
-                    if (Regex.Match(bgcolor, @"/^#[a-zA-Z0-9]{3,6}$/i").Success)
+                    if (!Regex.IsMatch(bordcolor, @"^#[a-zA-Z0-9]{3,6}$"))
                         bordcolor = "#ffffff";
                     string picurl = BaseConfigs.InstallDir + "Cache/Pic/" + width + "_" + height + "_" + DESEncrypt.Encrypt(Path.GetFileName(PicPath) + bgcolor, 1) + "." + Utils.GetFileExtName(PicPath);
                     if (!FileSystemObject.IsExist(UrlOper.GetMapPath(picurl), FsoMethod.File))
@@ -200,6 +200,7 @@ namespace GALVATRA.BLL
                         return pic;
                     Image img = Image.FromFile(PicPath);
                     decimal scale = TypeCon.CDecimal(img.Width) / TypeCon.CDecimal(img.Height);
+                    img.Dispose();
                     decimal W;
                     if (width == 0)
                         W = scale * height;
@@ -210,10 +211,10 @@ namespace GALVATRA.BLL
                         H = ((decimal)width / scale);
                     else
                         H = height;
-                    string bgcolor = previewList[2];
+                    string bgcolor = previewList.Length > 2 ? previewList[2] : string.Empty;
                     if (ExpandUtility.StrIsNullOrEmpty(bgcolor))
                         bgcolor = cbll.GetValName("img_bgcolor");
-                    if (Regex.Match(bgcolor, @"/^#[a-zA-Z0-9]{3,6}$/i").Success)
+                    if (!Regex.IsMatch(bgcolor, @"^#[a-zA-Z0-9]{3,6}$"))
                         bgcolor = "#ffffff";
                     string bordcolor = "#ffffff";
                     if (previewList.Length == 4)
@@ -222,7 +223,7 @@ namespace GALVATRA.BLL
                             bordcolor = previewList[3];
                         if (ExpandUtility.StrIsNullOrEmpty(bordcolor))
                             bordcolor = cbll.GetValName("img_bordcolor");
-                        if (Regex.Match(bgcolor, @"/^#[a-zA-Z0-9]{3,6}$/i").Success)
+                        if (!Regex.IsMatch(bordcolor, @"^#[a-zA-Z0-9]{3,6}$"))
                             bordcolor = "#ffffff";
                     }
                     string picurl = BaseConfigs.InstallDir + "Cache/Pic/" + W + "_" + H + "_" + DESEncrypt.Encrypt(Path.GetFileName(PicPath) + bgcolor, 1) + "." + Utils.GetFileExtName(PicPath);
