@@ -518,12 +518,12 @@ namespace GALVATRA.BLL
             // "Index.aspx?ac=article&at=search&lng=en&mid=1&tid=5&keyword=abc&page=2".
             if (pages == 0)
             {
-                return GetPath(Lngs) + "Index.aspx?ac=" + AC + "&at=" + AT + "&lng=" + Lngs + "&mid=" + mid + "&tid=" + tid + "&keyword=" + searchkey;
+                return GetPath(Lngs) + "Index.aspx?ac=" + AC + "&at=" + AT + "&lng=" + Lngs + "&mid=" + mid + "&tid=" + tid + "&keyword=" + Uri.EscapeDataString(searchkey ?? string.Empty);
 
             }
             else
             {
-                return GetPath(Lngs) + "Index.aspx?ac=" + AC + "&at=" + AT + "&lng=" + Lngs + "&mid=" + mid + "&tid=" + tid + "&keyword=" + searchkey + "&page=" + pages;
+                return GetPath(Lngs) + "Index.aspx?ac=" + AC + "&at=" + AT + "&lng=" + Lngs + "&mid=" + mid + "&tid=" + tid + "&keyword=" + Uri.EscapeDataString(searchkey ?? string.Empty) + "&page=" + pages;
 
             }
         }
