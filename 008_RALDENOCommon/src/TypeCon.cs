@@ -190,7 +190,16 @@ namespace RALDENO.Common
             if (Int32.TryParse(str, out result))
                 return result;
             else //如果转换失败，试转转换为float类型，再取整
-                return Convert.ToInt32(StrToFloat(str, defValue));
+            {
+                try
+                {
+                    return Convert.ToInt32(StrToFloat(str, defValue));
+                }
+                catch (OverflowException)
+                {
+                    return defValue;
+                }
+            }
         }
 
         #region object型转换为float型
@@ -221,7 +230,7 @@ namespace RALDENO.Common
         }
         public static float ObjectToFloat(object strValue)
         {
-            return ObjectToFloat(strValue.ToString(), 0);
+            return ObjectToFloat(strValue, 0);
         }
         #endregion
 
@@ -264,8 +273,8 @@ namespace RALDENO.Common
                 // separators are refused here even though float.TryParse alone would accept some
                 // of them.
                 bool IsFloat = Regex.IsMatch(strValue, @"^([-]|[0-9])[0-9]*(\.\w*)?$");
-                if (IsFloat)
-                    float.TryParse(strValue, out intValue);
+                if (IsFloat && !float.TryParse(strValue, out intValue))
+                    intValue = defValue;
             }
             return intValue;
         }
@@ -359,7 +368,7 @@ namespace RALDENO.Common
                 return CDecimal(input.ToString(), defaultValue);
             }
             else
-                return 0;
+                return defaultValue;
         }
 
         /// <summary>
@@ -388,7 +397,7 @@ namespace RALDENO.Common
                 return CDouble(input.ToString(), defaultValue);
             }
             else
-                return 0;
+                return defaultValue;
         }
         public static double CDouble(string input)
         {
@@ -453,7 +462,7 @@ namespace RALDENO.Common
                 return CSingle(input.ToString(), defaultValue);
             }
             else
-                return 0;
+                return defaultValue;
         }
         public static float CSingle(string input)
         {
