@@ -24,18 +24,22 @@ namespace RALDENO.Common
             foreach (XmlNode xN in xNodeList)
             {
                 // Comment nodes, and elements that lack key or value attributes, throw here and
-                // are skipped by the empty catch.
+                // are skipped by the catch.
+                bool saving = false;
                 try
                 {
                     if (xN.Attributes["key"].InnerText == strKeyName)
                     {
                         xN.Attributes["value"].InnerText = strKeyValue;
+                        saving = true;
                         xDoc.Save(System.Web.HttpContext.Current.Server.MapPath("~/" + strWhich));
                         break;
                     }
                 }
                 catch
                 {
+                    if (saving)
+                        throw;
                 }
             }
         }
@@ -51,6 +55,8 @@ namespace RALDENO.Common
 
             try
             {
+                if (System.Web.HttpRuntime.AppDomainAppPath == null)
+                    throw new InvalidOperationException();
                 strPath = System.Web.HttpRuntime.AppDomainAppPath + "\\" + strWhich;
             }
             catch
@@ -135,13 +141,17 @@ namespace RALDENO.Common
                         if (node.InnerText != "[Null]")
                         {
 
-                            // Guid is handled separately because Convert.ChangeType cannot turn a
-                            // string into a Guid; other types go through ChangeType, which throws
+                            // Nullable types are converted through their underlying type. Guid and
+                            // enums are handled separately because Convert.ChangeType cannot turn a
+                            // string into them; other types go through ChangeType, which throws
                             // on text it cannot parse.
-                            if (pi.PropertyType == typeof(Guid))
+                            Type propType = Nullable.GetUnderlyingType(pi.PropertyType) ?? pi.PropertyType;
+                            if (propType == typeof(Guid))
                                 pi.SetValue(SampleModel, new Guid(node.InnerText), null);
+                            else if (propType.IsEnum)
+                                pi.SetValue(SampleModel, Enum.Parse(propType, node.InnerText), null);
                             else
-                                pi.SetValue(SampleModel, Convert.ChangeType(node.InnerText, pi.PropertyType), null);
+                                pi.SetValue(SampleModel, Convert.ChangeType(node.InnerText, propType), null);
                         }
                         else
                             pi.SetValue(SampleModel, null, null);
