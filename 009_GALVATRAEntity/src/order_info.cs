@@ -21,9 +21,8 @@ namespace GALVATRA.Entity
         {
             base.TableName = "order_info";
             base.EntityMap = PWMIS.Common.EntityMapType.Table;
-            // oid is the only key handed to the base class and no identity column is set, even
-            // though oiid is listed first.
-            base.PrimaryKeys.Add("oid");
+            // oiid is the only key handed to the base class and no identity column is set.
+            base.PrimaryKeys.Add("oiid");
         }
 
         ///<summary>
