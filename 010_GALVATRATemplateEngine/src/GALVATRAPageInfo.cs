@@ -26,11 +26,10 @@ namespace GALVATRA.TemplateEngine
             pagestr = new StringBuilder("<div class=\"pgs cl\"><div class=\"pg\">");
             //当前页数
             int currpage = 1;
-            // An absent or empty parameter means page 1 and zero maps to 1. Any other number is
-            // kept as it is, even if negative or past the total, and a non-numeric value makes
-            // int.Parse throw.
+            // An absent, empty or non-numeric parameter means page 1 and zero maps to 1. Any other
+            // number is kept here and later limited to the range from 1 to the total.
             if (!string.IsNullOrEmpty(QueryString(PageName)))
-                currpage = int.Parse(QueryString(PageName)) == 0 ? 1 : int.Parse(QueryString(PageName));
+                currpage = int.TryParse(QueryString(PageName), out currpage) && currpage != 0 ? currpage : 1;
 
 
             //总页数 
@@ -42,6 +41,7 @@ namespace GALVATRA.TemplateEngine
             {
                 totalpage = currpage = 1;
             }
+            currpage = Math.Max(1, Math.Min(currpage, totalpage));
 
             ////显示后页数
             int nextpage = 2;

@@ -323,10 +323,13 @@ namespace GALVATRA.Tests
         {
             string log = Path.Combine(Site, "_data/log/record.log");
             long before = File.Exists(log) ? new FileInfo(log).Length : 0;
-            new SiteClient().Get("Index.aspx?ac=article&at=list&tid=94001&page=notanumber");
+            TestDb.Execute(@"INSERT INTO document (did, lng, pid, mid, tid, extid, sid, isclass, islink, purview, istemplates, isbase, title, tags, tsn, click, addtime, template) VALUES
+                (94006, 'cn', 1, 1, NULL, 0, 0, 1, 0, ',0,', 0, 0, 'I4无栏目文章', '', '', 0, NOW(), '')");
+            try { new SiteClient().Get("Index.aspx?ac=article&at=downloads&did=94006"); }
+            finally { TestDb.Execute("DELETE FROM document WHERE did=94006"); }
             Assert.True(File.Exists(log));
             Assert.True(new FileInfo(log).Length > before);
-            Assert.Contains("Input string was not in a correct format", File.ReadAllText(log));
+            Assert.Contains("Nullable object must have a value", File.ReadAllText(log));
         }
 
         private static Dictionary<string, string> Message(string title, string seccode = "", string name = "I4访客")
