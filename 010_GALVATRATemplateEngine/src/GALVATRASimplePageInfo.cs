@@ -25,10 +25,9 @@ namespace GALVATRA.TemplateEngine
             int currpage = 1;
             if (!string.IsNullOrEmpty(QueryString(PageName)))
             {
-                // Values below 2, including 0 and negatives, become page 1, and non-numeric text
-                // makes int.Parse throw.
-                currpage = int.Parse(QueryString(PageName));
-                if (currpage < 2) currpage = 1;
+                // Values below 2, including 0 and negatives, become page 1, and so does
+                // non-numeric text.
+                if (!int.TryParse(QueryString(PageName), out currpage) || currpage < 2) currpage = 1;
             }
 
 
