@@ -125,7 +125,7 @@ namespace GALVATRA.TemplateEngine
             {
                 string path = string.Empty;
                 /*判断是否使用页面缓存*/
-                if (cms.is_templatecaching()=="1")
+                if (cms.is_templatecaching()=="1" && UserInfo == null)
                 {
                     path = UrlOper.GetMapPath(BaseConfigs.InstallDir + "Cache/Temp/html/" + ac + at + "/" + EncryptK(UrlOper.GetRawUrl()));
                     FileInfo ff = new FileInfo(path);
@@ -181,7 +181,7 @@ namespace GALVATRA.TemplateEngine
                 }
                 if (cms.is_templatecaching() == "1")
                 {
-                    if (IsTemCache == 1)
+                    if (IsTemCache == 1 && UserInfo == null)
                     {
                         FileSystemObject.WriteFile(path, text);
                     }
