@@ -234,11 +234,10 @@ namespace GALVATRA.TemplateEngine
             //当前页
             int page = 1;
             string key = this.PageName;
-            // A missing parameter keeps page 1 and a value of 0 becomes 1; a non-numeric value
-            // makes int.Parse throw a FormatException.
+            // A missing parameter keeps page 1, and a value of 0 or a non-numeric value becomes 1.
             if (!string.IsNullOrEmpty(QueryString(key)))
             {
-                page = int.Parse(QueryString(key)) == 0 ? 1 : int.Parse(QueryString(key));
+                if (!int.TryParse(QueryString(key), out page) || page == 0) { page = 1; }
             }
             //总页数
             int totalpage = (int)Math.Ceiling(double.Parse(count.ToString()) / double.Parse(perpage.ToString()));
@@ -246,6 +245,7 @@ namespace GALVATRA.TemplateEngine
             // With 0 rows it is 0, so totalpage and page are both reset to 1 and a single-page bar
             // is drawn.
             if (!(totalpage > 0)) { totalpage = page = 1; }
+            if (page < 1) { page = 1; } else if (page > totalpage) { page = totalpage; }
             //分页计算
             int by = 6, bz = 2;
             int ca = 2;
@@ -266,14 +266,16 @@ namespace GALVATRA.TemplateEngine
                 pagestr.Append("<span class=\"prev\"><a class=\"\" href=\"javascript:toURL('" + key + "','" + (page - 1) + "')\">上一页</a></span>");
             }
             // The left ellipsis is used only when the window starts beyond page 4 (cb - 2 > 2).
-            // Then pages 1 and 2, "..." and pages from totalpage - 5 up to cb - 1 are listed. For
+            // Then pages 1 and 2 and pages from totalpage - 5 (at least 3) up to cb - 1 are listed,
+            // with "..." between them only when pages are skipped. For
             // page 19 of 20 this adds 15 and 16, so the last six pages show; for page 10 of 20 the
             // loop starts at 15 and adds nothing.
+            int ls = Math.Max(totalpage - by + 1, bz + 1);
             if ((cb - bz) > ca)
             {
                 for (int i = 1; i <= bz; i++) { pagestr.Append("<a href=\"javascript:toURL('" + key + "','" + i + "')\">" + i + "</a>"); }
-                pagestr.Append("<span class=\"break\">...</span>");
-                for (int i = totalpage - by + 1; i < cb; i++) { pagestr.Append("<a href=\"javascript:toURL('" + key + "','" + i + "')\">" + i + "</a>"); }
+                if (Math.Min(ls, cb) > bz + 1) { pagestr.Append("<span class=\"break\">...</span>"); }
+                for (int i = ls; i < cb; i++) { pagestr.Append("<a href=\"javascript:toURL('" + key + "','" + i + "')\">" + i + "</a>"); }
             }
             else
             {
@@ -284,14 +286,15 @@ namespace GALVATRA.TemplateEngine
             // The current page is drawn as an unlinked anchor with class select; the other window
             // pages link through toURL.
             for (int i = cb; i <= cc; i++) { pagestr.Append(page != i ? "<a href=\"javascript:toURL('" + key + "','" + i + "')\">" + i + "</a>" : "<a class=\"select\">" + i + "</a>"); }
-            // The right side mirrors the left: an ellipsis appears when more than two pages
-            // separate the window end from the last two pages. For page 10 of 20 (cc 12) the test
+            // The right side mirrors the left: when more than two pages separate the window end
+            // from the last two pages, an ellipsis appears if pages are skipped. For page 10 of 20 (cc 12) the test
             // is 7 > 2, the loop over 13..6 adds nothing, then 19 and 20 follow, giving 1 2 ... 8
             // 9 10 11 12 ... 19 20. For page 2 of 20, pages 5 and 6 fill out the first six.
+            int re = Math.Min(by, totalpage - bz);
             if (totalpage - bz - cc + 1 > ca)
             {
-                for (int i = cc + 1; i <= by; i++) { pagestr.Append("<a href=\"javascript:toURL('" + key + "','" + i + "')\">" + i + "</a>"); }
-                pagestr.Append("<span class=\"break\">...</span>");
+                for (int i = cc + 1; i <= re; i++) { pagestr.Append("<a href=\"javascript:toURL('" + key + "','" + i + "')\">" + i + "</a>"); }
+                if (Math.Max(re, cc) < totalpage - bz) { pagestr.Append("<span class=\"break\">...</span>"); }
                 for (int i = totalpage - bz + 1; i <= totalpage; i++) { pagestr.Append("<a href=\"javascript:toURL('" + key + "','" + i + "')\">" + i + "</a>"); }
             }
             else
@@ -353,16 +356,17 @@ namespace GALVATRA.TemplateEngine
             //当前页
             int page = 1;
             string key = this.PageName;
-            // Any value below 2, including 0 and negative numbers, becomes page 1; a non-numeric
-            // value makes int.Parse throw.
+            // Any value below 2, including 0, negative numbers and non-numeric values, becomes
+            // page 1.
             if (!string.IsNullOrEmpty(QueryString(key)))
             {
-                page = int.Parse(QueryString(key));
+                int.TryParse(QueryString(key), out page);
                 if (page < 2) { page = 1; }
             }
             //总页数
             int totalpage = (int)Math.Ceiling(double.Parse(rowcount.ToString()) / double.Parse(perpage.ToString()));
             if (!(totalpage > 0)) { totalpage = page = 1; }
+            if (page > totalpage) { page = totalpage; }
             // There are four layouts, all in the form "prev page/total next". With fewer than two
             // pages both links are inert and page is forced to 1. On the last page only prev
             // links, and on page 1 only next links. Otherwise both link: page 3 of 5 links to 2
