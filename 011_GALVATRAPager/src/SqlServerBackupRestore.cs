@@ -64,6 +64,7 @@ namespace GALVATRA.Pager
             // Initialize asks for the media to be initialized, so existing backup sets in
             // destinationPath are overwritten instead of appended to.
             bk.Initialize = true;
+            bk.SkipTapeHeader = true;
             //指定是否校验备份，如校验则会增大备份集的体积
             bk.Checksum = true;
             //指定当遇到损坏的数据页时是否继续备份
@@ -120,6 +121,7 @@ namespace GALVATRA.Pager
             //执行还原数据库操作
             res.SqlRestore(sqlServer);
             //恢复数据库为正常状态
+            sqlServer.Databases.Refresh();
             database = sqlServer.Databases[databaseName];
             // The database is fetched again after the restore, then set online, and Refresh
             // reloads the server object's cached state so later lookups see the restored database.
@@ -224,7 +226,7 @@ namespace GALVATRA.Pager
 
             List<string> can_tablenames = new List<string>();
             foreach (Table tb in db.Tables)
-                can_tablenames.Add(tb.Name);
+                can_tablenames.Add(QuoteName(tb.Schema) + "." + QuoteName(tb.Name));
 
             TrancateData(can_tablenames.ToArray(), databaseName);
         }
@@ -249,11 +251,26 @@ namespace GALVATRA.Pager
                 // the rest are skipped without notice.
                 if (ddb.Tables.Contains(tb.Name, tb.Schema))
                 {
-                    // Source "Old", schema dbo and table Users give "INSERT INTO [dbo].[Users]
-                    // SELECT * FROM [Old].[dbo].[Users]"; SELECT * requires the two tables to have
-                    // matching column count and order.
-                    sb.AppendFormat("INSERT INTO {1}.{2} \n SELECT * FROM {0}.{1}.{2}", QuoteName(sourceDatabase), QuoteName(tb.Schema), QuoteName(tb.Name));
+                    // Source "Old", schema dbo and table Users give "INSERT INTO [dbo].[Users] (cols)
+                    // SELECT cols FROM [Old].[dbo].[Users]", where cols lists the destination's
+                    // columns, which the source must also have; IDENTITY_INSERT is switched on
+                    // around the insert when the destination has an identity column.
+                    Table dtb = ddb.Tables[tb.Name, tb.Schema];
+                    bool hasIdentity = false;
+                    List<string> cols = new List<string>();
+                    foreach (Column col in dtb.Columns)
+                    {
+                        cols.Add(QuoteName(col.Name));
+                        if (col.Identity)
+                            hasIdentity = true;
+                    }
+                    string colList = string.Join(", ", cols.ToArray());
+                    if (hasIdentity)
+                        sb.AppendLine("SET IDENTITY_INSERT " + QuoteName(tb.Schema) + "." + QuoteName(tb.Name) + " ON;");
+                    sb.AppendFormat("INSERT INTO {1}.{2} ({3}) \n SELECT {3} FROM {0}.{1}.{2}", QuoteName(sourceDatabase), QuoteName(tb.Schema), QuoteName(tb.Name), colList);
                     sb.AppendLine();
+                    if (hasIdentity)
+                        sb.AppendLine("SET IDENTITY_INSERT " + QuoteName(tb.Schema) + "." + QuoteName(tb.Name) + " OFF;");
                 }
             }
             //执行
@@ -269,7 +286,7 @@ namespace GALVATRA.Pager
         {
             //清空指定表的数据
             StringBuilder sb_zj = new StringBuilder(string.Empty);
-            sb_zj.AppendFormat("USE {0};", databaseName);
+            sb_zj.AppendFormat("USE {0};", QuoteName(databaseName));
             sb_zj.AppendLine();
             foreach (string ds in tableNames)
             {

@@ -117,6 +117,22 @@ namespace Microsoft.SqlServer.Management.Smo
             }
         }
 
+        /// <summary>
+        /// When the backup set in the file expires; DateTime.MinValue when there is no file.
+        /// </summary>
+        internal static DateTime Expires(string path)
+        {
+            if (!File.Exists(path))
+            {
+                return DateTime.MinValue;
+            }
+            using (XmlReader xml = XmlReader.Create(path))
+            {
+                xml.MoveToContent();
+                return XmlConvert.ToDateTime(xml.GetAttribute("expires"), XmlDateTimeSerializationMode.Local);
+            }
+        }
+
         internal static BackupFile Read(string path)
         {
             XmlDocument doc = new XmlDocument();

@@ -29,6 +29,13 @@ namespace Microsoft.SqlServer.Management.Smo
                 }
             }
         }
+
+        /// <summary>
+        /// Every lookup reads the server afresh, so there is no cached list to reload.
+        /// </summary>
+        public void Refresh()
+        {
+        }
     }
 
     public class Database

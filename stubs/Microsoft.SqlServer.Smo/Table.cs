@@ -1,5 +1,6 @@
 // Stand-in for SQL Server Management Objects (SMO): the tables of a database. MariaDB has no
-// schemas inside a database, so every table is reported in SQL Server's default schema "dbo".
+// schemas inside a database, so every table is reported in SQL Server's default schema "dbo". A
+// column is an identity column when MariaDB numbers it with AUTO_INCREMENT.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,12 +10,39 @@ namespace Microsoft.SqlServer.Management.Smo
 {
     public class Table
     {
-        internal Table(string name)
+        private readonly Server server;
+        private readonly string databaseName;
+
+        internal Table(Server server, string databaseName, string name)
         {
+            this.server = server;
+            this.databaseName = databaseName;
             Name = name;
         }
 
         public string Name { get; private set; }
+
+        public List<Column> Columns
+        {
+            get
+            {
+                List<Column> columns = new List<Column>();
+                using (MySqlConnection conn = server.OpenConnection())
+                using (MySqlCommand cmd = new MySqlCommand("SELECT COLUMN_NAME, EXTRA LIKE '%auto_increment%' FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = @db AND TABLE_NAME = @table ORDER BY ORDINAL_POSITION", conn))
+                {
+                    cmd.Parameters.AddWithValue("@db", databaseName);
+                    cmd.Parameters.AddWithValue("@table", Name);
+                    using (MySqlDataReader reader = cmd.ExecuteReader())
+                    {
+                        while (reader.Read())
+                        {
+                            columns.Add(new Column { Name = reader.GetString(0), Identity = reader.GetInt32(1) == 1 });
+                        }
+                    }
+                }
+                return columns;
+            }
+        }
 
         public string Schema
         {
@@ -36,7 +64,7 @@ namespace Microsoft.SqlServer.Management.Smo
                 {
                     while (reader.Read())
                     {
-                        tables.Add(new Table(reader.GetString(0)));
+                        tables.Add(new Table(server, databaseName, reader.GetString(0)));
                     }
                 }
             }
@@ -44,8 +72,20 @@ namespace Microsoft.SqlServer.Management.Smo
 
         public bool Contains(string name, string schema)
         {
-            return string.Equals(schema, TransactSql.DefaultSchema, StringComparison.OrdinalIgnoreCase)
-                && tables.Exists(t => string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase));
+            return this[name, schema] != null;
+        }
+
+        /// <summary>
+        /// The table of that name and schema, or null when the database has none.
+        /// </summary>
+        public Table this[string name, string schema]
+        {
+            get
+            {
+                return string.Equals(schema, TransactSql.DefaultSchema, StringComparison.OrdinalIgnoreCase)
+                    ? tables.Find(t => string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase))
+                    : null;
+            }
         }
 
         public IEnumerator<Table> GetEnumerator()
@@ -57,5 +97,12 @@ namespace Microsoft.SqlServer.Management.Smo
         {
             return GetEnumerator();
         }
+    }
+
+    public class Column
+    {
+        public string Name { get; internal set; }
+
+        public bool Identity { get; internal set; }
     }
 }

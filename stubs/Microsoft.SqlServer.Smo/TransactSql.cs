@@ -1,8 +1,9 @@
 // Stand-in for SQL Server Management Objects (SMO): turns the Transact-SQL scripts that
-// SqlServerBackupRestore runs (USE, TRUNCATE TABLE, INSERT ... SELECT, one statement per line or
-// ended by ';') into MariaDB statements. [bracketed] names become `backticked` names, and the
-// schema part "dbo" of a [db].[dbo].[table] or [dbo].[table] name is dropped, since in MariaDB a
-// table belongs to its database directly.
+// SqlServerBackupRestore runs (USE, TRUNCATE TABLE, INSERT ... SELECT, SET IDENTITY_INSERT, one
+// statement per line or ended by ';') into MariaDB statements. SET IDENTITY_INSERT is left out, as
+// MariaDB takes given values for an AUTO_INCREMENT column anyway. [bracketed] names become
+// `backticked` names, and the schema part "dbo" of a [db].[dbo].[table] or [dbo].[table] name is
+// dropped, since in MariaDB a table belongs to its database directly.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -16,7 +17,8 @@ namespace Microsoft.SqlServer.Management.Smo
 
         private static readonly Regex BracketName = new Regex(@"\[(?:[^\]]|\]\])*\](?:\s*\.\s*\[(?:[^\]]|\]\])*\])*");
         private static readonly Regex NamePart = new Regex(@"\[((?:[^\]]|\]\])*)\]");
-        private static readonly Regex StatementStart = new Regex(@"^\s*(USE|TRUNCATE|INSERT)\b", RegexOptions.IgnoreCase);
+        private static readonly Regex IdentityInsert = new Regex(@"^SET\s+IDENTITY_INSERT\b", RegexOptions.IgnoreCase);
+        private static readonly Regex StatementStart = new Regex(@"^\s*(USE|TRUNCATE|INSERT|SET)\b", RegexOptions.IgnoreCase);
 
         internal static List<string> Statements(string script)
         {
@@ -42,7 +44,7 @@ namespace Microsoft.SqlServer.Management.Smo
         {
             string statement = current.ToString().Trim().TrimEnd(';').Trim();
             current.Length = 0;
-            if (statement.Length > 0)
+            if (statement.Length > 0 && !IdentityInsert.IsMatch(statement))
             {
                 statements.Add(BracketName.Replace(statement, Translate));
             }
