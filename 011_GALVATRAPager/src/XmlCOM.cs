@@ -194,7 +194,7 @@ namespace GALVATRA.Pager
                 catch { }
             }
 
-            return value.ToString();
+            return value == null ? null : value.ToString();
         }
         /// <summary>
         /// 初始化指定的web.config的值
