@@ -333,7 +333,7 @@ namespace IXROTRO.AdminSoft.Article
                         {
                             if (("," + update_purview + ",").Contains(",0,"))
                             {
-                                update_purview = GALVATRAPage.Right(update_purview, update_purview.Length - 1);
+                                update_purview = GALVATRAPage.Right(update_purview, update_purview.Length - 1) + ",";
                             }
                             else
                             {
@@ -428,7 +428,7 @@ namespace IXROTRO.AdminSoft.Article
                         {
                             if (("," + purview + ",").Contains(",0,"))
                             {
-                                purview = GALVATRAPage.Right(purview, purview.Length - 1);
+                                purview = GALVATRAPage.Right(purview, purview.Length - 1) + ",";
                             }
                             else
                             {

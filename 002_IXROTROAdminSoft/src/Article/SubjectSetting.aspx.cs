@@ -74,7 +74,7 @@ namespace IXROTRO.AdminSoft.Article
                         }
                         else if (("," + rightPurview + ",").Contains(",0,"))
                         {
-                            rightPurview = GALVATRAPage.Right(rightPurview, rightPurview.Length - 1);
+                            rightPurview = GALVATRAPage.Right(rightPurview, rightPurview.Length - 1) + ",";
                         }
                         else
                         {
@@ -167,7 +167,7 @@ namespace IXROTRO.AdminSoft.Article
                         }
                         else if (("," + rightPurview + ",").Contains(",0,"))
                         {
-                            rightPurview = GALVATRAPage.Right(rightPurview, rightPurview.Length - 1);
+                            rightPurview = GALVATRAPage.Right(rightPurview, rightPurview.Length - 1) + ",";
                         }
                         else
                         {

@@ -146,7 +146,7 @@ namespace IXROTRO.AdminSoft.Class
                         {
                             if (("," + purview + ",").Contains(",0,"))
                             {
-                                purview = GALVATRAPage.Right(purview, purview.Length - 1);
+                                purview = GALVATRAPage.Right(purview, purview.Length - 1) + ",";
                             }
                             else
                             {
@@ -280,7 +280,7 @@ namespace IXROTRO.AdminSoft.Class
                         {
                             if (("," + purview1 + ",").Contains(",0,"))
                             {
-                                purview1 = GALVATRAPage.Right(purview1, purview1.Length - 1);
+                                purview1 = GALVATRAPage.Right(purview1, purview1.Length - 1) + ",";
                             }
                             else
                             {

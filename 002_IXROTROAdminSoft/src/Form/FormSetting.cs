@@ -58,7 +58,7 @@ namespace IXROTRO.AdminSoft.Form
                     string purview = listview07 ? GALVATRAPage.GetString("purview") : ",0,";
                     if (listview07 && ("," + purview + ",").Contains("," + 0 + ","))
                     {
-                        purview = GALVATRAPage.Right(purview, purview.Length - 1);
+                        purview = GALVATRAPage.Right(purview, purview.Length - 1) + ",";
                     }
 
                     this.modelformgroup.purview = purview;
@@ -97,7 +97,7 @@ namespace IXROTRO.AdminSoft.Form
                     string purview2 = listview072 ? GALVATRAPage.GetString("purview") : ",0,";
                     if (listview072 && ("," + purview2 + ",").Contains("," + 0 + ","))
                     {
-                        purview2 = GALVATRAPage.Right(GALVATRAPage.GetString("purview"), purview2.Length - 1);
+                        purview2 = GALVATRAPage.Right(GALVATRAPage.GetString("purview"), purview2.Length - 1) + ",";
                     }
 
                     this.modelformgroup.purview = purview2;

@@ -44,7 +44,7 @@ namespace IXROTRO.AdminSoft.Vote
                     if (purview.StrIsNullOrEmpty() == false && purview != "0")
                     {
                         //如果不等于0，则为多个用户权限,相互之间用逗号隔开
-                        purview = ("," + purview + ",").Contains(",0,") ? GALVATRAPage.Right(purview, purview.Length - 1) : "," + purview + ",";
+                        purview = ("," + purview + ",").Contains(",0,") ? GALVATRAPage.Right(purview, purview.Length - 1) + "," : "," + purview + ",";
                     }
                     else
                         purview = ",0,";
@@ -123,7 +123,7 @@ namespace IXROTRO.AdminSoft.Vote
                     if (purview_edit.StrIsNullOrEmpty() == false && purview_edit != "0")
                     {
                         //如果不等于0，则为多个用户权限,相互之间用逗号隔开
-                        purview_edit = ("," + purview_edit + ",").Contains(",0,") ? GALVATRAPage.Right(purview_edit, purview_edit.Length - 1) : "," + purview_edit + ",";
+                        purview_edit = ("," + purview_edit + ",").Contains(",0,") ? GALVATRAPage.Right(purview_edit, purview_edit.Length - 1) + "," : "," + purview_edit + ",";
                     }
                     else
                         purview_edit = ",0,";
