@@ -536,12 +536,12 @@ namespace GALVATRA.BLL
             // page 0 again leaves out the page parameter.
             if (pages == 0)
             {
-                return GetPath(Lngs) + "Index.aspx?ac=" + AC + "&at=" + AT   + "&tagkey=" + searchkey;
+                return GetPath(Lngs) + "Index.aspx?ac=" + AC + "&at=" + AT   + "&tagkey=" + Uri.EscapeDataString(searchkey ?? string.Empty);
 
             }
             else
             {
-                return GetPath(Lngs) + "Index.aspx?ac=" + AC + "&at=" + AT + "&tagkey=" + searchkey + "&page=" + pages;
+                return GetPath(Lngs) + "Index.aspx?ac=" + AC + "&at=" + AT + "&tagkey=" + Uri.EscapeDataString(searchkey ?? string.Empty) + "&page=" + pages;
 
             }
         }
