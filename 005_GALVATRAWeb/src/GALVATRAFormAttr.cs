@@ -175,9 +175,8 @@ namespace GALVATRA.Web
                     }
                 }
             }
-            // Fallback to saved fields. The stored attrname is compared with the lowercased name,
-            // so a field stored with capitals is not found here.
-            var attrlist = GetAll().Find(p => p.attrname == attrname.ToLower());
+            // Fallback to saved fields, compared without regard to case.
+            var attrlist = GetAll().Find(p => p.attrname.ToLower() == attrname.ToLower());
             if (attrlist != null)
             {
                 return attrlist.inputtype == inputtype ? 1 : 0;
