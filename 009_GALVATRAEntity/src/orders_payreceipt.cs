@@ -17,7 +17,7 @@ namespace GALVATRA.Entity
 			//ORM Model for table 'orders_payreceipt'
 			base.TableName="orders_payreceipt";
 			base.EntityMap=EntityMapType.None;
-			base.PrimaryKeys.Add("oid");
+			base.PrimaryKeys.Add("oprid");
 		}
 		
         protected override void SetFieldNames()

@@ -24,9 +24,8 @@ namespace GALVATRA.Entity
             // already addresses this table.
             base.TableName = "orders_shipreceipt";
             base.EntityMap = PWMIS.Common.EntityMapType.Table;
-            // The key is oid, not the osrid column listed first, and no identity column is named
-            // here, so rows are told apart by oid alone.
-            base.PrimaryKeys.Add("oid");
+            // osrid is the only key handed to the base class and no identity column is set.
+            base.PrimaryKeys.Add("osrid");
         }
 
         ///<summary>
