@@ -91,7 +91,7 @@ namespace GALVATRA.TemplateEngine
 
                     pagestr.Append("<a href=\"" + GetPathUrl(i) + "\">" + i + "</a>");
                 }
-                for (i = totalpage - 6 + 1; i < frontpage; i++)
+                for (i = Math.Max(totalpage - 6 + 1, 3); i < frontpage; i++)
                 {
 
                     pagestr.Append("<a href=\"" + GetPathUrl(i) + "\">" + i + "</a>");
@@ -115,7 +115,7 @@ namespace GALVATRA.TemplateEngine
             if (totalpage - (2) - backpage + 1 > 2)
             {
 
-                for (i = backpage + 1; i <= 6; i++)
+                for (i = backpage + 1; i <= Math.Min(6, totalpage - 2); i++)
                 {
                     pagestr.Append("<a href=\"" + GetPathUrl(i) + "\">" + i + "</a>");
                 }

@@ -38,6 +38,7 @@ namespace GALVATRA.TemplateEngine
             {
                 totalpage = currpage = 1;
             }
+            if (currpage > totalpage) currpage = totalpage;
 
             // By this point totalpage is at least 1, so this branch covers a single page: both
             // links are inactive, and currpage is reset so that a requested page 3 still shows
