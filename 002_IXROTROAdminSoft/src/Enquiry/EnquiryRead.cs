@@ -33,8 +33,8 @@ namespace IXROTRO.AdminSoft.Enquiry
             IframeName = GALVATRAPage.GetString("iframename");
             IframeHeightWindow = GALVATRAPage.GetString("iframeheightwindow");
             Tab = "true";
-            modelenquiry = bllEnquiry.GetModel(Id);
-            modelmember = bllMember.GetModel(modelenquiry.userid.Value); 
+            modelenquiry = bllEnquiry.GetModel(Id) ?? new GALVATRA.Model.enquiry();
+            modelmember = modelenquiry.userid.HasValue ? bllMember.GetModel(modelenquiry.userid.Value) : null;
           
 
             SourceList<GALVATRA.Model.enquiry_info> mytxtlist = new SourceList<GALVATRA.Model.enquiry_info>();
