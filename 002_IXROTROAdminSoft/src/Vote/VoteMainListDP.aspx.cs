@@ -144,7 +144,7 @@ namespace IXROTRO.AdminSoft.Vote
                     strText.AppendLine("			<td width=\"3%\"><input type=\"checkbox\" name=\"selectinfoid\" value=\"" + model.viid + "\"></td>");
                     strText.AppendLine("			<td width=\"7%\">" + model.viid + "</td>");
                     // The question name is cut by StringHelper.CutStrings with a limit of 35.
-                    strText.AppendLine("			<td width=\"40%\">" + StringHelper.CutStrings(model.votename,35) + "</td>");
+                    strText.AppendLine("			<td width=\"40%\">" + System.Web.HttpUtility.HtmlEncode(StringHelper.CutStrings(model.votename,35)) + "</td>");
                     strText.AppendLine("			<td width=\"15%\">" + bllVoteInfo.GetVoteInfoType(model.Y.Value) + "</td>");
                     strText.AppendLine("			<td width=\"10%\">" + model.votecount + "</td>");
 

@@ -92,7 +92,7 @@ namespace IXROTRO.AdminSoft.Vote
                     strText.AppendLine("			<td width=\"3%\"><input type=\"checkbox\" name=\"selectinfoid\" value=\"" + model.vrid + "\"></td>");
                     strText.AppendLine("			<td width=\"7%\">" + model.vrid + "</td>");
                     // The name is looked up from the row's vtid and is fetched again for each row.
-                    strText.AppendLine("			<td width=\"30%\">" + StringHelper.CutStrings(bllVoteInfo.GetCName(model.vtid.Value), 35) + "</td>");
+                    strText.AppendLine("			<td width=\"30%\">" + System.Web.HttpUtility.HtmlEncode(StringHelper.CutStrings(bllVoteInfo.GetCName(model.vtid.Value), 35)) + "</td>");
                     strText.AppendLine("			<td width=\"28%\">" + model.addip + "</td>");
                     strText.AppendLine("			<td width=\"15%\">" + model.addtime + "</td>");
                     strText.AppendLine("			<td width=\"17%\" id=\"infotype\">");

@@ -52,7 +52,7 @@ namespace IXROTRO.AdminSoft.Vote
             {
                 i++;
                 str.AppendLine("				<tr class=\"trstyle2\">");
-                str.AppendLine("					<td class=\"trtitle01\" style=\"width:20%;\">" + i + "、" + model.votename + " </td>");
+                str.AppendLine("					<td class=\"trtitle01\" style=\"width:20%;\">" + i + "、" + HttpUtility.HtmlEncode(model.votename) + " </td>");
                 // The same response is split again for every question; the result does not depend
                 // on the question.
                 string[] topicarray = RALDENO.Common.StringArray.SplitString(modelvoteresult.topic, "|");

@@ -61,7 +61,7 @@ namespace IXROTRO.AdminSoft.Vote
             {
                 i++;
                 str.AppendLine("				<tr class=\"trstyle2\">");
-                str.AppendLine("					<td class=\"trtitle03\" colspan=\"3\">" + i + "、" + vmodel.votename + " </td>");
+                str.AppendLine("					<td class=\"trtitle03\" colspan=\"3\">" + i + "、" + HttpUtility.HtmlEncode(vmodel.votename) + " </td>");
                 str.AppendLine("				</tr>");
 
 
@@ -81,7 +81,7 @@ namespace IXROTRO.AdminSoft.Vote
                     }
 
                     str.AppendLine("				<tr class=\"trstyle2\">");
-                    str.AppendLine("					<td class=\"trtitle01\">" + newKV["voteoption" + j] + "</td>");
+                    str.AppendLine("					<td class=\"trtitle01\">" + HttpUtility.HtmlEncode(Convert.ToString(newKV["voteoption" + j])) + "</td>");
                     str.AppendLine("					<td class=\"trtitle01\">");
 
                     // n restarts at 0 for each option and counts matching entries across all
