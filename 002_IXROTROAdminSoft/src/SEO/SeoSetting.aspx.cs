@@ -91,12 +91,12 @@ namespace IXROTRO.AdminSoft.SEO
                     {
                         foreach (keylink dr in list)
                         {
-                            sbseolinklist.AppendLine("<div class=\"infolist\" title=\"" + dr.keywordname + "-" + dr.linkurl + "\">");
+                            sbseolinklist.AppendLine("<div class=\"infolist\" title=\"" + System.Web.HttpUtility.HtmlAttributeEncode(dr.keywordname + "-" + dr.linkurl) + "\">");
                             sbseolinklist.AppendLine("	<table border=\"0\" style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\">");
                             sbseolinklist.AppendLine("		<tr>");
-                            sbseolinklist.AppendLine("			<td width=\"10%\"><input type=\"checkbox\" name=\"selectinfoid\" value=\"" + dr.keywordname + "\"></td>");
+                            sbseolinklist.AppendLine("			<td width=\"10%\"><input type=\"checkbox\" name=\"selectinfoid\" value=\"" + System.Web.HttpUtility.HtmlAttributeEncode(dr.keywordname) + "\"></td>");
                             sbseolinklist.AppendLine("			<td width=\"15%\">" + dr.kid + "</td>");
-                            sbseolinklist.AppendLine("			<td>" + dr.keywordname + "</td>");
+                            sbseolinklist.AppendLine("			<td>" + System.Web.HttpUtility.HtmlEncode(dr.keywordname) + "</td>");
                             sbseolinklist.AppendLine("		</tr>");
                             sbseolinklist.AppendLine("	</table>");
                             sbseolinklist.AppendLine("</div>");
@@ -175,8 +175,8 @@ namespace IXROTRO.AdminSoft.SEO
                             sbseolinktypelist.AppendLine("	<table border=\"0\" style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\">");
                             sbseolinktypelist.AppendLine("		<tr>");
                             sbseolinktypelist.AppendLine("			<td width=\"8%\">" + dr.ktid + "</td>");
-                            sbseolinktypelist.AppendLine("			<td width=\"42%\" title=\"" + dr.keyworklist + "\">" + StringHelper.CutStrByte(dr.keyworklist, 50) + "</td>");
-                            sbseolinktypelist.AppendLine("			<td width=\"42%\" title=\"" + dr.description + "\">" + StringHelper.CutStrByte(dr.description, 50) + "</td>");
+                            sbseolinktypelist.AppendLine("			<td width=\"42%\" title=\"" + System.Web.HttpUtility.HtmlAttributeEncode(dr.keyworklist) + "\">" + System.Web.HttpUtility.HtmlEncode(StringHelper.CutStrByte(dr.keyworklist, 50)) + "</td>");
+                            sbseolinktypelist.AppendLine("			<td width=\"42%\" title=\"" + System.Web.HttpUtility.HtmlAttributeEncode(dr.description) + "\">" + System.Web.HttpUtility.HtmlEncode(StringHelper.CutStrByte(dr.description, 50)) + "</td>");
                             sbseolinktypelist.AppendLine("			<td width=\"8%\" id=\"infotype\">");
                             sbseolinktypelist.AppendLine("				<table>");
                             sbseolinktypelist.AppendLine("					<tr>");
