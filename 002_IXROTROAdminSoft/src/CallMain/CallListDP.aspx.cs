@@ -65,7 +65,8 @@ namespace IXROTRO.AdminSoft.CallMain
                 maxperpage = UrlOper.GetInt("MaxPerPage", maxperpage);
                 minpageid = UrlOper.GetInt("MinPageid", minpageid);
 
-                foreach (calling model in modelAll.GetRange(minpageid, maxperpage))
+                int start = Math.Min(minpageid, modelAll.Count);
+                foreach (calling model in modelAll.GetRange(start, Math.Min(maxperpage, modelAll.Count - start)))
                 {
                     //双击调用编辑,单击编辑
                     string changeclass = string.Empty;

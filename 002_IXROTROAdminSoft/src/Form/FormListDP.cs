@@ -74,7 +74,8 @@ namespace IXROTRO.AdminSoft.Form
                 minpageid = UrlOper.GetInt("MinPageid", minpageid);
 
                 //循环开始
-                foreach (form_group fg07 in listForm.GetRange(minpageid, maxperpage))
+                int start = Math.Min(minpageid, listForm.Count);
+                foreach (form_group fg07 in listForm.GetRange(start, Math.Min(maxperpage, listForm.Count - start)))
                 {
                     string bjspace = string.Empty;
                     if (bllAdmin.powercheck("communicate", "formedit"))

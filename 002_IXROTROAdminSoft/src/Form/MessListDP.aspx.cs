@@ -73,7 +73,8 @@ namespace IXROTRO.AdminSoft.Form
                 //根据页码取当前页数据
                 this.maxperpage = UrlOper.GetInt("MaxPerPage", maxperpage);
                 this.minpageid = UrlOper.GetInt("MinPageid", minpageid);
-                foreach (form_value modelllistvalue in listvalue.GetRange(minpageid, maxperpage))
+                int start = Math.Min(minpageid, listvalue.Count);
+                foreach (form_value modelllistvalue in listvalue.GetRange(start, Math.Min(maxperpage, listvalue.Count - start)))
                 {
                     strBuilder.AppendLine("<div class=\"infolist\" onselectstart=\"return false;\" ondblClick=\"javascript:parent.onbotton('" + GetText("formmessmain_text_set_botton") + "','Form/MessRead.aspx?fvid=" + modelllistvalue.fvid + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'messageedit" + modelllistvalue.fvid + "',self.frameElement.getAttribute('name'));\">");
                     strBuilder.AppendLine("	<table border=\"0\" style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\">");

@@ -68,7 +68,8 @@ namespace IXROTRO.AdminSoft.Language
                 lngList = lngList.Sort(comparer);
                 maxperpage = UrlOper.GetInt("MaxPerPage", maxperpage);
                 minpageid = UrlOper.GetInt("MinPageid", minpageid);
-                foreach (GALVATRA.Model.lng n in lngList.GetRange(minpageid, maxperpage))
+                int start = Math.Min(minpageid, lngList.Count);
+                foreach (GALVATRA.Model.lng n in lngList.GetRange(start, Math.Min(maxperpage, lngList.Count - start)))
                 {
                     string iframedbl = string.Empty;
                     if (bllAdmin.powercheck("system", "lngedit"))

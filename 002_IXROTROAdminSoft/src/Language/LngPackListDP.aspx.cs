@@ -59,7 +59,8 @@ namespace IXROTRO.AdminSoft.Language
 				_minpageid = UrlOper.GetInt("MinPageid", _minpageid);
 
                 //分页
-                foreach (GALVATRA.Model.lngpack model in list.GetRange(_minpageid, _maxperpage))
+                int start = Math.Min(_minpageid, list.Count);
+                foreach (GALVATRA.Model.lngpack model in list.GetRange(start, Math.Min(_maxperpage, list.Count - start)))
                 {
                     var onclickreps = string.Empty;
                     if (_bllAdmin.powercheck("system", "lanpackedit")) {

@@ -119,7 +119,8 @@ namespace IXROTRO.AdminSoft.Menu
                     maxperpage = UrlOper.GetInt("MaxPerPage", maxperpage);
                     minpageid = UrlOper.GetInt("MinPageid", minpageid);
 
-                    foreach (var model in newList.GetRange(minpageid, maxperpage))
+                    int start = Math.Min(minpageid, newList.Count);
+                    foreach (var model in newList.GetRange(start, Math.Min(maxperpage, newList.Count - start)))
                     {
                         string dblClick = string.Empty;
                         string menuNameHtml = HttpUtility.HtmlEncode(model.menuname);

@@ -70,7 +70,8 @@ namespace IXROTRO.AdminSoft.User
                 getModelList = getModelList.Sort(comparer);
                 maxperpage = UrlOper.GetInt("MaxPerPage", maxperpage);
                 minpageid = UrlOper.GetInt("MinPageid", minpageid);
-                foreach (member_class model in getModelList.GetRange(minpageid, maxperpage))
+                int start = Math.Min(minpageid, getModelList.Count);
+                foreach (member_class model in getModelList.GetRange(start, Math.Min(maxperpage, getModelList.Count - start)))
                 {
                     string ondblClick = string.Empty;
                     if (bllAdmin.powercheck("member", "classedit"))

@@ -49,7 +49,8 @@ namespace IXROTRO.AdminSoft.User
                 maxperpage = RALDENO.Common.UrlOper.GetInt("MaxPerPage", maxperpage);
                 minpageid = RALDENO.Common.UrlOper.GetInt("MinPageid", minpageid);
 
-                foreach (GALVATRA.Model.admin_powergroup df in bllpowergroups.GetRange(minpageid, maxperpage))
+                int start = Math.Min(minpageid, bllpowergroups.Count);
+                foreach (GALVATRA.Model.admin_powergroup df in bllpowergroups.GetRange(start, Math.Min(maxperpage, bllpowergroups.Count - start)))
                 {
                     string htmlPowerName = HttpUtility.HtmlEncode(df.powername);
                     string scriptPowerName = HttpUtility.HtmlEncode(JsEncode(df.powername));
