@@ -61,12 +61,12 @@ namespace IXROTRO.AdminSoft.Skin
                 int start = Math.Min(minpageid, list.Count);
                 foreach (var modelSkin in list.GetRange(start, Math.Min(maxperpage, list.Count - start)))
                 {
-                    strhtml.Append("<div class=\"infolist\" title=\"" + modelSkin.name + "\">");
+                    strhtml.Append("<div class=\"infolist\" title=\"" + System.Web.HttpUtility.HtmlAttributeEncode(modelSkin.name) + "\">");
                     strhtml.Append("	<table border=\"0\" style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\">");
                     strhtml.Append("		<tr>");
                     strhtml.Append("			<td width=\"10%\">" + modelSkin.skid + "</td>");
-                    strhtml.Append("			<td width=\"35%\">" + modelSkin.name + "</td>");
-                    strhtml.Append("			<td width=\"15%\">" + modelSkin.code + "</td>");
+                    strhtml.Append("			<td width=\"35%\">" + System.Web.HttpUtility.HtmlEncode(modelSkin.name) + "</td>");
+                    strhtml.Append("			<td width=\"15%\">" + System.Web.HttpUtility.HtmlEncode(modelSkin.code) + "</td>");
                     strhtml.Append("			<td width=\"10%\" id=\"infotype\">");
                     strhtml.Append("				<table>");
                     strhtml.Append("					<tr>");
