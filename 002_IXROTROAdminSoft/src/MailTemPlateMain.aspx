@@ -12,7 +12,7 @@
 <body class="digbody">
     <form name="selectform" id="selectform" onsubmit="return false;">
         <div class="menubotton">
-            <input type="button" class="botton" value="确定" onclick="pickerok('<%= Server.HtmlEncode(IframeName) %>','<%= Server.HtmlEncode(Inputtext) %>','selectform','selectinfoid',',');" />
+            <input type="button" class="botton" value="确定" onclick="pickerok('<%= Server.HtmlEncode(HttpUtility.JavaScriptStringEncode(IframeName)) %>','<%= Server.HtmlEncode(HttpUtility.JavaScriptStringEncode(Inputtext)) %>','selectform','selectinfoid',',');" />
         </div>
         <table id="listitle" border="0" style="border-collapse:collapse" width="100%">
             <tr>

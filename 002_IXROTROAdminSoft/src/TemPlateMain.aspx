@@ -13,7 +13,7 @@
     <form name="selectform" id="selectform" onsubmit="return false;">
         <div class="menubotton">
             当前目录：templates<%= Server.HtmlEncode(dirlist) %>
-            <input type="button" class="botton" value="确定" onclick="pickerok('<%= Server.HtmlEncode(IframeName) %>','<%= Server.HtmlEncode(inputtext) %>','selectform','selectinfoid',',');" />
+            <input type="button" class="botton" value="确定" onclick="pickerok('<%= Server.HtmlEncode(HttpUtility.JavaScriptStringEncode(IframeName)) %>','<%= Server.HtmlEncode(HttpUtility.JavaScriptStringEncode(inputtext)) %>','selectform','selectinfoid',',');" />
         </div>
         <table id="listitle" border="0" style="border-collapse:collapse" width="100%">
             <tr>
