@@ -90,7 +90,7 @@ namespace IXROTRO.AdminSoft.Control
                     {
                         if (UrlOper.GetInt("mid", 0) == m.mid)
                         {
-                            strB.AppendLine("\t\t\t\t<li><b>" + m.modelname + "</b></li>");
+                            strB.AppendLine("\t\t\t\t<li><b>" + System.Web.HttpUtility.HtmlEncode(m.modelname) + "</b></li>");
                         }
                         else
                         {
@@ -106,7 +106,7 @@ namespace IXROTRO.AdminSoft.Control
                     {
                         if (UrlOper.GetInt("mid", 0) == m.mid)
                         {
-                            strB.AppendLine("\t\t\t\t<li><b>" + m.modelname + "</b></li>");
+                            strB.AppendLine("\t\t\t\t<li><b>" + System.Web.HttpUtility.HtmlEncode(m.modelname) + "</b></li>");
                         }
                         else
                         {
@@ -137,11 +137,11 @@ namespace IXROTRO.AdminSoft.Control
                     {
                         if (UrlOper.GetInt("mid", 0) == m.mid)
                         {
-                            strB.AppendLine("\t\t\t\t<li><b>" + m.modelname + "</b></li>");
+                            strB.AppendLine("\t\t\t\t<li><b>" + System.Web.HttpUtility.HtmlEncode(m.modelname) + "</b></li>");
                         }
                         else
                         {
-                            strB.AppendLine("\t\t\t\t<li><a href=\"/adminsoft/index.aspx?loadfun=" + loadfun + "&menuname_title=" + m.modelname + "&menuid=1&mid=" + m.mid + "\" title=\"" + m.modelname + "\">" + m.modelname + "</a></li>");
+                            strB.AppendLine("\t\t\t\t<li><a href=\"/adminsoft/index.aspx?loadfun=" + loadfun + "&menuname_title=" + System.Web.HttpUtility.UrlEncode(m.modelname) + "&menuid=1&mid=" + m.mid + "\" title=\"" + System.Web.HttpUtility.HtmlEncode(m.modelname) + "\">" + System.Web.HttpUtility.HtmlEncode(m.modelname) + "</a></li>");
                         }
                     }
                     Literal5.Text = strB.ToString();

@@ -45,7 +45,7 @@ public class SEOSelect : AdminPage
                 {
                     selectinfotype = " selected";
                 }
-                sb.Append("<option" + selectinfotype + " value=\"" + m.mid + "\">" + m.modelname + "</option>");
+                sb.Append("<option" + selectinfotype + " value=\"" + m.mid + "\">" + System.Web.HttpUtility.HtmlEncode(m.modelname) + "</option>");
             }
             Literal1.Text = sb.ToString();
         }
