@@ -98,7 +98,7 @@ namespace IXROTRO.AdminSoft.Article
                         }
                         foreach (model_att update_att in update_modelatt)
                         {
-                            string update_attValue = GALVATRAPage.GetString(update_att.attrname);
+                            string update_attValue = GALVATRAPage.GetString(update_att.inputtype == "checkbox" ? update_att.attrname + "[]" : update_att.attrname);
 
                             switch (update_att.attrname)
                             {
@@ -505,7 +505,7 @@ namespace IXROTRO.AdminSoft.Article
                         }
                         foreach (model_att att in modelatt)
                         {
-                            string attValue = GALVATRAPage.GetString(att.attrname);
+                            string attValue = GALVATRAPage.GetString(att.inputtype == "checkbox" ? att.attrname + "[]" : att.attrname);
 
                             switch (att.attrname)
                             {

@@ -86,7 +86,7 @@ namespace IXROTRO.AdminSoft.User
                     foreach (var rows in iscustoms)
                     {
                         var row = rows;
-                        string strvalue = GALVATRAPage.GetString(row.attrname);
+                        string strvalue = GALVATRAPage.GetString(row.inputtype == "checkbox" ? row.attrname + "[]" : row.attrname);
                         switch (row.inputtype)
                         {
                             case "htmltext":
@@ -160,7 +160,7 @@ namespace IXROTRO.AdminSoft.User
                     foreach (var rows in iscustomsedit)
                     {
                         var row = rows;
-                        string strvalue = GALVATRAPage.GetString(row.attrname);
+                        string strvalue = GALVATRAPage.GetString(row.inputtype == "checkbox" ? row.attrname + "[]" : row.attrname);
                         switch (row.inputtype)
                         {
                             case "htmltext":
