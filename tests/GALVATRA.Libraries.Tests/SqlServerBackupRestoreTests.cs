@@ -32,6 +32,7 @@ namespace GALVATRA.Libraries.Tests
 
                 var sbr = new SqlServerBackupRestore("127.0.0.1,3307", "galvatra", "galvatra");
                 sbr.BackupDatabase(A, file);
+                sbr.BackupDatabase(A, file);
                 Sql("DELETE FROM " + A + ".item WHERE id = 1");
                 Sql("UPDATE " + A + ".tag SET v = 'changed'");
                 Sql("INSERT INTO " + A + ".tag VALUES ('y', 'new')");

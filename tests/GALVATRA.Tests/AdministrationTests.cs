@@ -181,6 +181,7 @@ namespace GALVATRA.Tests
                 Assert.Contains("<option value=\"1\">普通会员</option>", site.Get(U + "UserMemberSearch.aspx?iframename=t0&digheight=260"));
 
                 Assert.Equal("true", site.Get(U + "UserMemberSetting.aspx?action=checkmemberuser&username=" + key + "a").Trim());
+                Assert.Equal("false", site.Get(U + "UserMemberSetting.aspx?action=checkmemberuser&username=admin").Trim());
                 Ok(site.Post(U + "UserMemberSetting.aspx?action=memberadd", Member(key + "a", "1", "4", "8", "15")));
                 Ok(site.Post(U + "UserMemberSetting.aspx?action=memberadd", Member(key + "b", "1", "2", "5", "10")));
                 Assert.Equal("false", site.Get(U + "UserMemberSetting.aspx?action=checkmemberuser&username=" + key + "a").Trim());
@@ -459,6 +460,7 @@ namespace GALVATRA.Tests
                 byte[] large = web.DownloadData(SiteClient.BaseUrl + A + "Barcode.aspx?text=AB12CD34");
                 Assert.Equal(0xFF, small[0]);
                 Assert.Equal(0xD8, small[1]);
+                Assert.Equal(0xD9, small[small.Length - 1]);
                 Assert.True(JpegWidth(large) > JpegWidth(small) + 50);
             }
         }

@@ -170,6 +170,7 @@ namespace GALVATRA.Tests
                 Assert.Equal(key, doc["title"]);
                 Assert.True(File.Exists(Path.Combine(SiteDir, (string)doc["pic"])));
                 File.Delete(Path.Combine(SiteDir, (string)doc["pic"]));
+                Assert.Equal("您上传的文件格式不受系统支持！", FileClient.Send(A + "Article/" + url + tid, new Dictionary<string, string>(), "a.txt", Png).Trim());
 
                 Assert.Equal("验证信息有误", FileClient.Send(A + "Article/FileUpSetting.aspx?adminname=admin&adminpass=0&mid=1&tid=" + tid, new Dictionary<string, string>(), "a.png", Png).Trim());
             }

@@ -88,11 +88,12 @@ namespace GALVATRA.Tests
                 int child = AddCategory(site, top, top, 1, key + "c", key + "c");
                 Assert.Contains("value=\"" + key + "\"", site.Get(A + "Class/TypeUpdate.aspx?tid=" + top + "&styleid=1&iframename=t0"));
                 Ok(site.Post(A + "Class/TypeSetting.aspx?Action=update", F("tid", top.ToString(), "topid", "0", "upid", "0", "styleid", "1", "typename", key + "x",
-                    "typepic", "../up/" + key + ".jpg", "beedit", "1", "purview", "0", "ismenu", "1", "ispart", "1", "pageclass", "1", "pageput", "15", "pagemax", "3",
+                    "typepic", "../up/" + key + ".jpg", "beedit", "1", "purview", "0,1", "ismenu", "1", "ispart", "1", "pageclass", "1", "pageput", "15", "pagemax", "3",
                     "template", "list2.html", "readtemplate", "read2.html", "filenamestyle", "{tid}_list_{pageid}", "readnamestyle", "{did}", "beistemplatesedit", "1",
                     "waptempalte", "wlist.html", "wapreadtemplate", "wread.html", "wappagemax", "5", "editwap", "1")));
-                var me = TestDb.Table("SELECT typename, typepic, template, pageput, waptempalte FROM typelist WHERE tid=@p0", top).Rows[0];
+                var me = TestDb.Table("SELECT typename, typepic, template, pageput, waptempalte, purview FROM typelist WHERE tid=@p0", top).Rows[0];
                 Assert.Equal(key + "x", me["typename"]);
+                Assert.Equal(",1,", me["purview"]);
                 Assert.Equal("wlist.html", me["waptempalte"]);
                 Assert.Equal("up/" + key + ".jpg", me["typepic"]);
                 Assert.Equal(15, Convert.ToInt32(me["pageput"]));

@@ -44,6 +44,7 @@ namespace GALVATRA.Tests
             Assert.Contains("I4第三篇新闻", second);
             Assert.DoesNotContain("I4第一篇新闻", second);
             Assert.Contains("<strong>2</strong>", second);
+            Assert.Contains("I4第一篇新闻", site.Get("Index.aspx?ac=article&at=list&tid=94001&page=notanumber"));
         }
 
         [Fact]
