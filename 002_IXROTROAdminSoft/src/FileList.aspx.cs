@@ -35,6 +35,7 @@ namespace IXROTRO.AdminSoft
             maxselect = UrlOper.GetInt("maxselect", 0);
             AdminPage.LoadUrl = string.Empty;
             dirlist = GALVATRAPage.GetString("dirlist");
+            if (!dirlist.StrIsNullOrEmpty() && dirlist.Contains("..")) dirlist = string.Empty;
             checkfrom = GALVATRAPage.GetString("checkfrom");
             fileinputid = GALVATRAPage.GetString("fileinputid");
             filetype = GALVATRAPage.GetString("filetype");
