@@ -276,7 +276,7 @@ namespace IXROTRO.AdminSoft.Article
             Literal1_s.AppendLine("                            <input type=\"checkbox\" value=\"0\" checked name=\"purview\"/> " + this.GetText("subjectmanage_type_add_purview_option") + "&nbsp;");
             foreach (member_class memberClass in memberclassobj)
             {
-                Literal1_s.Append("<input type=\"checkbox\" value=\"" + memberClass.mcid + "\" name=\"purview\"/> " + memberClass.rankname + "&nbsp;");
+                Literal1_s.Append("<input type=\"checkbox\" value=\"" + memberClass.mcid + "\" name=\"purview\"/> " + System.Web.HttpUtility.HtmlEncode(memberClass.rankname) + "&nbsp;");
             }
             Literal7.Text = Literal1_s.ToString();
         }

@@ -567,7 +567,7 @@ namespace IXROTRO.AdminSoft.Article
                 {
                     pchecks = " checked";
                 }
-                editsimpleshow.Append("<input type=\"checkbox\" " + pchecks + " value=\"" + m1.mcid + "\" name=\"purview\"/> " + m1.rankname + "&nbsp;");
+                editsimpleshow.Append("<input type=\"checkbox\" " + pchecks + " value=\"" + m1.mcid + "\" name=\"purview\"/> " + System.Web.HttpUtility.HtmlEncode(m1.rankname) + "&nbsp;");
             }
             Literal7.Text = editsimpleshow.ToString();
             //图集

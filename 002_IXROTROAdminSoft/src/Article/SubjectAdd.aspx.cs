@@ -63,7 +63,7 @@ namespace IXROTRO.AdminSoft.Article
             strText.AppendLine("                            <input type=\"checkbox\" value=\"0\" checked name=\"purview\"/> " + GetText("subjectmanage_type_add_purview_option") + "&nbsp;");
             foreach (member_class model in mcLand)
             {
-                strText.Append("<input type=\"checkbox\" value=\"" + model.mcid + "\" name=\"purview\"/> " + model.rankname + "&nbsp;");
+                strText.Append("<input type=\"checkbox\" value=\"" + model.mcid + "\" name=\"purview\"/> " + System.Web.HttpUtility.HtmlEncode(model.rankname) + "&nbsp;");
             }
             Literal2.Text = strText.ToString();
 

@@ -59,7 +59,7 @@ namespace IXROTRO.AdminSoft.Article
                     {
                         str = " checked";
                     }
-                    builder.Append("<input type=\"checkbox\" " + str + " value=\"" + class2.mcid + "\" name=\"purview\"/> " + class2.rankname + "&nbsp;");
+                    builder.Append("<input type=\"checkbox\" " + str + " value=\"" + class2.mcid + "\" name=\"purview\"/> " + System.Web.HttpUtility.HtmlEncode(class2.rankname) + "&nbsp;");
                 }
                 this.Literal1.Text = builder.ToString();
                 builder = new StringBuilder();

@@ -41,7 +41,7 @@ namespace IXROTRO.AdminSoft.Bbs
             sb.AppendLine("                            <input type=\"checkbox\" value=\"0\" checked name=\"purview\"/> " + this.GetText("subjectmanage_type_add_purview_option") + "&nbsp;");
             foreach (member_class row in rslist)
             {
-                sb.Append("<input type=\"checkbox\" value=\"" + row.mcid + "\" name=\"purview\"/> " + row.rankname + "&nbsp;");
+                sb.Append("<input type=\"checkbox\" value=\"" + row.mcid + "\" name=\"purview\"/> " + System.Web.HttpUtility.HtmlEncode(row.rankname) + "&nbsp;");
             }
             Literal1.Text = sb.ToString();
 

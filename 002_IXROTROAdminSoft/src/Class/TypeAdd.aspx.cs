@@ -90,7 +90,7 @@ namespace IXROTRO.AdminSoft.Class
                 StrOption.AppendLine("                            <input type=\"checkbox\" value=\"0\" checked name=\"purview\"/> "+GetText("subjectmanage_type_add_purview_option")+"&nbsp;");
                 foreach (var info in classList)
                 {
-                    StrOption.Append("<input type=\"checkbox\" value=\"" + info.mcid + "\" name=\"purview\"/> " + info.rankname + "&nbsp;");
+                    StrOption.Append("<input type=\"checkbox\" value=\"" + info.mcid + "\" name=\"purview\"/> " + System.Web.HttpUtility.HtmlEncode(info.rankname) + "&nbsp;");
                 }
                 this.Literal2.Text = StrOption.ToString();
                 

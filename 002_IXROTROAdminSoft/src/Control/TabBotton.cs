@@ -195,7 +195,7 @@ namespace IXROTRO.AdminSoft.Control
                     {
                         if (item.mcid == UrlOper.GetInt("mcid", 0))
                         {
-                            strB.AppendLine("\t\t\t\t<li><b>" + item.rankname + "</b></li>");
+                            strB.AppendLine("\t\t\t\t<li><b>" + System.Web.HttpUtility.HtmlEncode(item.rankname) + "</b></li>");
                         }
                         else
                         {

@@ -27,7 +27,7 @@ namespace IXROTRO.AdminSoft.Form
             strb.AppendLine("                            <input type=\"checkbox\" value=\"0\" checked name=\"purview\"/> " + base.GetText("subjectmanage_type_add_purview_option") + "&nbsp;");
             foreach (var model in listMemberClassmodel)
             {
-                strb.Append("<input type=\"checkbox\" value=\"" + model.mcid + "\" name=\"purview\"/> " + model.rankname + "&nbsp;");
+                strb.Append("<input type=\"checkbox\" value=\"" + model.mcid + "\" name=\"purview\"/> " + System.Web.HttpUtility.HtmlEncode(model.rankname) + "&nbsp;");
             }
             Literal1.Text = strb.ToString();
             //限制时间

@@ -78,7 +78,7 @@ namespace IXROTRO.AdminSoft.User
                     {
                         ondblClick = " ondblClick=\"javascript:parent.onbotton('"+GetText("memclassmanage_edit_title")+"','User/MemberClassUpdate.aspx?mcid=" + model.mcid + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'memberclassedit" + model.mcid + "',self.frameElement.getAttribute('name'));\"";
                     }
-                    str.AppendLine(@"<div class=""infolist"" onselectstart=""return false;"" title=""" + model.rankname + @"""" + ondblClick + ">");
+                    str.AppendLine(@"<div class=""infolist"" onselectstart=""return false;"" title=""" + System.Web.HttpUtility.HtmlEncode(model.rankname) + @"""" + ondblClick + ">");
                     str.AppendLine(@"	<table border=""0"" style=""border-collapse:collapse"" width=""100%"" bordercolor=""#FFFFFF"">");
                     str.AppendLine(@"		<tr>");
                     if (model.lockin == 0)
@@ -92,7 +92,7 @@ namespace IXROTRO.AdminSoft.User
 
                     str.AppendLine(@"			<td width=""10%"">" + model.mcid + @"</td>");
 
-                    str.AppendLine(@"			<td width=""40%"">" + model.rankname + @"</td>");
+                    str.AppendLine(@"			<td width=""40%"">" + System.Web.HttpUtility.HtmlEncode(model.rankname) + @"</td>");
                     str.AppendLine(@"			<td width=""10%"">" + model.integra + @"</td>");
 
                     str.AppendLine(@"			<td width=""10%"" id=""infotype"">");

@@ -142,7 +142,7 @@ namespace IXROTRO.AdminSoft.User
                 scriptinfo = new MyStringBuilder();
                 foreach (member_class modelmemberclass in bllMemberClass.GetAll().FindAll(p => p.isclass == (int)member_class_class.普通级))
                 {
-                    scriptinfo.AppendLine("								<option value=\"" + modelmemberclass.mcid + "\">" + modelmemberclass.rankname + "</option>");
+                    scriptinfo.AppendLine("								<option value=\"" + modelmemberclass.mcid + "\">" + System.Web.HttpUtility.HtmlEncode(modelmemberclass.rankname) + "</option>");
                 }
                 Literal2.Text = scriptinfo.ToString();
             }

@@ -186,7 +186,7 @@ namespace IXROTRO.AdminSoft.User
                     {
                         selectedname = " selected";
                     }
-                    scriptinfo.AppendLine("								<option value=\"" + modelmemberclass.mcid + "\"" + selectedname + " >" + modelmemberclass.rankname + "</option>");
+                    scriptinfo.AppendLine("								<option value=\"" + modelmemberclass.mcid + "\"" + selectedname + " >" + System.Web.HttpUtility.HtmlEncode(modelmemberclass.rankname) + "</option>");
                 }
                 Literal2.Text = scriptinfo.ToString();
                 Literal3.Text = attribute.ToString();

@@ -29,7 +29,7 @@ namespace IXROTRO.AdminSoft.User
             MyStringBuilder html = new MyStringBuilder();
             foreach (var row in bllMemberClass.GetAll().FindAll(p=>p.isclass==1))
             {
-                html.AppendLine("\t\t\t\t\t\t\t\t<option value=\"" + row.mcid + "\">" + row.rankname + "</option>");
+                html.AppendLine("\t\t\t\t\t\t\t\t<option value=\"" + row.mcid + "\">" + System.Web.HttpUtility.HtmlEncode(row.rankname) + "</option>");
             }
             Literal1.Text = html.ToString();
         }

@@ -28,7 +28,7 @@ namespace IXROTRO.AdminSoft.Vote
                 sb.AppendLine("                            <input type=\"checkbox\" value=\"0\" checked name=\"purview\"/> " + GetText("subjectmanage_type_add_purview_option") + "&nbsp;");
                 foreach (GALVATRA.Model.member_class model in memberclasslist)
                 {
-                    sb.Append("<input type=\"checkbox\" value=\"" + model.mcid + "\" name=\"purview\"/> " + model.rankname + "&nbsp;");
+                    sb.Append("<input type=\"checkbox\" value=\"" + model.mcid + "\" name=\"purview\"/> " + System.Web.HttpUtility.HtmlEncode(model.rankname) + "&nbsp;");
                 }
                 Literal1.Text = sb.ToString();
             }

@@ -49,7 +49,7 @@ namespace IXROTRO.AdminSoft.Vote
                     {
                         purviewid = " checked";
                     }
-                    sb.Append("<input type=\"checkbox\" " + purviewid + " value=\"" + model.mcid + "\" name=\"purview\"/> " + model.rankname + "&nbsp;");
+                    sb.Append("<input type=\"checkbox\" " + purviewid + " value=\"" + model.mcid + "\" name=\"purview\"/> " + System.Web.HttpUtility.HtmlEncode(model.rankname) + "&nbsp;");
                 }
                 Literal1.Text = sb.ToString();
             }
