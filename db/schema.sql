@@ -1,11 +1,12 @@
 -- Tables of the GALVATRA site for MariaDB (MySQL dialect, utf8mb4).
--- Columns follow the entities: 003_GALVATRAModel (MySoft.Data, Field<T>("col")) and 009_GALVATRAEntity
--- (PDF.NET, PropertyNames); where the two differ, both columns are here. 009-only tables use the 009
--- types. document_attr, member_value and form_value also get columns added at run time by
--- ALTER TABLE from the back office; Day_Count is the single-row daily hit counter of Common/Count.aspx.
+-- Columns follow the entities: GALVATRA.Model (MySoft.Data, Field<T>("col")) and GALVATRA.Entity
+-- (PDF.NET, PropertyNames); where the two differ, both columns are here. GALVATRA.Entity-only
+-- tables use the GALVATRA.Entity types. document_attr, member_value and form_value also get columns
+-- added at run time by ALTER TABLE from the back office; Day_Count is the single-row daily hit
+-- counter of Common/Count.aspx.
 -- Loaded by scripts/db.sh into the database galvatra.
 
--- admin_member (003 admin_member.cs, 009 admin_member.cs)
+-- admin_member (GALVATRA.Model admin_member.cs, GALVATRA.Entity admin_member.cs)
 CREATE TABLE `admin_member` (
   `id` INT NOT NULL AUTO_INCREMENT,
   `username` VARCHAR(255) DEFAULT NULL,
@@ -23,7 +24,7 @@ CREATE TABLE `admin_member` (
   PRIMARY KEY (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- admin_powergroup (003 admin_powergroup.cs, 009 admin_powergroup.cs)
+-- admin_powergroup (GALVATRA.Model admin_powergroup.cs, GALVATRA.Entity admin_powergroup.cs)
 CREATE TABLE `admin_powergroup` (
   `id` INT NOT NULL AUTO_INCREMENT,
   `powername` VARCHAR(255) DEFAULT NULL,
@@ -32,7 +33,7 @@ CREATE TABLE `admin_powergroup` (
   PRIMARY KEY (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- advert (003 advert.cs, 009 advert.cs)
+-- advert (GALVATRA.Model advert.cs, GALVATRA.Entity advert.cs)
 CREATE TABLE `advert` (
   `adid` INT NOT NULL AUTO_INCREMENT,
   `pid` INT NULL DEFAULT NULL,
@@ -51,7 +52,7 @@ CREATE TABLE `advert` (
   PRIMARY KEY (`adid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- advert_type (003 advert_type.cs, 009 advert_type.cs)
+-- advert_type (GALVATRA.Model advert_type.cs, GALVATRA.Entity advert_type.cs)
 CREATE TABLE `advert_type` (
   `atid` INT NOT NULL AUTO_INCREMENT,
   `lng` VARCHAR(150) DEFAULT NULL,
@@ -64,7 +65,7 @@ CREATE TABLE `advert_type` (
   PRIMARY KEY (`atid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- album_file (003 album_file.cs, 009 album_file.cs)
+-- album_file (GALVATRA.Model album_file.cs, GALVATRA.Entity album_file.cs)
 CREATE TABLE `album_file` (
   `afid` INT NOT NULL AUTO_INCREMENT,
   `amid` INT NULL DEFAULT NULL,
@@ -79,7 +80,7 @@ CREATE TABLE `album_file` (
   KEY `ix_album_file_amid` (`amid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- album_images (003 album_images.cs, 009 album_images.cs)
+-- album_images (GALVATRA.Model album_images.cs, GALVATRA.Entity album_images.cs)
 CREATE TABLE `album_images` (
   `amid` INT NOT NULL AUTO_INCREMENT,
   `pid` INT NULL DEFAULT NULL,
@@ -93,7 +94,7 @@ CREATE TABLE `album_images` (
   PRIMARY KEY (`amid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- bbs (003 bbs.cs, 009 bbs.cs)
+-- bbs (GALVATRA.Model bbs.cs, GALVATRA.Entity bbs.cs)
 CREATE TABLE `bbs` (
   `bid` INT NOT NULL AUTO_INCREMENT,
   `btid` INT NULL DEFAULT NULL,
@@ -121,7 +122,7 @@ CREATE TABLE `bbs` (
   KEY `ix_bbs_btid` (`btid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- bbs_typelist (003 bbs_typelist.cs, 009 bbs_typelist.cs)
+-- bbs_typelist (GALVATRA.Model bbs_typelist.cs, GALVATRA.Entity bbs_typelist.cs)
 CREATE TABLE `bbs_typelist` (
   `btid` INT NOT NULL AUTO_INCREMENT,
   `pid` INT NULL DEFAULT NULL,
@@ -145,7 +146,7 @@ CREATE TABLE `bbs_typelist` (
   PRIMARY KEY (`btid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- calling (003 calling.cs, 009 calling.cs)
+-- calling (GALVATRA.Model calling.cs, GALVATRA.Entity calling.cs)
 CREATE TABLE `calling` (
   `cid` INT NOT NULL AUTO_INCREMENT,
   `pid` INT NULL DEFAULT NULL,
@@ -159,7 +160,7 @@ CREATE TABLE `calling` (
   PRIMARY KEY (`cid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- city (003 city.cs, 009 city.cs)
+-- city (GALVATRA.Model city.cs, GALVATRA.Entity city.cs)
 CREATE TABLE `city` (
   `id` INT NULL DEFAULT NULL,
   `parentid` INT NULL DEFAULT NULL,
@@ -170,7 +171,7 @@ CREATE TABLE `city` (
   KEY `ix_city_id` (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- config (003 config.cs, 009 config.cs)
+-- config (GALVATRA.Model config.cs, GALVATRA.Entity config.cs)
 CREATE TABLE `config` (
   `id` INT NOT NULL AUTO_INCREMENT,
   `pid` INT NULL DEFAULT NULL,
@@ -187,7 +188,7 @@ CREATE TABLE `config` (
   KEY `ix_config_valname` (`valname`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- document (003 document.cs, 009 document.cs)
+-- document (GALVATRA.Model document.cs, GALVATRA.Entity document.cs)
 CREATE TABLE `document` (
   `did` INT NOT NULL AUTO_INCREMENT,
   `addtime` DATETIME NULL DEFAULT NULL,
@@ -237,7 +238,7 @@ CREATE TABLE `document` (
   KEY `ix_document_lng` (`lng`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- document_album (003 document_album.cs, 009 document_album.cs)
+-- document_album (GALVATRA.Model document_album.cs, GALVATRA.Entity document_album.cs)
 CREATE TABLE `document_album` (
   `daid` INT NOT NULL AUTO_INCREMENT,
   `addtime` DATETIME NULL DEFAULT NULL,
@@ -249,7 +250,7 @@ CREATE TABLE `document_album` (
   KEY `ix_document_album_did` (`did`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- document_attr (009 document_attr.cs)
+-- document_attr (GALVATRA.Entity document_attr.cs)
 CREATE TABLE `document_attr` (
   `datid` INT NOT NULL AUTO_INCREMENT,
   `did` INT NOT NULL DEFAULT 0,
@@ -286,7 +287,7 @@ CREATE TABLE `document_attr` (
   KEY `ix_document_attr_did` (`did`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- document_content (003 document_content.cs, 009 document_content.cs)
+-- document_content (GALVATRA.Model document_content.cs, GALVATRA.Entity document_content.cs)
 CREATE TABLE `document_content` (
   `dcid` INT NOT NULL AUTO_INCREMENT,
   `content` TEXT DEFAULT NULL,
@@ -296,7 +297,7 @@ CREATE TABLE `document_content` (
   KEY `ix_document_content_did` (`did`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- document_label (003 document_label.cs, 009 document_label.cs)
+-- document_label (GALVATRA.Model document_label.cs, GALVATRA.Entity document_label.cs)
 CREATE TABLE `document_label` (
   `dlid` INT NOT NULL AUTO_INCREMENT,
   `lng` VARCHAR(150) DEFAULT NULL,
@@ -305,7 +306,7 @@ CREATE TABLE `document_label` (
   PRIMARY KEY (`dlid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- document_message (003 document_message.cs, 009 document_message.cs)
+-- document_message (GALVATRA.Model document_message.cs, GALVATRA.Entity document_message.cs)
 CREATE TABLE `document_message` (
   `dmid` INT NOT NULL AUTO_INCREMENT,
   `did` INT NULL DEFAULT NULL,
@@ -326,7 +327,7 @@ CREATE TABLE `document_message` (
   KEY `ix_document_message_did` (`did`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- enquiry (003 enquiry.cs, 009 enquiry.cs)
+-- enquiry (GALVATRA.Model enquiry.cs, GALVATRA.Entity enquiry.cs)
 CREATE TABLE `enquiry` (
   `eid` INT NOT NULL AUTO_INCREMENT,
   `enquirysn` VARCHAR(150) DEFAULT NULL,
@@ -351,7 +352,7 @@ CREATE TABLE `enquiry` (
   PRIMARY KEY (`eid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- enquiry_info (003 enquiry_info.cs, 009 enquiry_info.cs)
+-- enquiry_info (GALVATRA.Model enquiry_info.cs, GALVATRA.Entity enquiry_info.cs)
 CREATE TABLE `enquiry_info` (
   `eiid` INT NOT NULL AUTO_INCREMENT,
   `eid` INT NULL DEFAULT NULL,
@@ -364,7 +365,7 @@ CREATE TABLE `enquiry_info` (
   KEY `ix_enquiry_info_eid` (`eid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- filename (003 filename.cs, 009 filename.cs)
+-- filename (GALVATRA.Model filename.cs, GALVATRA.Entity filename.cs)
 CREATE TABLE `filename` (
   `fiid` INT NOT NULL AUTO_INCREMENT,
   `username` VARCHAR(255) DEFAULT NULL,
@@ -379,7 +380,7 @@ CREATE TABLE `filename` (
   PRIMARY KEY (`fiid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- form_attr (003 form_attr.cs, 009 form_attr.cs)
+-- form_attr (GALVATRA.Model form_attr.cs, GALVATRA.Entity form_attr.cs)
 CREATE TABLE `form_attr` (
   `faid` INT NOT NULL AUTO_INCREMENT,
   `fgid` INT NULL DEFAULT NULL,
@@ -400,7 +401,7 @@ CREATE TABLE `form_attr` (
   KEY `ix_form_attr_fgid` (`fgid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- form_group (003 form_group.cs, 009 form_group.cs)
+-- form_group (GALVATRA.Model form_group.cs, GALVATRA.Entity form_group.cs)
 CREATE TABLE `form_group` (
   `fgid` INT NOT NULL AUTO_INCREMENT,
   `pid` INT NULL DEFAULT NULL,
@@ -423,7 +424,7 @@ CREATE TABLE `form_group` (
   PRIMARY KEY (`fgid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- form_value (003 form_value.cs, 009 form_value.cs)
+-- form_value (GALVATRA.Model form_value.cs, GALVATRA.Entity form_value.cs)
 CREATE TABLE `form_value` (
   `fvid` INT NOT NULL AUTO_INCREMENT,
   `fgid` INT NULL DEFAULT NULL,
@@ -454,7 +455,7 @@ CREATE TABLE `form_value` (
   KEY `ix_form_value_fgid` (`fgid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- keylink (003 keylink.cs, 009 KeyLink.cs)
+-- keylink (GALVATRA.Model keylink.cs, GALVATRA.Entity KeyLink.cs)
 CREATE TABLE `keylink` (
   `kid` INT NOT NULL AUTO_INCREMENT,
   `lng` VARCHAR(150) DEFAULT NULL,
@@ -471,7 +472,7 @@ CREATE TABLE `keylink` (
   PRIMARY KEY (`kid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- keylink_type (003 keylink_type.cs, 009 KeyLink_type.cs)
+-- keylink_type (GALVATRA.Model keylink_type.cs, GALVATRA.Entity KeyLink_type.cs)
 CREATE TABLE `keylink_type` (
   `ktid` INT NOT NULL AUTO_INCREMENT,
   `lng` VARCHAR(60) DEFAULT NULL,
@@ -484,7 +485,7 @@ CREATE TABLE `keylink_type` (
   PRIMARY KEY (`ktid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- lng (003 lng.cs, 009 Lng.cs)
+-- lng (GALVATRA.Model lng.cs, GALVATRA.Entity Lng.cs)
 CREATE TABLE `lng` (
   `id` INT NOT NULL AUTO_INCREMENT,
   `pid` INT NULL DEFAULT NULL,
@@ -504,7 +505,7 @@ CREATE TABLE `lng` (
   PRIMARY KEY (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- lngpack (003 lngpack.cs, 009 lngpack.cs)
+-- lngpack (GALVATRA.Model lngpack.cs, GALVATRA.Entity lngpack.cs)
 CREATE TABLE `lngpack` (
   `lpid` INT NOT NULL AUTO_INCREMENT,
   `pid` INT NULL DEFAULT NULL,
@@ -518,7 +519,7 @@ CREATE TABLE `lngpack` (
   KEY `ix_lngpack_lng` (`lng`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- logs (003 logs.cs, 009 Logs.cs)
+-- logs (GALVATRA.Model logs.cs, GALVATRA.Entity Logs.cs)
 CREATE TABLE `logs` (
   `id` INT NOT NULL AUTO_INCREMENT,
   `username` VARCHAR(255) DEFAULT NULL,
@@ -529,7 +530,7 @@ CREATE TABLE `logs` (
   PRIMARY KEY (`id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- member (003 member.cs, 009 Member.cs)
+-- member (GALVATRA.Model member.cs, GALVATRA.Entity Member.cs)
 CREATE TABLE `member` (
   `userid` INT NOT NULL AUTO_INCREMENT,
   `username` VARCHAR(255) DEFAULT NULL,
@@ -561,7 +562,7 @@ CREATE TABLE `member` (
   PRIMARY KEY (`userid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- member_attr (003 member_attr.cs, 009 member_attr.cs)
+-- member_attr (GALVATRA.Model member_attr.cs, GALVATRA.Entity member_attr.cs)
 CREATE TABLE `member_attr` (
   `maid` INT NOT NULL AUTO_INCREMENT,
   `lng` VARCHAR(150) DEFAULT NULL,
@@ -581,7 +582,7 @@ CREATE TABLE `member_attr` (
   PRIMARY KEY (`maid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- member_class (003 member_class.cs, 009 member_class.cs)
+-- member_class (GALVATRA.Model member_class.cs, GALVATRA.Entity member_class.cs)
 CREATE TABLE `member_class` (
   `mcid` INT NOT NULL AUTO_INCREMENT,
   `rankname` VARCHAR(255) DEFAULT NULL,
@@ -592,7 +593,7 @@ CREATE TABLE `member_class` (
   PRIMARY KEY (`mcid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- member_value (003 member_value.cs, 009 member_value.cs)
+-- member_value (GALVATRA.Model member_value.cs, GALVATRA.Entity member_value.cs)
 CREATE TABLE `member_value` (
   `mvid` INT NOT NULL AUTO_INCREMENT,
   `userid` INT NULL DEFAULT NULL,
@@ -600,7 +601,7 @@ CREATE TABLE `member_value` (
   KEY `ix_member_value_userid` (`userid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- menulink (003 menulink.cs, 009 menulink.cs)
+-- menulink (GALVATRA.Model menulink.cs, GALVATRA.Entity menulink.cs)
 CREATE TABLE `menulink` (
   `mlid` INT NOT NULL AUTO_INCREMENT,
   `pid` INT NULL DEFAULT NULL,
@@ -616,7 +617,7 @@ CREATE TABLE `menulink` (
   KEY `ix_menulink_topmlid` (`topmlid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- model (003 model.cs, 009 model.cs)
+-- model (GALVATRA.Model model.cs, GALVATRA.Entity model.cs)
 CREATE TABLE `model` (
   `mid` INT NOT NULL AUTO_INCREMENT,
   `lng` VARCHAR(150) DEFAULT NULL,
@@ -639,7 +640,7 @@ CREATE TABLE `model` (
   PRIMARY KEY (`mid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- model_att (003 model_att.cs, 009 model_att.cs)
+-- model_att (GALVATRA.Model model_att.cs, GALVATRA.Entity model_att.cs)
 CREATE TABLE `model_att` (
   `aid` INT NOT NULL AUTO_INCREMENT,
   `pid` INT NULL DEFAULT NULL,
@@ -663,7 +664,7 @@ CREATE TABLE `model_att` (
   KEY `ix_model_att_mid` (`mid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- SecurityCenter (003 SecurityCenter.cs, 009 SecurityCenter.cs)
+-- SecurityCenter (GALVATRA.Model SecurityCenter.cs, GALVATRA.Entity SecurityCenter.cs)
 CREATE TABLE `SecurityCenter` (
   `ID` INT NOT NULL AUTO_INCREMENT,
   `FilePath` VARCHAR(255) DEFAULT NULL,
@@ -675,7 +676,7 @@ CREATE TABLE `SecurityCenter` (
   PRIMARY KEY (`ID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- skin (003 skin.cs, 009 skin.cs)
+-- skin (GALVATRA.Model skin.cs, GALVATRA.Entity skin.cs)
 CREATE TABLE `skin` (
   `skid` INT NOT NULL AUTO_INCREMENT,
   `name` VARCHAR(150) DEFAULT NULL,
@@ -686,7 +687,7 @@ CREATE TABLE `skin` (
   PRIMARY KEY (`skid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- subjectlist (003 subjectlist.cs, 009 subjectlist.cs)
+-- subjectlist (GALVATRA.Model subjectlist.cs, GALVATRA.Entity subjectlist.cs)
 CREATE TABLE `subjectlist` (
   `sid` INT NOT NULL AUTO_INCREMENT,
   `pid` INT NULL DEFAULT NULL,
@@ -713,7 +714,7 @@ CREATE TABLE `subjectlist` (
   PRIMARY KEY (`sid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- templates (003 templates.cs, 009 templates.cs)
+-- templates (GALVATRA.Model templates.cs, GALVATRA.Entity templates.cs)
 CREATE TABLE `templates` (
   `tmid` INT NOT NULL AUTO_INCREMENT,
   `lng` VARCHAR(150) DEFAULT NULL,
@@ -729,7 +730,7 @@ CREATE TABLE `templates` (
   PRIMARY KEY (`tmid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- typelist (003 typelist.cs, 009 typelist.cs)
+-- typelist (GALVATRA.Model typelist.cs, GALVATRA.Entity typelist.cs)
 CREATE TABLE `typelist` (
   `tid` INT NOT NULL AUTO_INCREMENT,
   `pid` INT NULL DEFAULT NULL,
@@ -778,7 +779,7 @@ CREATE TABLE `typelist` (
   KEY `ix_typelist_mid` (`mid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- vote_info (003 vote_info.cs, 009 vote_info.cs)
+-- vote_info (GALVATRA.Model vote_info.cs, GALVATRA.Entity vote_info.cs)
 CREATE TABLE `vote_info` (
   `viid` INT NOT NULL AUTO_INCREMENT,
   `vtid` INT NULL DEFAULT NULL,
@@ -802,7 +803,7 @@ CREATE TABLE `vote_info` (
   KEY `ix_vote_info_vtid` (`vtid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- vote_result (003 vote_result.cs, 009 vote_result.cs)
+-- vote_result (GALVATRA.Model vote_result.cs, GALVATRA.Entity vote_result.cs)
 CREATE TABLE `vote_result` (
   `vrid` INT NOT NULL AUTO_INCREMENT,
   `vtid` INT NULL DEFAULT NULL,
@@ -815,7 +816,7 @@ CREATE TABLE `vote_result` (
   KEY `ix_vote_result_vtid` (`vtid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- vote_typelist (003 vote_typelist.cs, 009 vote_typelist.cs)
+-- vote_typelist (GALVATRA.Model vote_typelist.cs, GALVATRA.Entity vote_typelist.cs)
 CREATE TABLE `vote_typelist` (
   `vtid` INT NOT NULL AUTO_INCREMENT,
   `pid` INT NULL DEFAULT NULL,
@@ -834,14 +835,14 @@ CREATE TABLE `vote_typelist` (
   PRIMARY KEY (`vtid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- WebCount (003 WebCount.cs)
+-- WebCount (GALVATRA.Model WebCount.cs)
 CREATE TABLE `WebCount` (
   `ID` INT NOT NULL AUTO_INCREMENT,
   `GALVATRACount` INT NULL DEFAULT NULL,
   PRIMARY KEY (`ID`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- mailinvite_list (009 mailinvite_list.cs)
+-- mailinvite_list (GALVATRA.Entity mailinvite_list.cs)
 CREATE TABLE `mailinvite_list` (
   `mlvlid` INT NOT NULL AUTO_INCREMENT,
   `mlvid` INT NOT NULL DEFAULT 0,
@@ -856,7 +857,7 @@ CREATE TABLE `mailinvite_list` (
   PRIMARY KEY (`mlvlid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- mailinvite_type (009 mailinvite_type.cs)
+-- mailinvite_type (GALVATRA.Entity mailinvite_type.cs)
 CREATE TABLE `mailinvite_type` (
   `mlvid` INT NOT NULL AUTO_INCREMENT,
   `lng` VARCHAR(150) DEFAULT NULL,
@@ -868,7 +869,7 @@ CREATE TABLE `mailinvite_type` (
   PRIMARY KEY (`mlvid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- mailsend (009 mailsend.cs)
+-- mailsend (GALVATRA.Entity mailsend.cs)
 CREATE TABLE `mailsend` (
   `msid` INT NOT NULL AUTO_INCREMENT,
   `lng` VARCHAR(150) DEFAULT NULL,
@@ -881,7 +882,7 @@ CREATE TABLE `mailsend` (
   PRIMARY KEY (`msid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- mailsend_log (009 mailsend_log.cs)
+-- mailsend_log (GALVATRA.Entity mailsend_log.cs)
 CREATE TABLE `mailsend_log` (
   `mlid` INT NOT NULL AUTO_INCREMENT,
   `msid` INT NOT NULL DEFAULT 0,
@@ -890,7 +891,7 @@ CREATE TABLE `mailsend_log` (
   PRIMARY KEY (`mlid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- menubotton (009 menubotton.cs)
+-- menubotton (GALVATRA.Entity menubotton.cs)
 CREATE TABLE `menubotton` (
   `mbid` INT NOT NULL AUTO_INCREMENT,
   `lng` VARCHAR(30) DEFAULT NULL,
@@ -908,7 +909,7 @@ CREATE TABLE `menubotton` (
   PRIMARY KEY (`mbid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- order_info (009 order_info.cs)
+-- order_info (GALVATRA.Entity order_info.cs)
 CREATE TABLE `order_info` (
   `oiid` INT NOT NULL AUTO_INCREMENT,
   `oid` INT NOT NULL DEFAULT 0,
@@ -924,7 +925,7 @@ CREATE TABLE `order_info` (
   KEY `ix_order_info_oid` (`oid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- orders (009 orders.cs)
+-- orders (GALVATRA.Entity orders.cs)
 CREATE TABLE `orders` (
   `oid` INT NOT NULL AUTO_INCREMENT,
   `ordersn` VARCHAR(150) DEFAULT NULL,
@@ -961,7 +962,7 @@ CREATE TABLE `orders` (
   PRIMARY KEY (`oid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- orders_pay (009 orders_pay.cs)
+-- orders_pay (GALVATRA.Entity orders_pay.cs)
 CREATE TABLE `orders_pay` (
   `opid` INT NOT NULL AUTO_INCREMENT,
   `pid` INT NOT NULL DEFAULT 0,
@@ -976,7 +977,7 @@ CREATE TABLE `orders_pay` (
   PRIMARY KEY (`opid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- orders_payreceipt (009 orders_payreceipt.cs)
+-- orders_payreceipt (GALVATRA.Entity orders_payreceipt.cs)
 CREATE TABLE `orders_payreceipt` (
   `oprid` INT NOT NULL AUTO_INCREMENT,
   `oid` INT NOT NULL DEFAULT 0,
@@ -996,7 +997,7 @@ CREATE TABLE `orders_payreceipt` (
   KEY `ix_orders_payreceipt_oid` (`oid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- orders_shipping (009 orders_shipping.cs)
+-- orders_shipping (GALVATRA.Entity orders_shipping.cs)
 CREATE TABLE `orders_shipping` (
   `osid` INT NOT NULL AUTO_INCREMENT,
   `pid` INT NOT NULL DEFAULT 0,
@@ -1012,7 +1013,7 @@ CREATE TABLE `orders_shipping` (
   PRIMARY KEY (`osid`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- orders_shipreceipt (009 orders_shipreceipt.cs)
+-- orders_shipreceipt (GALVATRA.Entity orders_shipreceipt.cs)
 CREATE TABLE `orders_shipreceipt` (
   `osrid` INT NOT NULL AUTO_INCREMENT,
   `oid` INT NOT NULL DEFAULT 0,

@@ -1,5 +1,5 @@
 /*
- * Stands in for MySoft.Data: the Entity base of the 003 entities, IEntityBase and IRowReader.
+ * Stands in for MySoft.Data: the Entity base of the GALVATRA.Model entities, IEntityBase and IRowReader.
  * An entity records which columns were set (OnPropertyValueChange, from construction on); Attach
  * makes the next Save an UPDATE of those columns, Detach makes it an INSERT of every column.
  * Entities read from the database come back attached with nothing recorded.

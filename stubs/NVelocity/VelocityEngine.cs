@@ -1,5 +1,5 @@
-// Stand-in for the NVelocity template engine: VelocityEngine and Template, as the 004 engines use
-// them. Properties are set with SetProperty before Init:
+// Stand-in for the NVelocity template engine: VelocityEngine and Template, as the
+// GALVATRA.NVelocityTemplateEngine engines use them. Properties are set with SetProperty before Init:
 //   "resource.loader"                       "file" (default) or "assembly";
 //   "file.resource.loader.path"             the folder (or folders, comma-separated) templates are read from;
 //   "assembly.resource.loader.assembly"     the assembly whose embedded resources are the templates;

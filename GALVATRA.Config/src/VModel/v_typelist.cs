@@ -1,6 +1,6 @@
 /*
- * One row of the category tree as GALVATRATypeList.GetList (005) and typelistBIZ.GetList (007)
- * flatten it for navigation and drop-down lists: level holds the drawn tree prefix, glink the link.
+ * One row of the category tree as GALVATRATypeList.GetList (GALVATRA.Web) and typelistBIZ.GetList
+ * (GALVATRA.BLL) flatten it for navigation and drop-down lists: level holds the drawn tree prefix, glink the link.
  */
 namespace GALVATRA.VModel
 {
