@@ -11,7 +11,7 @@ using static GALVATRA.Tests.TestHelp;
 namespace GALVATRA.Tests
 {
     /// <summary>
-    /// The public site (Index.aspx and the default skin's templates), one test per job of issue 4,
+    /// The public site (Index.aspx and the default skin's templates), one test per job,
     /// over HTTP against the started site, on the categories, documents, topic, boards and member
     /// that PublicSiteData puts in (ids 94001 to 94010) and takes out again.
     /// </summary>

@@ -10,7 +10,7 @@ using static GALVATRA.Tests.TestHelp;
 namespace GALVATRA.Tests
 {
     /// <summary>
-    /// The WAP site, the Common/* handlers, the static home page, the error and licence pages (issue 5),
+    /// The WAP site, the Common/* handlers, the static home page, the error and licence pages,
     /// over HTTP against the started site, on the rows that WapCommonData puts in (ids 95001 to 95003).
     /// </summary>
     public class WapCommonTests : IClassFixture<WapCommonData>
