@@ -567,7 +567,7 @@ namespace GALVATRA.TemplateEngine
                                                 string c = RALDENO.Common.UrlOper.GetString("seccode");
                                                 if (!bt_common.CheckValidateCode(c))
                                                 {
-                                                    bt_common.CreateMessage(ref template, ref data, 2, M_Lngs, ac, BaseCID, BaseID, ref IsTemCache);
+                                                    bt_common.CreateMessage(ref template, ref data, (int)ErrorCord.Codeerr, M_Lngs, ac, BaseCID, BaseID, ref IsTemCache);
                                                     return;
                                                 }
                                             }
