@@ -545,8 +545,8 @@ namespace GALVATRA.NVelocityTemplateEngine
                         }
                         break;
                     case "forum":
-                        var class2 = new GALVATRABbsTypeList();
-                        var bmodel = class2.GetModel(classId);
+                        var bllBbsTypeList = new GALVATRABbsTypeList();
+                        var bmodel = bllBbsTypeList.GetModel(classId);
                         if (bmodel != null)
                         {
                             model = new m_menulink();
@@ -557,8 +557,8 @@ namespace GALVATRA.NVelocityTemplateEngine
                         }
                         break;
                     case "vote":
-                        var class3 = new GALVATRAVoteTypeList();
-                        var vmodel = class3.GetModel(classId);
+                        var bllVoteTypeList = new GALVATRAVoteTypeList();
+                        var vmodel = bllVoteTypeList.GetModel(classId);
                         if (vmodel != null)
                         {
                             link = UrlLinkHelp.GetVoteLink(classId, lngs);
@@ -683,8 +683,8 @@ namespace GALVATRA.NVelocityTemplateEngine
                         }
                         break;
                     case "forum":
-                        var class2 = new GALVATRABbsTypeList();
-                        var bmodel = class2.GetModel(classId);
+                        var bllBbsTypeList = new GALVATRABbsTypeList();
+                        var bmodel = bllBbsTypeList.GetModel(classId);
                         model = new m_menulink();
                         if (bmodel != null && bmodel.ismenu == 1)
                         {
@@ -704,8 +704,8 @@ namespace GALVATRA.NVelocityTemplateEngine
                         }
                         break;
                     case "vote":
-                        var class3 = new GALVATRAVoteTypeList();
-                        var vmodel = class3.GetModel(classId);
+                        var bllVoteTypeList = new GALVATRAVoteTypeList();
+                        var vmodel = bllVoteTypeList.GetModel(classId);
                         model = new m_menulink();
                         if (vmodel != null && vmodel.ismenu == 1)
                         {
@@ -960,8 +960,8 @@ namespace GALVATRA.NVelocityTemplateEngine
                         }
                         break;
                     case "forum":
-                        var class2 = new GALVATRABbsTypeList();
-                        var bmodel = class2.GetModel(classId);
+                        var bllBbsTypeList = new GALVATRABbsTypeList();
+                        var bmodel = bllBbsTypeList.GetModel(classId);
                         if (bmodel != null)
                         {
                             model = new m_menulink();
@@ -971,8 +971,8 @@ namespace GALVATRA.NVelocityTemplateEngine
                         }
                         break;
                     case "vote":
-                        var class3 = new GALVATRAVoteTypeList();
-                        var vmodel = class3.GetModel(classId);
+                        var bllVoteTypeList = new GALVATRAVoteTypeList();
+                        var vmodel = bllVoteTypeList.GetModel(classId);
                         if (vmodel != null)
                         {
                             link = UrlLinkHelp.GetWapVoteLink(classId, lngs);
@@ -1075,8 +1075,8 @@ namespace GALVATRA.NVelocityTemplateEngine
                         }
                         break;
                     case "forum":
-                        var class2 = new GALVATRABbsTypeList();
-                        var bmodel = class2.GetModel(classId);
+                        var bllBbsTypeList = new GALVATRABbsTypeList();
+                        var bmodel = bllBbsTypeList.GetModel(classId);
                         model = new m_menulink();
                         if (bmodel != null && bmodel.ismenu == 1)
                         {
@@ -1094,8 +1094,8 @@ namespace GALVATRA.NVelocityTemplateEngine
                         }
                         break;
                     case "vote":
-                        var class3 = new GALVATRAVoteTypeList();
-                        var vmodel = class3.GetModel(classId);
+                        var bllVoteTypeList = new GALVATRAVoteTypeList();
+                        var vmodel = bllVoteTypeList.GetModel(classId);
                         model = new m_menulink();
                         if (vmodel != null && vmodel.ismenu == 1)
                         {

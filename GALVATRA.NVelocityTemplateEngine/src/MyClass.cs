@@ -118,15 +118,15 @@ namespace GALVATRA.NVelocityTemplateEngine
             return str;
         }
         //去空格
-        public string Trim(object object_0)
+        public string Trim(object value)
         {
             // Handles any value through its ToString; calls with a string argument bind to the
             // string overload below instead.
-            if (object_0 == null)
+            if (value == null)
             {
                 return string.Empty;
             }
-            return object_0.ToString().Trim();
+            return value.ToString().Trim();
         }
 
         //去空格

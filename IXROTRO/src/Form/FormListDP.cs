@@ -75,24 +75,24 @@ namespace IXROTRO.AdminSoft.Form
 
                 //循环开始
                 int start = Math.Min(minpageid, listForm.Count);
-                foreach (form_group fg07 in listForm.GetRange(start, Math.Min(maxperpage, listForm.Count - start)))
+                foreach (form_group formGroup in listForm.GetRange(start, Math.Min(maxperpage, listForm.Count - start)))
                 {
                     string bjspace = string.Empty;
                     if (bllAdmin.powercheck("communicate", "formedit"))
                     {
-                        bjspace = " ondblClick=\"javascript:parent.onbotton('" + ScriptAttr(fg07.formgroupname) + GetText("formmain_edit_title") + "','Form/FormEdit.aspx?id=" + fg07.fgid + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'formedit" + fg07.fgid + "',self.frameElement.getAttribute('name'));\"";
+                        bjspace = " ondblClick=\"javascript:parent.onbotton('" + ScriptAttr(formGroup.formgroupname) + GetText("formmain_edit_title") + "','Form/FormEdit.aspx?id=" + formGroup.fgid + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'formedit" + formGroup.fgid + "',self.frameElement.getAttribute('name'));\"";
                     }
-                    sb.AppendLine("<div class=\"infolist\" onselectstart=\"return false;\" title=\"" + HttpUtility.HtmlAttributeEncode(fg07.formgroupname) + "（" + HttpUtility.HtmlAttributeEncode(fg07.formcode) + "）\"" + bjspace + ">");
+                    sb.AppendLine("<div class=\"infolist\" onselectstart=\"return false;\" title=\"" + HttpUtility.HtmlAttributeEncode(formGroup.formgroupname) + "（" + HttpUtility.HtmlAttributeEncode(formGroup.formcode) + "）\"" + bjspace + ">");
                     sb.AppendLine("\t<table border=\"0\" style=\"border-collapse:collapse\" width=\"100%\" bordercolor=\"#FFFFFF\">");
                     sb.AppendLine("\t\t<tr>");
-                    sb.AppendLine("\t\t\t<td width=\"5%\"><input type=\"checkbox\" name=\"selectinfoid\" value=\"" + fg07.fgid + "\"></td>");
-                    sb.AppendLine("\t\t\t<td width=\"6%\">" + fg07.fgid + "</td>");
-                    sb.AppendLine("\t\t\t<td width=\"8%\">" + HttpUtility.HtmlEncode(fg07.lng) + "</td>");
-                    sb.AppendLine("\t\t\t<td width=\"39%\">" + HttpUtility.HtmlEncode(fg07.formgroupname) + "（" + HttpUtility.HtmlEncode(fg07.formcode) + "）</td>");
+                    sb.AppendLine("\t\t\t<td width=\"5%\"><input type=\"checkbox\" name=\"selectinfoid\" value=\"" + formGroup.fgid + "\"></td>");
+                    sb.AppendLine("\t\t\t<td width=\"6%\">" + formGroup.fgid + "</td>");
+                    sb.AppendLine("\t\t\t<td width=\"8%\">" + HttpUtility.HtmlEncode(formGroup.lng) + "</td>");
+                    sb.AppendLine("\t\t\t<td width=\"39%\">" + HttpUtility.HtmlEncode(formGroup.formgroupname) + "（" + HttpUtility.HtmlEncode(formGroup.formcode) + "）</td>");
                     sb.AppendLine("\t\t\t<td width=\"6%\" id=\"infotype\">");
                     sb.AppendLine("\t\t\t\t<table>");
                     sb.AppendLine("\t\t\t\t\t<tr>");
-                    if (fg07.ismenu == 1)
+                    if (formGroup.ismenu == 1)
                     {
                         sb.AppendLine("\t\t\t\t\t\t<td><span class=\"select_ok\"></span></td>");
                     }
@@ -106,7 +106,7 @@ namespace IXROTRO.AdminSoft.Form
                     sb.AppendLine("\t\t\t<td width=\"6%\" id=\"infotype\">");
                     sb.AppendLine("\t\t\t\t<table>");
                     sb.AppendLine("\t\t\t\t\t<tr>");
-                    if (fg07.isseccode == 1)
+                    if (formGroup.isseccode == 1)
                     {
                         sb.AppendLine("\t\t\t\t\t\t<td><span class=\"isseccode_ok\" title=\"" + GetText("formmain_isseccode_ok") + "\"></span></td>");
                     }
@@ -114,7 +114,7 @@ namespace IXROTRO.AdminSoft.Form
                     {
                         sb.AppendLine("\t\t\t\t\t\t<td><span class=\"isseccode_no\" title=\"" + GetText("formmain_isseccode_no") + "\"></span></td>");
                     }
-                    if (fg07.isclass == 1)
+                    if (formGroup.isclass == 1)
                     {
                         sb.AppendLine("\t\t\t\t\t\t<td><span class=\"audit_ok\" title=\"" + GetText("formmain_audit_ok") + "\"></span></td>");
                     }
@@ -128,18 +128,18 @@ namespace IXROTRO.AdminSoft.Form
                     sb.AppendLine("\t\t\t<td width=\"30%\" id=\"infotype\">");
                     sb.AppendLine("\t\t\t\t<table border=\"0\" style=\"border-collapse:collapse\" bordercolor=\"#FFFFFF\">");
                     sb.AppendLine("\t\t\t\t\t<tr>");
-                    sb.AppendLine("\t\t\t\t\t\t<td><a class=\"setedit2\" onclick=\"javascript:parent.onbotton('" + ScriptAttr(fg07.formgroupname) + GetText("formmain_text_attlist_title") + "','Form/ForMattList.aspx?&loadfun=formattlist&fgid=" + fg07.fgid + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'attlist" + fg07.fgid + "',self.frameElement.getAttribute('name'));\" id=\"attlist" + fg07.fgid + "\" href=\"#body\" title=\"" + GetText("viewmodeatt_botton") + "\" hidefocus=\"true\">" + GetText("viewmodeatt_botton") + "</a></td>");//自定义属性
+                    sb.AppendLine("\t\t\t\t\t\t<td><a class=\"setedit2\" onclick=\"javascript:parent.onbotton('" + ScriptAttr(formGroup.formgroupname) + GetText("formmain_text_attlist_title") + "','Form/ForMattList.aspx?&loadfun=formattlist&fgid=" + formGroup.fgid + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'attlist" + formGroup.fgid + "',self.frameElement.getAttribute('name'));\" id=\"attlist" + formGroup.fgid + "\" href=\"#body\" title=\"" + GetText("viewmodeatt_botton") + "\" hidefocus=\"true\">" + GetText("viewmodeatt_botton") + "</a></td>");//自定义属性
                     if (bllAdmin.powercheck("communicate", "messlist"))
                     {
-                        sb.AppendLine("\t\t\t\t\t\t<td class=\"padding-left3\"><a class=\"setedit3\" onclick=\"javascript:parent.onbotton('" + GetText("formmain_text_bottonview") + "','Form/MessList.aspx?fgid=" + fg07.fgid + "&loadfun=messlist&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'messlist" + fg07.fgid + "',self.frameElement.getAttribute('name'));\" id=\"messlist" + fg07.fgid + "\" href=\"#body\" title=\"" + GetText("formmain_text_bottonview") + "\" hidefocus=\"true\">" + GetText("formmain_text_bottonview") + "</a></td>");//内容查看
+                        sb.AppendLine("\t\t\t\t\t\t<td class=\"padding-left3\"><a class=\"setedit3\" onclick=\"javascript:parent.onbotton('" + GetText("formmain_text_bottonview") + "','Form/MessList.aspx?fgid=" + formGroup.fgid + "&loadfun=messlist&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),true,'messlist" + formGroup.fgid + "',self.frameElement.getAttribute('name'));\" id=\"messlist" + formGroup.fgid + "\" href=\"#body\" title=\"" + GetText("formmain_text_bottonview") + "\" hidefocus=\"true\">" + GetText("formmain_text_bottonview") + "</a></td>");//内容查看
                     }
                     if (bllAdmin.powercheck("communicate", "formedit"))
                     {
-                        sb.AppendLine("\t\t\t\t\t\t<td class=\"padding-left3\"><a class=\"setedit\" onclick=\"javascript:parent.onbotton('" + ScriptAttr(fg07.formgroupname) + GetText("formmain_edit_title") + "','Form/FormEdit.aspx?id=" + fg07.fgid + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'formedit" + fg07.fgid + "',self.frameElement.getAttribute('name'));\" id=\"formedit" + fg07.fgid + "\" href=\"#body\" title=\"" + HttpUtility.HtmlAttributeEncode(fg07.formgroupname) + GetText("formmain_edit_title") + "\" hidefocus=\"true\">" + GetText("setedit_botton") + "</a></td>");//编辑
+                        sb.AppendLine("\t\t\t\t\t\t<td class=\"padding-left3\"><a class=\"setedit\" onclick=\"javascript:parent.onbotton('" + ScriptAttr(formGroup.formgroupname) + GetText("formmain_edit_title") + "','Form/FormEdit.aspx?id=" + formGroup.fgid + "&freshid='+Math.random()+'&iframename='+self.frameElement.getAttribute('name'),false,'formedit" + formGroup.fgid + "',self.frameElement.getAttribute('name'));\" id=\"formedit" + formGroup.fgid + "\" href=\"#body\" title=\"" + HttpUtility.HtmlAttributeEncode(formGroup.formgroupname) + GetText("formmain_edit_title") + "\" hidefocus=\"true\">" + GetText("setedit_botton") + "</a></td>");//编辑
                     }
                     if (bllAdmin.powercheck("communicate", "delformattr"))
                     {
-                        sb.AppendLine("\t\t\t\t\t\t<td class=\"padding-left3\"><a class=\"setedit\" onclick=\"javascript:submiturl('FormSetting.aspx?action=delform&id=" + fg07.fgid + "&freshid='+Math.random(),'Load.aspx?','" + GetText("run_ok") + "','" + GetText("run_no") + "',true,'" + GetText("del_messok") + "','selectform','selectall','check_all');\" href=\"#body\" title=\"" + GetText("setdel_botton") + "\" hidefocus=\"true\">" + GetText("setdel_botton") + "</a></td>");//删除
+                        sb.AppendLine("\t\t\t\t\t\t<td class=\"padding-left3\"><a class=\"setedit\" onclick=\"javascript:submiturl('FormSetting.aspx?action=delform&id=" + formGroup.fgid + "&freshid='+Math.random(),'Load.aspx?','" + GetText("run_ok") + "','" + GetText("run_no") + "',true,'" + GetText("del_messok") + "','selectform','selectall','check_all');\" href=\"#body\" title=\"" + GetText("setdel_botton") + "\" hidefocus=\"true\">" + GetText("setdel_botton") + "</a></td>");//删除
                     }
                     sb.AppendLine("\t\t\t\t\t</tr>");
                     sb.AppendLine("\t\t\t\t</table>");

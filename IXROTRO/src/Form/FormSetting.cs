@@ -54,9 +54,9 @@ namespace IXROTRO.AdminSoft.Form
                     this.modelformgroup.successtext = GALVATRAPage.GetString("successtext");
                     this.modelformgroup.ismenu = UrlOper.GetInt("ismenu", 0);
 
-                    bool listview07 = !GALVATRAPage.GetString("purview").StrIsNullOrEmpty() && GALVATRAPage.GetString("purview") != "0";
-                    string purview = listview07 ? GALVATRAPage.GetString("purview") : ",0,";
-                    if (listview07 && ("," + purview + ",").Contains("," + 0 + ","))
+                    bool hasClasses = !GALVATRAPage.GetString("purview").StrIsNullOrEmpty() && GALVATRAPage.GetString("purview") != "0";
+                    string purview = hasClasses ? GALVATRAPage.GetString("purview") : ",0,";
+                    if (hasClasses && ("," + purview + ",").Contains("," + 0 + ","))
                     {
                         purview = GALVATRAPage.Right(purview, purview.Length - 1) + ",";
                     }
@@ -93,9 +93,9 @@ namespace IXROTRO.AdminSoft.Form
                     this.modelformgroup.successtext = GALVATRAPage.GetString("successtext");
                     this.modelformgroup.ismenu = UrlOper.GetInt("ismenu", 0);
 
-                    bool listview072 = !GALVATRAPage.GetString("purview").StrIsNullOrEmpty() && GALVATRAPage.GetString("purview") != "0";
-                    string purview2 = listview072 ? GALVATRAPage.GetString("purview") : ",0,";
-                    if (listview072 && ("," + purview2 + ",").Contains("," + 0 + ","))
+                    bool editHasClasses = !GALVATRAPage.GetString("purview").StrIsNullOrEmpty() && GALVATRAPage.GetString("purview") != "0";
+                    string purview2 = editHasClasses ? GALVATRAPage.GetString("purview") : ",0,";
+                    if (editHasClasses && ("," + purview2 + ",").Contains("," + 0 + ","))
                     {
                         purview2 = GALVATRAPage.Right(GALVATRAPage.GetString("purview"), purview2.Length - 1) + ",";
                     }
