@@ -143,16 +143,12 @@ namespace IXROTRO.AdminSoft.File
             using (System.Drawing.Bitmap MyPic = new System.Drawing.Bitmap(CutWidth, CutHeight, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
             using (System.Drawing.Graphics MyGraphic = System.Drawing.Graphics.FromImage(MyPic))
             {
+                MyGraphic.DrawImage(ImgPhoto, new System.Drawing.Rectangle(0, 0, CutWidth, CutHeight),
+                 PointX * ImgPhoto.Width / PicWidth, PointY * ImgPhoto.Height / PicHeight, CutWidth * ImgPhoto.Width / PicWidth, CutHeight * ImgPhoto.Height / PicHeight,
+                 System.Drawing.GraphicsUnit.Pixel);
 
-            MyGraphic.DrawImage(ImgPhoto, new System.Drawing.Rectangle(0, 0, CutWidth, CutHeight),
-             PointX * ImgPhoto.Width / PicWidth, PointY * ImgPhoto.Height / PicHeight, CutWidth * ImgPhoto.Width / PicWidth, CutHeight * ImgPhoto.Height / PicHeight,
-             System.Drawing.GraphicsUnit.Pixel);
-
-            //存储文件
-            MyPic.Save(toImgFile, ImgPhoto.RawFormat);
-            ImgPhoto.Dispose();
-            MyGraphic.Dispose();
-            MyPic.Dispose();
+                //存储文件
+                MyPic.Save(toImgFile, ImgPhoto.RawFormat);
             }
         }
     }

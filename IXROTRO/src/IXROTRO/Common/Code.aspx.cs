@@ -42,8 +42,6 @@ namespace IXROTRO.Common
                 grp.DrawString(str, font, brush, rect);
 
                 pic.Save(Response.OutputStream, ImageFormat.Gif);
-                grp.Dispose();
-                pic.Dispose();
             }
         }
 
