@@ -343,6 +343,7 @@ namespace GALVATRA.Tests
                 Assert.Equal("false", site.Get(L + "LngPackSetting.aspx?Action=codedb&lng=cn&codename=" + key).Trim());
                 int lpid = Id("SELECT lpid FROM lngpack WHERE keycode=@p0", key);
                 Assert.Contains(">" + key + "<", Rows(site, L + "LngPackListDP.aspx?loadfun=lanpacklist&lockin=2&typeid=5&limitkey=&limitclass="));
+                Assert.Contains("登录过期或者未登录", new SiteClient().Get(L + "LngPackListDP.aspx?loadfun=lanpacklist&lockin=2&typeid=5&limitkey=&limitclass="));
                 Assert.DoesNotContain(key, Rows(site, L + "LngPackListDP.aspx?loadfun=lanpacklist&lockin=&typeid=6&limitkey=&limitclass="));
 
                 Assert.Contains("value=\"名称" + key + "\"", site.Get(L + "LngPackUpdate.aspx?lpid=" + lpid + "&iframename=t0"));

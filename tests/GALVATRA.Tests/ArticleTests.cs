@@ -286,6 +286,7 @@ namespace GALVATRA.Tests
                 Ok(site.Post(A + "Article/RecommandSetting.aspx?action=recomadd", F("lng", "cn", "mid", "1", "labelname", key)));
                 int dlid = Convert.ToInt32(TestDb.Scalar("SELECT dlid FROM document_label WHERE labelname=@p0", key));
                 Assert.Contains("<td width=\"40%\">" + key + "</td>", site.Post(A + "Article/RecommandListDP.aspx?loadfun=recomlist&mid=1&limitkey=dlid&limitclass=desc", F("MaxPerPage", "100", "page_id", "0")));
+                Assert.Contains("登录过期或者未登录", new SiteClient().Post(A + "Article/RecommandListDP.aspx?loadfun=recomlist&mid=1&limitkey=dlid&limitclass=desc", F("MaxPerPage", "100", "page_id", "0")));
                 Assert.Contains("value=\"" + key + "\"", site.Get(A + "Article/RecommandUpdate.aspx?action=recomedit&dlid=" + dlid + "&iframename=t0"));
 
                 Ok(site.Post(A + "Article/RecommandSetting.aspx?action=recomupdate", F("dlid", dlid.ToString(), "labelname", key + "2")));

@@ -76,6 +76,7 @@ namespace IXROTRO.AdminSoft.Advert
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (!IsPostBack)
             {
                 isclass = UrlOper.GetInt("isclass", isclass);

@@ -50,6 +50,7 @@ namespace IXROTRO.AdminSoft.Advert
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             // Postbacks produce no output; rows are written only on the first request.
             if (Page.IsPostBack == true)
             {

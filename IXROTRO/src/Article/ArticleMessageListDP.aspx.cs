@@ -36,6 +36,7 @@ namespace IXROTRO.AdminSoft.Article
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (Page.IsPostBack)
             {
             }

@@ -22,6 +22,7 @@ namespace IXROTRO.AdminSoft.Article
         #region 页面加载
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (this.Page.IsPostBack)
             {
                 return;

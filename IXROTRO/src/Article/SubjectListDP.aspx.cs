@@ -36,6 +36,7 @@ namespace IXROTRO.AdminSoft.Article
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             //判读是否有其它页面跳入
             if (Page.IsPostBack == true)
                 return;

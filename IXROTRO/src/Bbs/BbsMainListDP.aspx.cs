@@ -43,6 +43,7 @@ namespace IXROTRO.AdminSoft.Bbs
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (Page.IsPostBack)
                 return;
 

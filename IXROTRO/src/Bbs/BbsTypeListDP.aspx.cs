@@ -25,6 +25,7 @@ namespace IXROTRO.AdminSoft.Bbs
         int isclass = 0;
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (Page.IsPostBack)
                 return;
             WhereClip wc = WhereClip.None;

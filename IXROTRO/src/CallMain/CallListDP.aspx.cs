@@ -21,6 +21,7 @@ namespace IXROTRO.AdminSoft.CallMain
         private int isclass = 0;
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (Page.IsPostBack)
                 return;
 

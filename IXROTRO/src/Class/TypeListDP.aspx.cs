@@ -27,6 +27,7 @@ namespace IXROTRO.AdminSoft.Class
         int mid = 0;
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             mid = RALDENO.Common.UrlOper.GetInt("mid", 0);   
             if (!this.Page.IsPostBack)
             {

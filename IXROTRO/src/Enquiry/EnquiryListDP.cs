@@ -28,6 +28,7 @@ namespace IXROTRO.AdminSoft.Enquiry
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (Page.IsPostBack) return;
             isclass = UrlOper.GetInt("isclass", isclass);
             country = UrlOper.GetInt("country", country);

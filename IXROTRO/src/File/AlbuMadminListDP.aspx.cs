@@ -30,6 +30,7 @@ namespace IXROTRO.AdminSoft.File
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (!IsPostBack)
             {
                 isclass = UrlOper.GetInt("isclass", isclass);

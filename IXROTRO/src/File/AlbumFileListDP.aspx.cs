@@ -29,6 +29,7 @@ namespace IXROTRO.AdminSoft.File
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (!IsPostBack)
             {
                 amid = UrlOper.GetInt("amid", amid);

@@ -21,6 +21,7 @@ namespace IXROTRO.AdminSoft.File
         int updirtype = 0;
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (Page.IsPostBack) return;
             dirlist = GALVATRAPage.GetString("dirlist");
             if (!dirlist.StrIsNullOrEmpty() && dirlist.Contains("..")) dirlist = string.Empty;

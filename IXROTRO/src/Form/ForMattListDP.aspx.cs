@@ -66,6 +66,7 @@ namespace IXROTRO.AdminSoft.Form
         }
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
+			bllAdmin.CheckIsLogin();
 			// Postbacks produce no output; all the work happens on the first request.
 			if (this.Page.IsPostBack)
 			{

@@ -24,6 +24,7 @@ namespace IXROTRO.AdminSoft.Form
         int isseccode = 0;
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (this.Page.IsPostBack) return;
             SourceList<form_group> listForm = bllFormGroup.GetAll().FindAll(p => p.lng == GALVATRACommon.Lng);
             isclass = UrlOper.GetInt("isclass", isclass);

@@ -33,6 +33,7 @@ namespace IXROTRO.AdminSoft.Form
         /// <param name="e"></param>
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (Page.IsPostBack)
             {
                 return;

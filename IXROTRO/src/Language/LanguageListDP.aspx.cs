@@ -21,6 +21,7 @@ namespace IXROTRO.AdminSoft.Language
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (this.Page.IsPostBack)
             {
                 return;

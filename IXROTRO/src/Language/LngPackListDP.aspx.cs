@@ -15,6 +15,7 @@ namespace IXROTRO.AdminSoft.Language
 	{
 		protected void Page_Load(object sender, EventArgs e)
 		{
+			_bllAdmin.CheckIsLogin();
 			if (Page.IsPostBack) { return; }
 
 		    _typeid = UrlOper.GetInt("typeid", _typeid);

@@ -26,6 +26,7 @@ namespace IXROTRO.AdminSoft.Menu
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
 
             isshow = UrlOper.GetInt("isshow", isshow);
             mlid = UrlOper.GetInt("mlid", mlid);

@@ -29,6 +29,7 @@ namespace IXROTRO.AdminSoft.Model
 
         protected void Page_Load(object sender, System.EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (!Page.IsPostBack)
             {
                 isclass = UrlOper.GetInt("isclass", isclass);

@@ -52,6 +52,7 @@ namespace IXROTRO.AdminSoft.Model
         int islinkdid = 0;
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             // Postbacks are ignored, so all output is produced on the first request.
             if (Page.IsPostBack)
             {

@@ -31,6 +31,7 @@ namespace IXROTRO.AdminSoft.SEO
 		
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (this.Page.IsPostBack) return ;
 			mid = UrlOper.GetInt("mid");
 			tid = UrlOper.GetInt("tid");

@@ -25,6 +25,7 @@ namespace IXROTRO.AdminSoft.Skin
         #region 页面加载
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (Page.IsPostBack) return;     
             lockin = UrlOper.GetInt("lockin",lockin);
 

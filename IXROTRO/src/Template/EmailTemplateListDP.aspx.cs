@@ -36,6 +36,7 @@ namespace IXROTRO.AdminSoft.Template
         #region 初始加载处理
         protected void Page_Load(object sender, System.EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (Page.IsPostBack) { return; }
 
             #region 筛查模板

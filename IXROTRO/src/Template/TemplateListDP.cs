@@ -22,6 +22,7 @@ namespace IXROTRO.AdminSoft.Template
         private int updirtype = 0;  //1是内容不为空，实际显示，2是内容为空，不显示
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (Page.IsPostBack)
             {
                 return;

@@ -15,6 +15,7 @@ namespace IXROTRO.AdminSoft.User
         private int page_id = 0;
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (Page.IsPostBack)
             {
                 return;

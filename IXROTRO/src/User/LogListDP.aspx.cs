@@ -24,6 +24,7 @@ namespace IXROTRO.AdminSoft.User
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             logusername = GALVATRAPage.GetString("logusername");
             loguser = GALVATRAPage.GetString("loguser");
             if (Page.IsPostBack) return;

@@ -28,6 +28,7 @@ namespace IXROTRO.AdminSoft.User
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (Page.IsPostBack) return;
             isclass = UrlOper.GetInt("isclass", isclass);
             isline = UrlOper.GetInt("isline", isline);

@@ -31,6 +31,7 @@ namespace IXROTRO.AdminSoft.User
         int isclass = 0;
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (Page.IsPostBack) return;
             isinter = UrlOper.GetInt("isinter", isinter);
             isclass = UrlOper.GetInt("isclass", isclass);

@@ -16,6 +16,7 @@ namespace IXROTRO.AdminSoft.User
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (Page.IsPostBack)
                 return;
 

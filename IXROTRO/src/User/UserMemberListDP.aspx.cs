@@ -34,6 +34,7 @@ namespace IXROTRO.AdminSoft.User
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (Page.IsPostBack == true)
             {
                 return;

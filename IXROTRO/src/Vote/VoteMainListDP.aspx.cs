@@ -47,6 +47,7 @@ namespace IXROTRO.AdminSoft.Vote
         private string lngs = string.Empty;//语言版本
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             // Output is built only on the first request; a postback writes nothing.
             if (this.Page.IsPostBack)
             {

@@ -37,6 +37,7 @@ namespace IXROTRO.AdminSoft.Vote
         private int vtid = 0;//主题大类ID
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             // Output is built only on the first request; a postback writes nothing.
             if (this.Page.IsPostBack)
             {

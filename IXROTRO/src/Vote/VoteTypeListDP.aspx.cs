@@ -30,6 +30,7 @@ namespace IXROTRO.AdminSoft.Vote
         private int isclass = 0;
         protected void Page_Load(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin();
             if (!this.Page.IsPostBack)
             {
                 WhereClip where = WhereClip.None;
