@@ -25,7 +25,7 @@
                 return;
             }
 <% } %>
-            batchupload('FileUpSetting.aspx?action=batupfilesave&filetype=<%= Server.UrlEncode(filetype) %>&path=<%= Server.UrlEncode(dirlist) %>&adminname=<%= Server.UrlEncode(adminname) %>&adminpass=<%= Server.UrlEncode(adminpass) %>', 'Filedata', 'uploadlist', 'true', function (n) {
+            batchupload('FileUpSetting.aspx?action=batupfilesave&filetype=<%= Server.UrlEncode(filetype) %>&path=<%= Server.UrlEncode(dirlist) %>', 'Filedata', 'uploadlist', 'true', function (n) {
                 $('#uploadlist').append($('<li></li>').text('共上传 ' + n + ' 个文件'));
             });
         }

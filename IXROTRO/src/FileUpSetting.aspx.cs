@@ -28,6 +28,7 @@ namespace IXROTRO.AdminSoft
             }
             else
             {
+                bllAdmin.CheckIsLogin();
                 admin_member admin = bllAdmin.GetModel(adminname, admin_member._.password);
                 if (admin == null)
                 {

@@ -161,18 +161,21 @@ namespace GALVATRA.Tests
             {
                 int tid = AddCategory(site, key);
                 string page = files.Get(A + "Article/ArticleBatchAdd.aspx?mid=1&tid=" + tid + "&filetype=img&iframename=t0");
-                string url = Regex.Match(page, "'(FileUpSetting\\.aspx\\?adminname=admin&adminpass=[0-9a-f]{32}&mid=1&tid=)'").Groups[1].Value;
+                string url = Regex.Match(page, "'(FileUpSetting\\.aspx\\?mid=1&tid=)'").Groups[1].Value;
                 Assert.NotEqual("", url);
 
-                // the uploader posts each picture without the session, with the page's credentials
-                Assert.Equal("ok", FileClient.Send(A + "Article/" + url + tid, new Dictionary<string, string>(), "a.png", Png).Trim());
+                // the uploader posts each picture in the session; the page holds no credentials
+                Assert.Equal("ok", files.PostFile(A + "Article/" + url + tid, new Dictionary<string, string>(), "a.png", Png).Trim());
                 var doc = TestDb.Table("SELECT did, title, pic FROM document WHERE tid=@p0", tid).Rows[0];
                 Assert.Equal(key, doc["title"]);
                 Assert.True(File.Exists(Path.Combine(SiteDir, (string)doc["pic"])));
                 File.Delete(Path.Combine(SiteDir, (string)doc["pic"]));
-                Assert.Equal("您上传的文件格式不受系统支持！", FileClient.Send(A + "Article/" + url + tid, new Dictionary<string, string>(), "a.txt", Png).Trim());
+                Assert.Equal("您上传的文件格式不受系统支持！", files.PostFile(A + "Article/" + url + tid, new Dictionary<string, string>(), "a.txt", Png).Trim());
 
-                Assert.Equal("验证信息有误", FileClient.Send(A + "Article/FileUpSetting.aspx?adminname=admin&adminpass=0&mid=1&tid=" + tid, new Dictionary<string, string>(), "a.png", Png).Trim());
+                // the name and the hash of the stored password open no upload without the session
+                string hash = RALDENO.Common.Utils.MD5(Convert.ToString(TestDb.Scalar("SELECT password FROM admin_member WHERE username='admin'")));
+                Assert.Contains("登录过期或者未登录", FileClient.Send(A + "Article/FileUpSetting.aspx?adminname=admin&adminpass=" + hash + "&mid=1&tid=" + tid, new Dictionary<string, string>(), "a.png", Png));
+                Assert.Equal(1, Id("SELECT COUNT(*) FROM document WHERE tid=@p0", tid));
             }
             finally
             {
@@ -215,7 +218,8 @@ namespace GALVATRA.Tests
                 // the batch tab posts with the page's credentials
                 string batch = files.Get(A + "BatupFile.aspx?dirlist=&checkfrom=picshow&fileinputid=pic&filetype=img&maxselect=1&fheight=405");
                 string url = Regex.Match(batch, "batchupload\\('([^']+)'").Groups[1].Value;
-                Assert.Equal("true", FileClient.Send(A + url, new Dictionary<string, string>(), "b.png", Png).Trim());
+                Assert.DoesNotContain("adminpass", url);
+                Assert.Equal("true", files.PostFile(A + url, new Dictionary<string, string>(), "b.png", Png).Trim());
                 string second = Convert.ToString(TestDb.Scalar("SELECT CONCAT(filepath, filename) FROM filename WHERE filepath LIKE @p0 ORDER BY fiid DESC LIMIT 1", "%" + folder));
                 saved.Add(second.TrimStart('/'));
                 Assert.True(File.Exists(Path.Combine(SiteDir, second.TrimStart('/'))));
@@ -413,7 +417,7 @@ namespace GALVATRA.Tests
 
         /// <summary>
         /// A logged-in session that also sends files as multipart form posts, as the upload forms
-        /// do; Send posts without a session, as the batch uploaders do.
+        /// do; Send posts without a session.
         /// </summary>
         private sealed class FileClient
         {

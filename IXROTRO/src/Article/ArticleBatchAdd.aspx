@@ -45,7 +45,7 @@
                 alert('一次最多上传 <%= maxselect %> 个文件');
                 return;
             }
-            var url = 'FileUpSetting.aspx?adminname=<%= Server.UrlEncode(adminname) %>&adminpass=<%= Server.UrlEncode(adminpass) %>&mid=<%= mid %>&tid=' + $('#tid').val();
+            var url = 'FileUpSetting.aspx?mid=<%= mid %>&tid=' + $('#tid').val();
             batchupload(url, 'Filedata', 'uploadlist', 'ok', function (n) {
                 alert('已添加 ' + n + ' 篇文档');
                 reloadopener();

@@ -37,7 +37,7 @@ namespace IXROTRO.AdminSoft.Article
             adminname = DataSecurity.UrlDecodes(GALVATRA.Pager.GALVATRAPage.DecryptK(CookieHelper.GetCookie("Admin", "UserName")));
             adminpass = Utils.MD5(DataSecurity.UrlDecodes(GALVATRA.Pager.GALVATRAPage.DecryptK(CookieHelper.GetCookie("Admin", "PassWord"))));
 
-            UploadPage = Page.ResolveUrl("FileUpSetting.aspx") + "?adminname=" + HttpUtility.UrlEncode(adminname) + "&adminpass=" + adminpass + "&tid=" + tid + "&mid=" + mid;
+            UploadPage = Page.ResolveUrl("FileUpSetting.aspx") + "?tid=" + tid + "&mid=" + mid;
 
             string[] str = StringArray.SplitString(UpFile_PicType(), "|");
             for (int k = 0; k < str.Length; k++)

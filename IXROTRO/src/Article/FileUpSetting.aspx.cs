@@ -32,6 +32,7 @@ namespace IXROTRO.AdminSoft.Article
             else
             {
                 #region 验证是否合法登陆
+                bllAdmin.CheckIsLogin();
                 admin_member model = bllAdmin.GetModel(adminname, admin_member._.password);
 
                 if (model == null)
