@@ -157,6 +157,7 @@ namespace GALVATRA.Tests
             var response = Raw("Common/Jump.aspx?" + Uri.EscapeDataString("http://127.0.0.1:8080/wap/Index.aspx?ac=article&at=list&tid=95001"));
             Assert.Equal(HttpStatusCode.Found, response.Status);
             Assert.Equal("http://127.0.0.1:8080/wap/Index.aspx?ac=article&at=list&tid=95001", response.Location);
+            Assert.Equal("/", Raw("Common/Jump.aspx?" + Uri.EscapeDataString("http://example.com/")).Location);
         }
 
         [Fact]

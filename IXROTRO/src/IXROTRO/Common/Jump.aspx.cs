@@ -13,6 +13,8 @@ namespace IXROTRO.Common
         {
             if (Page.IsPostBack) { return; }
             string url = Server.UrlDecode(Request.QueryString[0]);//得到要跳转的url
+            Uri target;
+            if (!Uri.TryCreate(Request.Url, url, out target) || target.Host != Request.Url.Host) { url = "~/"; }//只跳转本站地址
             Response.Write(Server.HtmlEncode(url));
             Response.Redirect(url);
         }
