@@ -95,6 +95,14 @@ namespace GALVATRA.Tests
                 string rows = Rows(user, U + "AdminListDP.aspx?loadfun=mangerlist");
                 Assert.Contains(">" + key + "u<", rows);
                 Assert.DoesNotContain("AdminUpdate.aspx", rows);
+                // nor do the setting pages change a row without the right that gates its edit link
+                TestDb.Execute("INSERT INTO calling(lng, name, isclass) VALUES('cn', @p0, 1)", key);
+                TestDb.Execute("INSERT INTO album_images(lng, title, isclass) VALUES('cn', @p0, 1)", key);
+                TestDb.Execute("INSERT INTO album_file(filetitle) VALUES(@p0)", key);
+                Assert.Equal("false", user.Post(A + "CallMain/CallSetting.aspx?Action=calldel", F("selectinfoid", Id("SELECT cid FROM calling WHERE name=@p0", key) + ",")));
+                Assert.Equal("false", user.Post(A + "File/AblumSetting.aspx?Action=albumdel", F("selectinfoid", Id("SELECT amid FROM album_images WHERE title=@p0", key) + ",")));
+                Assert.Equal("false", user.Post(A + "File/AlbumFileSetting.aspx?Action=albumfiledel", F("selectinfoid", Id("SELECT afid FROM album_file WHERE filetitle=@p0", key) + ",")));
+                Assert.Equal(3L, TestDb.Scalar("SELECT (SELECT COUNT(*) FROM calling WHERE name=@p0) + (SELECT COUNT(*) FROM album_images WHERE title=@p0) + (SELECT COUNT(*) FROM album_file WHERE filetitle=@p0)", key));
 
                 Ok(site.Post(U + "PowerGroupSetting.aspx?Action=update&id=" + g, F("powername", key + "2", "powerlist[]", "system,mangerlist,manageedit")));
                 Assert.Contains("User/AdminUpdate.aspx?id=", Rows(user, U + "AdminListDP.aspx?loadfun=mangerlist"));
@@ -104,6 +112,7 @@ namespace GALVATRA.Tests
             }
             finally
             {
+                ExecuteEach("DELETE FROM calling WHERE name='" + key + "'", "DELETE FROM album_images WHERE title='" + key + "'", "DELETE FROM album_file WHERE filetitle='" + key + "'");
                 CleanAdmins(key);
             }
         }

@@ -51,12 +51,15 @@ namespace IXROTRO.AdminSoft.Advert
             switch (Action.ToLower())
             {
                 case "setting":
+                    if (!bllAdmin.powercheck("communicate", "adverttypeedit")) { Response.Write("false"); Response.End(); }
                     SetSetting();
                     return;
                 case "adverttypedel":
+                    if (!bllAdmin.powercheck("communicate", "adverttypeedit")) { Response.Write("false"); Response.End(); }
                     AdvertTypeDel();
                     return;
                 case "update":
+                    if (!bllAdmin.powercheck("communicate", "adverttypeedit")) { Response.Write("false"); Response.End(); }
                     AdvertTypeUpdate();
                     return;
                 case "add":

@@ -34,6 +34,7 @@ namespace IXROTRO.AdminSoft.Article
             switch (Action.ToLower())
             { 
                 case "acmessagedel":
+                    if (!bllAdmin.powercheck("article", "acmessagere")) { Response.Write("false"); Response.End(); }
                     // The trailing comma from the client list is dropped, so "3,7," becomes "3,7",
                     // and that string goes to Delete as is; a count above zero counts as success.
                     string inss = GALVATRA.Pager.GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
@@ -52,6 +53,7 @@ namespace IXROTRO.AdminSoft.Article
                     Response.End();
                     break;
                 case "setting"://设置
+                    if (!bllAdmin.powercheck("article", "acmessagere")) { Response.Write("false"); Response.End(); }
                     string dbname = GALVATRA.Pager.GALVATRAPage.GetString("dbname");
                     string id = GALVATRA.Pager.GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                     string value = GALVATRA.Pager.GALVATRAPage.GetString("value");
@@ -78,6 +80,7 @@ namespace IXROTRO.AdminSoft.Article
                     Response.End();
                     break;
                 case "infosave":
+                    if (!bllAdmin.powercheck("article", "acmessagere")) { Response.Write("false"); Response.End(); }
                     // A missing or unreadable dmid falls back to the default 0 passed here.
                     int dmid = RALDENO.Common.UrlOper.GetInt("dmid", 0);
                     string recontent = GALVATRA.Pager.GALVATRAPage.GetString("recontent");

@@ -40,6 +40,7 @@ namespace IXROTRO.AdminSoft.Article
                 switch (Action.ToLower())
                 {
                     case "sort":
+                        if (!bllAdmin.powercheck("article", "docedit")) { Response.Write("false"); Response.End(); }
                         string infoid = GALVATRAPage.GetString("articleinfoid").TrimEnd(',');
                         string pid = GALVATRAPage.GetString("articlepid").TrimEnd(',');
                         string[] id = StringArray.SplitString(infoid);
@@ -53,6 +54,7 @@ namespace IXROTRO.AdminSoft.Article
                         Response.End();
                         break;
                     case "articledel":
+                        if (!bllAdmin.powercheck("article", "docedit")) { Response.Write("false"); Response.End(); }
                         string ids = GALVATRAPage.GetString("articleselectinfoid").TrimEnd(',');
                         if (bllDocument.Delete(ids) > 0)
                         {
@@ -67,6 +69,7 @@ namespace IXROTRO.AdminSoft.Article
                         Response.End();
                         break;
                     case "setting":
+                        if (!bllAdmin.powercheck("article", "docedit")) { Response.Write("false"); Response.End(); }
                         string articleselectinfoid = GALVATRAPage.GetString("articleselectinfoid").TrimEnd(',');
                         string SettingValue = GALVATRAPage.GetString("value");
                         string SettingDbName = GALVATRAPage.GetString("dbname");
@@ -85,6 +88,7 @@ namespace IXROTRO.AdminSoft.Article
                         Response.End();
                         break;
                     case "update": //修改投稿
+                        if (!bllAdmin.powercheck("article", "docedit")) { Response.Write("false"); Response.End(); }
                         int update_did = UrlOper.GetInt("did", 0);
                         int update_mid = UrlOper.GetInt("mid", 0);
                         SourceList<model_att> update_modelatt = new SourceList<model_att>();

@@ -105,6 +105,7 @@ namespace IXROTRO.AdminSoft.Article
                         return;
 
                     case "sort":
+                        if (!this.bllAdmin.powercheck("article", "subedit")) { Response.Write("false"); Response.End(); }
                         string[] strArray = StringArray.SplitString(GALVATRAPage.GetString("infoid").TrimEnd(new char[] { ',' }), ",");
                         strArray2 = StringArray.SplitString(GALVATRAPage.GetString("pid").TrimEnd(new char[] { ',' }), ",");
                         for (int i = 0; i < strArray.Length; i++)
@@ -119,6 +120,7 @@ namespace IXROTRO.AdminSoft.Article
 
                     case "subsetting":
                         {
+                            if (!this.bllAdmin.powercheck("article", "subedit")) { Response.Write("false"); Response.End(); }
                             string strValue = GALVATRAPage.GetString("selectinfoid").TrimEnd(new char[] { ',' });
                             string strValue1 = GALVATRAPage.GetString("value");
                             string strValue2 = GALVATRAPage.GetString("dbname");
@@ -139,6 +141,7 @@ namespace IXROTRO.AdminSoft.Article
                         }
                     case "subdel":
                         {
+                            if (!this.bllAdmin.powercheck("article", "subdel")) { Response.Write("false"); Response.End(); }
                             int sid = UrlOper.GetInt("sid", 0);
                             if (this.bllSubjectList.Delete(sid) > 0)
                             {
@@ -154,6 +157,7 @@ namespace IXROTRO.AdminSoft.Article
                             return;
                         }
                     case "update":
+                        if (!this.bllAdmin.powercheck("article", "subedit")) { Response.Write("false"); Response.End(); }
                         this.modelSubjectList = new subjectlist();
                         this.modelSubjectList.subjectname = GALVATRAPage.GetString("subjectname");
                         this.modelSubjectList.keywords = GALVATRAPage.GetString("keywords");

@@ -39,6 +39,7 @@ namespace IXROTRO.AdminSoft.Class
                 switch (Action.ToLower())
                 {
                     case "deltype":
+                        if (!bllAdmin.powercheck("article", "deltype")) { Response.Write("false"); Response.End(); }
                         tid = UrlOper.GetInt("tid", 0);
                         if (bllTypeList.Delete(tid) > 0)
                         {
@@ -54,6 +55,7 @@ namespace IXROTRO.AdminSoft.Class
                         break;
 
                     case "sort":
+                        if (!bllAdmin.powercheck("article", "typeedit")) { Response.Write("false"); Response.End(); }
                         string infoid = GALVATRAPage.GetString("infoid").TrimEnd(',');
                         string pid = GALVATRAPage.GetString("pid").TrimEnd(',');
                         string[] infoidArr = StringArray.SplitString(infoid, ",");
@@ -68,6 +70,7 @@ namespace IXROTRO.AdminSoft.Class
                         Response.End();
                         break;
                     case "typesetting":
+                        if (!bllAdmin.powercheck("article", "typeedit")) { Response.Write("false"); Response.End(); }
                         string selectInfoid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                         string value = GALVATRAPage.GetString("value");
                         string dbname = GALVATRAPage.GetString("dbname");
@@ -88,6 +91,7 @@ namespace IXROTRO.AdminSoft.Class
 
                         break;
                     case "add":     //增加
+                        if (!bllAdmin.powercheck("article", "typeadd")) { Response.Write("false"); Response.End(); }
                         modelTypeList = new GALVATRA.Model.typelist();
                         modelTypeList.pid = 50;
 
@@ -243,6 +247,7 @@ namespace IXROTRO.AdminSoft.Class
                         break;
 
                     case "update":  //更新
+                        if (!bllAdmin.powercheck("article", "typeedit")) { Response.Write("false"); Response.End(); }
                         modelTypeList = new GALVATRA.Model.typelist();
                         modelTypeList.typename = GALVATRAPage.GetString("typename");
                         modelTypeList.othertypename = GALVATRAPage.GetString("othertypename");
@@ -365,6 +370,7 @@ namespace IXROTRO.AdminSoft.Class
                         break;
                     //转移内容
                     case "shift":
+                        if (!bllAdmin.powercheck("article", "typeedit")) { Response.Write("false"); Response.End(); }
                         int updtid = UrlOper.GetInt("tid", 0);
                         int upid = UrlOper.GetInt("inputupid", 0);
                         int topid = UrlOper.GetInt("topid", 0);
@@ -418,6 +424,7 @@ namespace IXROTRO.AdminSoft.Class
                         break;
 
                     case "synchrosave":
+                        if (!bllAdmin.powercheck("article", "synchro")) { Response.Write("false"); Response.End(); }
                         //栏目ID= tid
                         tid = UrlOper.GetInt("tid", 0);
 

@@ -25,6 +25,7 @@ namespace IXROTRO.AdminSoft.Enquiry
             switch (Action.ToLower())
             {
                 case "enquirydel":
+                    if (!bllAdmin.powercheck("order", "enquiryedit")) { Response.Write("false"); Response.End(); }
                     string eid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                     if (bllEnquiry.Delete(eid) > 0)
                     {
@@ -40,6 +41,7 @@ namespace IXROTRO.AdminSoft.Enquiry
                     break;
 
                 case "save":
+                    if (!bllAdmin.powercheck("order", "enquiryedit")) { Response.Write("false"); Response.End(); }
                     GALVATRA.Model.enquiry menquiry = new GALVATRA.Model.enquiry();
                     menquiry.userid = UrlOper.GetInt("userid", 0);
                     menquiry.enquirysn = GALVATRAPage.GetString("enquirysn");
@@ -72,6 +74,7 @@ namespace IXROTRO.AdminSoft.Enquiry
                     break;
 
                 case "enquirymode":
+                    if (!bllAdmin.powercheck("order", "enquiryedit")) { Response.Write("false"); Response.End(); }
                     int eids = UrlOper.GetInt("eid", 0);
                     string isclasss = GALVATRAPage.GetString("value");
                     DbSession.Default.Update<GALVATRA.Model.enquiry>(GALVATRA.Model.enquiry._.isclass.Set(isclasss), GALVATRA.Model.enquiry._.eid == eids);

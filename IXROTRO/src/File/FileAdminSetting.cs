@@ -20,6 +20,7 @@ namespace IXROTRO.AdminSoft.File
             switch (Action.ToLower())
             {
                 case "delfile":
+                    if (!bllAdmin.powercheck("communicate", "fileedit")) { Response.Write("false"); Response.End(); }
                     string selectinfoid = GALVATRAPage.GetString("selectinfoid");
                     string path = GALVATRAPage.GetString("path");
                     string[] filelist = StringArray.SplitString(selectinfoid, ",");
@@ -44,6 +45,7 @@ namespace IXROTRO.AdminSoft.File
                     Response.End();
                     break;
                 case "renamesave":
+                    if (!bllAdmin.powercheck("communicate", "fileedit")) { Response.Write("false"); Response.End(); }
                     string dir = GALVATRAPage.GetString("dir");
                     string filename = GALVATRAPage.GetString("filename");
                     string type = GALVATRAPage.GetString("type");
@@ -95,6 +97,7 @@ namespace IXROTRO.AdminSoft.File
                     Response.End();
                     break;
                 case "imgagecut":
+                    if (!bllAdmin.powercheck("communicate", "fileedit")) { Response.Write("false"); Response.End(); }
                     path = GALVATRAPage.GetString("path");
                     string imgname = GALVATRAPage.GetString("imgname");
                     int imgW = UrlOper.GetInt("imgW");

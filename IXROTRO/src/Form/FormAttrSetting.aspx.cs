@@ -50,6 +50,7 @@ namespace IXROTRO.AdminSoft.Form
 			switch (Action.ToLower())
 			{
 				case "attrsort": //更新属性排序值
+                    if (!bllAdmin.powercheck("communicate", "formattredit")) { Response.Write("false"); Response.End(); }
                     // infoid and pid arrive as comma lists in row order. The trailing comma is
                     // trimmed before splitting.
                     string attrid = GALVATRAPage.GetString("infoid").TrimEnd(',');
@@ -193,6 +194,7 @@ namespace IXROTRO.AdminSoft.Form
                     Response.End();
 					break;
 				case "edit":
+                    if (!bllAdmin.powercheck("communicate", "formattredit")) { Response.Write("false"); Response.End(); }
                     // Only the descriptive and validation values plus faid are read here.
                     // attrname, inputtype and fgid are not taken from the request, so this branch
                     // never touches the form_value column.
@@ -219,6 +221,7 @@ namespace IXROTRO.AdminSoft.Form
                     Response.End();
 					break;
 				case "attrsetting":
+					if (!bllAdmin.powercheck("communicate", "formattredit")) { Response.Write("false"); Response.End(); }
 					// dbname names the form_attr column to set, value gives the new value, and
 					// attrselectinfoid lists the faid values. Example: dbname=isline, value=1,
 					// attrselectinfoid "3,7," sets isline to 1 on fields 3 and 7.
@@ -244,6 +247,7 @@ namespace IXROTRO.AdminSoft.Form
                     Response.End();
 					break;
 				case "delformattr":
+                    if (!bllAdmin.powercheck("communicate", "delformattr")) { Response.Write("false"); Response.End(); }
                     string attrdelid = GALVATRAPage.GetString("attrselectinfoid").TrimEnd(',');
                     // The whole trimmed comma list goes to Delete; a result above 0 counts as
                     // success.

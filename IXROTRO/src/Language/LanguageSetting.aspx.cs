@@ -68,6 +68,7 @@ namespace IXROTRO.AdminSoft.Language
                     Response.End();
                     break;
                 case "update":
+                    if (!bllAdmin.powercheck("system", "lngedit")) { Response.Write("false"); Response.End(); }
                     modelLng = new lng();
                     modelLng.lngtitle = GALVATRAPage.GetString("lngtitle");
                     modelLng.url = GALVATRAPage.GetString("url");
@@ -88,6 +89,7 @@ namespace IXROTRO.AdminSoft.Language
                     Response.End();
                     break;
                 case "setting":
+                    if (!bllAdmin.powercheck("system", "lngedit")) { Response.Write("false"); Response.End(); }
                     string keyname = GALVATRAPage.GetString("dbname");
                     string infoid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                     string value = GALVATRAPage.GetString("value");
@@ -107,6 +109,7 @@ namespace IXROTRO.AdminSoft.Language
                     Response.End();
                     break;
                 case "lngsort":
+                    if (!bllAdmin.powercheck("system", "lngedit")) { Response.Write("false"); Response.End(); }
                     string infoid2 = GALVATRAPage.GetString("infoid").TrimEnd(',');
                     string pid = GALVATRAPage.GetString("pid").TrimEnd(',');
                     string[] id2 = StringArray.SplitString(infoid2, ",");
@@ -121,6 +124,7 @@ namespace IXROTRO.AdminSoft.Language
                     Response.End();
                     break;
                 case "dellng":
+                    if (!bllAdmin.powercheck("system", "lngedit")) { Response.Write("false"); Response.End(); }
                     string id3 = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                     if (bllLng.Delete(id3) > 0)
                     {
@@ -135,6 +139,7 @@ namespace IXROTRO.AdminSoft.Language
                     Response.End();
                     break;
                 case "lngcreat":
+                    if (!bllAdmin.powercheck("system", "lngcreat")) { Response.Write("false"); Response.End(); }
                     int id4 = UrlOper.GetInt("Id", 0);
                     string lngs = GALVATRAPage.GetString("lng");
                     if (!Regex.IsMatch(lngs ?? string.Empty, "^[A-Za-z_][A-Za-z0-9_]*$"))
@@ -234,6 +239,7 @@ namespace IXROTRO.AdminSoft.Language
                     Response.End();
                     break;
                 case "copy":
+                    if (!bllAdmin.powercheck("system", "packcopy")) { Response.Write("false"); Response.End(); }
                     string tolng = GALVATRAPage.GetString("tolng");
                     string fromlng = GALVATRAPage.GetString("lng");
                     foreach (lngpack entity in bllLngPack.GetAll().FindAll(p => { var ___return = (p.lng == fromlng); return ___return; }))

@@ -67,6 +67,7 @@ namespace IXROTRO.AdminSoft.Language
                 case "update":
                     {
 
+						if (!bllAdmin.powercheck("system", "lanpackedit")) { Response.Write("false"); Response.End(); }
 						modelLngPack = new GALVATRA.Model.lngpack();
 
 						modelLngPack.typeid=UrlOper.GetInt("typeid", 0);
@@ -96,6 +97,7 @@ namespace IXROTRO.AdminSoft.Language
                 case "dellngpack":
                     {
 
+						if (!bllAdmin.powercheck("system", "lanpackedit")) { Response.Write("false"); Response.End(); }
 						string lpids = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
 
 

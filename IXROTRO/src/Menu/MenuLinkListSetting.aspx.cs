@@ -35,6 +35,7 @@ namespace IXROTRO.AdminSoft.Menu
                 switch (Action.ToLower())
                 {
                     case "sort":
+                        if (!bllAdmin.powercheck("system", "menulinkedit")) { Response.Write("false"); Response.End(); }
                         infoID = GALVATRAPage.GetString("infoid").TrimEnd(',');
                         infoPID = GALVATRAPage.GetString("pid").TrimEnd(',');
                         infoIDStringArray = StringArray.SplitString(infoID, ",");
@@ -49,6 +50,7 @@ namespace IXROTRO.AdminSoft.Menu
                         Response.End();
                         break;
                     case "showhide":
+                        if (!bllAdmin.powercheck("system", "menulinkedit")) { Response.Write("false"); Response.End(); }
                         selectinfoid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                         value = GALVATRAPage.GetString("value");
                         dbName = GALVATRAPage.GetString("dbname");
@@ -91,6 +93,7 @@ namespace IXROTRO.AdminSoft.Menu
                         }
                         else
                         {
+                            if (!bllAdmin.powercheck("system", "menulinkedit")) { Response.Write("false"); Response.End(); }
                             modelMenuLink.mlid = Id;
                             bllMenuLink.Update(modelMenuLink);
 
@@ -100,6 +103,7 @@ namespace IXROTRO.AdminSoft.Menu
                         Response.End();
                         break;
                     case "del":
+                        if (!bllAdmin.powercheck("system", "menulinkedit")) { Response.Write("false"); Response.End(); }
                         string resultStr = string.Empty;
                         selectinfoid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                         if (bllMenuLink.DeleteandPid(selectinfoid) > 0)

@@ -34,6 +34,7 @@ namespace IXROTRO.AdminSoft.Model
                 switch (Action.ToLower())
                 {        
                     case "delattr":
+                        if (!bllAdmin.powercheck("article", "modeledit")) { Response.Write("false"); Response.End(); }
                         string delInnerId = GALVATRAPage.GetString("selectinfoid");
                         innerid = delInnerId.TrimEnd(',');                        
                         int int_delinfo = bllModelAtt.Delete(innerid);
@@ -50,6 +51,7 @@ namespace IXROTRO.AdminSoft.Model
                         Response.End();
                         break;
                     case "attrsort":
+                        if (!bllAdmin.powercheck("article", "modeledit")) { Response.Write("false"); Response.End(); }
                         string pid = GALVATRAPage.GetString("infoid");
                         innerid = pid.TrimEnd(',');
                         string orderID = GALVATRAPage.GetString("pid");
@@ -174,6 +176,7 @@ namespace IXROTRO.AdminSoft.Model
                         break;
                         #endregion
                     case "update":
+                        if (!bllAdmin.powercheck("article", "modeledit")) { Response.Write("false"); Response.End(); }
                         modelModelAtt = new model_att();
                         modelModelAtt.typename = GALVATRAPage.GetString("typename");
                         modelModelAtt.typeremark = GALVATRAPage.GetString("typeremark");

@@ -54,6 +54,7 @@ namespace IXROTRO.AdminSoft.SEO
 					Response.End();
 					break;
                 case "update":
+					if (!bllAdmin.powercheck("marketing", "keylinkedit")) { Response.Write("false"); Response.End(); }
 					modelKeyLink = new keylink();
 					modelKeyLink.keywordname = GALVATRAPage.GetString("keywordname");
 					modelKeyLink.tid = UrlOper.GetInt("tid");
@@ -73,6 +74,7 @@ namespace IXROTRO.AdminSoft.SEO
 					Response.End();
 					break;
                 case "setting":
+					if (!bllAdmin.powercheck("marketing", "keylinkedit")) { Response.Write("false"); Response.End(); }
 					string db_field = GALVATRAPage.GetString("dbname");
 					string infoid = (GALVATRAPage.GetString("selectinfoid")).TrimEnd(',');
 					String db_value = GALVATRAPage.GetString("value");
@@ -91,6 +93,7 @@ namespace IXROTRO.AdminSoft.SEO
 					Response.End();
 					break;
                 case "keysort":
+					if (!bllAdmin.powercheck("marketing", "keylinkedit")) { Response.Write("false"); Response.End(); }
 					string infoids = (GALVATRAPage.GetString("infoid")).TrimEnd(',');
 					string pid = (GALVATRAPage.GetString("pid")).TrimEnd(',');
 					string[] infoidNum = StringArray.SplitString(infoids, ",");
@@ -105,6 +108,7 @@ namespace IXROTRO.AdminSoft.SEO
 					Response.End();
 					break;
                 case "delkey":
+					if (!bllAdmin.powercheck("marketing", "keylinkedit")) { Response.Write("false"); Response.End(); }
 					string ids = (GALVATRAPage.GetString("selectinfoid")).TrimEnd(',');
 					if (bllKeyLink.Delete(ids) > 0)
 					{

@@ -54,6 +54,7 @@ namespace IXROTRO.AdminSoft.SEO
 					Response.End();
 					break;
                 case "update":
+					if (!bllAdmin.powercheck("marketing", "keylinktypeedit")) { Response.Write("false"); Response.End(); }
 					modelkeylinktype = new keylink_type();
 					keytypename = GALVATRAPage.GetString("keytypename");
 					keyworklist = GALVATRAPage.GetString("keyworklist");
@@ -76,6 +77,7 @@ namespace IXROTRO.AdminSoft.SEO
 					Response.End();
 					break;
                 case "delkeytype":
+					if (!bllAdmin.powercheck("marketing", "keylinktypeedit")) { Response.Write("false"); Response.End(); }
 					string ids = (GALVATRAPage.GetString("selectinfoid")).TrimEnd(',');
 					if (bllKeyLinkType.Delete(ids) > 0)
 					{

@@ -37,6 +37,7 @@ namespace IXROTRO.AdminSoft.Template
             {
                 #region 更新模板
                 case "edit":
+                    if (!bllAdmin.powercheck("templates", "mailtemplateedit")) { Response.Write("false"); Response.End(); }
                     int styleclass = UrlOper.GetInt("styleclass", 0); string lng = GALVATRAPage.GetString("lng");
                     int tmid = UrlOper.GetInt("tmid", 0); string typeclass = GALVATRAPage.GetString("typeclass");
                     string templatename = GALVATRAPage.GetString("templatename"); string title = GALVATRAPage.GetString("title");
@@ -142,6 +143,7 @@ namespace IXROTRO.AdminSoft.Template
                 #endregion
                 #region 删除模板
                 case "mailtemplatedel":
+                    if (!bllAdmin.powercheck("templates", "mailtemplatedel")) { Response.Write("false"); Response.End(); }
                     tmid = UrlOper.GetInt("tmid", 0); lng = GALVATRAPage.GetString("lng");
                     styleclass = UrlOper.GetInt("styleclass", 0); typeclass = GALVATRAPage.GetString("typeclass");
 

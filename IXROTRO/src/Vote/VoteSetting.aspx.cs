@@ -68,6 +68,7 @@ namespace IXROTRO.AdminSoft.Vote
                     #endregion
                     #region 设置常规
                     case "setting":
+                        if (!bllAdmin.powercheck("communicate", "votemainedit")) { Response.Write("false"); Response.End(); }
                         string selectinfoid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                         string value = GALVATRAPage.GetString("value");
                         string dbname = GALVATRAPage.GetString("dbname");
@@ -87,6 +88,7 @@ namespace IXROTRO.AdminSoft.Vote
                     #endregion
                     #region 批量删除
                     case "votemaindel":
+                        if (!bllAdmin.powercheck("communicate", "votemainedit")) { Response.Write("false"); Response.End(); }
                         string selectdelinfoid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                         if (bllVoteInfo.Delete(selectdelinfoid) > 0)
                         {
@@ -103,6 +105,7 @@ namespace IXROTRO.AdminSoft.Vote
                     #endregion
                     #region 更新
                     case "update":
+                        if (!bllAdmin.powercheck("communicate", "votemainedit")) { Response.Write("false"); Response.End(); }
                         modelvoteinfo = new vote_info();
                         modelvoteinfo.votename = GALVATRAPage.GetString("votename");
                         modelvoteinfo.votecount = UrlOper.GetInt("votecount", 4);
@@ -171,6 +174,7 @@ namespace IXROTRO.AdminSoft.Vote
 
                     #region 调查结果删除
                     case "voteresultdel":
+                        if (!bllAdmin.powercheck("communicate", "voteresultlist")) { Response.Write("false"); Response.End(); }
                         string selectdelvrid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                         if (bllVoteResult.Delete(selectdelvrid) > 0)
                         {

@@ -71,6 +71,7 @@ namespace IXROTRO.AdminSoft.Vote
                     Response.End();
                     break;
                 case "sort":
+                    if (!bllAdmin.powercheck("communicate", "votetypeedit")) { Response.Write("false"); Response.End(); }
                     string infoid = GALVATRAPage.GetString("infoid").TrimEnd(',');
                     string pid = GALVATRAPage.GetString("pid").TrimEnd(',');
                     string[] idall = StringArray.SplitString(infoid, ",");
@@ -84,6 +85,7 @@ namespace IXROTRO.AdminSoft.Vote
                     Response.End();
                     break;
                 case "setting":
+                    if (!bllAdmin.powercheck("communicate", "votetypeedit")) { Response.Write("false"); Response.End(); }
                     string selectinfoid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                     string value = GALVATRAPage.GetString("value");
                     string dbname = GALVATRAPage.GetString("dbname");
@@ -101,6 +103,7 @@ namespace IXROTRO.AdminSoft.Vote
                     Response.End();
                     break;
                 case "votetypedel":
+                    if (!bllAdmin.powercheck("communicate", "votetypeedit")) { Response.Write("false"); Response.End(); }
                     int delvotetype_id = UrlOper.GetInt("vtid", 0);
                     if (bllVoteTypeList.Delete(delvotetype_id) > 0)
                     {
@@ -115,6 +118,7 @@ namespace IXROTRO.AdminSoft.Vote
                     Response.End();
                     break;
                 case "update":
+                    if (!bllAdmin.powercheck("communicate", "votetypeedit")) { Response.Write("false"); Response.End(); }
                     int votetype_id = UrlOper.GetInt("vtid", 0);
                     modelvotetypelist = new vote_typelist();
                     modelvotetypelist.typename = GALVATRAPage.GetString("typename");
