@@ -739,11 +739,10 @@ namespace GALVATRA.NVelocityTemplateEngine
                         }
                         break;
                     case "member":
-                        // With member_menu not "1", no entry is created and model stays null, so a
-                        // null is added to the list.
+                        // With member_menu not "1", the entry stays empty, as the enquiry entry does.
+                        model = new m_menulink();
                         if (Cms.GetValName("member_menu") == "1")
                         {
-                            model = new m_menulink();
                             switch (classId)
                             {
                                 case 0:
@@ -1129,9 +1128,9 @@ namespace GALVATRA.NVelocityTemplateEngine
                         }
                         break;
                     case "member":
+                        model = new m_menulink();
                         if (Cms.GetValName("member_menu") == "1")
                         {
-                            model = new m_menulink();
                             switch (classId)
                             {
                                 case 0:
@@ -1592,11 +1591,21 @@ namespace GALVATRA.NVelocityTemplateEngine
         {
             return GetDocumentDT(defaultid, sort, num, tc, tspc, recommend, purview, "");
         }
+        /// <summary>
+        /// The cache key part of a purview-filtered list: the logged-in member's class, or nothing
+        /// for a visitor and for an unfiltered list, so that each sees only the list built for it.
+        /// </summary>
+        private static string PurviewKey(int purview)
+        {
+            var mo = new GALVATRAMember();
+            return purview != 0 && mo.CheckLogin() ? "/" + mo.GetLoginModel().mcid : "";
+        }
         public DataTable GetDocumentDT(int defaultid, int sort, int num, int tc, string tspc, int recommend, int purview, string strzoom)
         {
             GALVATRACache cache = GALVATRACache.GetCacheService();
-            // The key covers every filter argument except strzoom, which this method does not use.
-            string cacheKey = "/GALVATRA/" + lngs + "/GetDocumentDT" + defaultid + sort + num + tc + tspc + recommend + purview;
+            // The key covers every filter argument except strzoom, which this method does not use,
+            // and, for a purview-filtered list, the logged-in member's class.
+            string cacheKey = "/GALVATRA/" + lngs + "/GetDocumentDT" + defaultid + sort + num + tc + tspc + recommend + purview + PurviewKey(purview);
             object objModel = cache.RetrieveObject(cacheKey);
             if (objModel == null)
             {
@@ -1702,7 +1711,7 @@ namespace GALVATRA.NVelocityTemplateEngine
             // Same filters and ordering as GetDocumentDT, but the result is a list of link
             // objects. The key leaves out strzoom, so the first strzoom used for a key is the one
             // later calls see.
-            string cacheKey = "/GALVATRA/" + lngs + "/GetDocumentList" + defaultid + sort + num + tc + tspc + recommend + purview;
+            string cacheKey = "/GALVATRA/" + lngs + "/GetDocumentList" + defaultid + sort + num + tc + tspc + recommend + purview + PurviewKey(purview);
             object objModel = cache.RetrieveObject(cacheKey);
             if (objModel == null)
             {
@@ -1801,7 +1810,7 @@ namespace GALVATRA.NVelocityTemplateEngine
         public List<m_document> GetChildDocumentList(int defaultid, int sort, int num, int tc, string tspc, int recommend, int purview, string strzoom)
         {
             GALVATRACache cache = GALVATRACache.GetCacheService();
-            string cacheKey = "/GALVATRA/" + lngs + "/GetChildDocumentList" + defaultid + sort + num + tc + tspc + recommend + purview;
+            string cacheKey = "/GALVATRA/" + lngs + "/GetChildDocumentList" + defaultid + sort + num + tc + tspc + recommend + purview + PurviewKey(purview);
             object objModel = cache.RetrieveObject(cacheKey);
             if (objModel == null)
             {
@@ -1896,7 +1905,7 @@ namespace GALVATRA.NVelocityTemplateEngine
         public List<m_document> GetSpecialDocumentList(int defaultid, int sort, int num, int tc, string tspc, int recommend, int purview, string strzoom)
         {
             GALVATRACache cache = GALVATRACache.GetCacheService();
-            string cacheKey = "/GALVATRA/" + lngs + "/GetSpecialDocumentList" + defaultid + sort + num + tc + tspc + recommend + purview;
+            string cacheKey = "/GALVATRA/" + lngs + "/GetSpecialDocumentList" + defaultid + sort + num + tc + tspc + recommend + purview + PurviewKey(purview);
             object objModel = cache.RetrieveObject(cacheKey);
             if (objModel == null)
             {

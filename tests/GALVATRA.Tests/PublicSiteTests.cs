@@ -83,6 +83,29 @@ namespace GALVATRA.Tests
         }
 
         [Fact]
+        public void TemplateListsFollowTheVisitorsRightsAndAnOffMemberEntryStaysEmpty()
+        {
+            string template = Path.Combine(Site, "templates/default/cn/article/i4purview.html");
+            File.WriteAllText(template, "#foreach($d in $GALVATRAClass.GetDocumentList(94003, 1, 10, 0, \"\", 0, 1))[$d.Name]#end|#foreach($m in $GALVATRAClass.GetMenuLinkS(\"member\", 0, \"\"))[$!m.Name]#end");
+            ExecuteEach("UPDATE typelist SET indextemplates='i4purview' WHERE tid=94001", "UPDATE document SET purview=',2,' WHERE did=94005");
+            SetConfig("member_menu", "0");
+            try
+            {
+                // the member's list, built first, is not what a visitor then gets
+                Assert.Contains("[I4会员文章]|[]", Raw("Index.aspx?ac=article&at=list&tid=94001", MemberCookie()).Body);
+                string visitor = new SiteClient().Get("Index.aspx?ac=article&at=list&tid=94001");
+                Assert.Contains("|[]", visitor);
+                Assert.DoesNotContain("I4会员文章", visitor);
+            }
+            finally
+            {
+                ExecuteEach("UPDATE typelist SET indextemplates='article_list' WHERE tid=94001", "UPDATE document SET purview=',0,' WHERE did=94005");
+                File.Delete(template);
+                SetConfig("member_menu", "1");
+            }
+        }
+
+        [Fact]
         public void DownloadSendsTheAttachmentAndCountsIt()
         {
             int before = Convert.ToInt32(TestDb.Scalar("SELECT downclick FROM filename WHERE fiid=94001"));
