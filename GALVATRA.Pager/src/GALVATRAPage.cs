@@ -139,7 +139,7 @@ namespace GALVATRA.Pager
 
         public void CheckSubmit()
         {
-            if (Mid(Request.ServerVariables["HTTP_REFERER"], 8, Request.ServerVariables["SERVER_NAME"].Length) != Request.ServerVariables["SERVER_NAME"])
+            if (Request.UrlReferrer == null || Request.UrlReferrer.Host != Request.ServerVariables["SERVER_NAME"])
             {
                 MessageBox.ErrView("<li>禁止从外部提交数据");
             }
