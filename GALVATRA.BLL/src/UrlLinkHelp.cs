@@ -497,12 +497,12 @@ namespace GALVATRA.BLL
             {
 
                 // The rewrite branch is empty, so rewrite and dynamic modes both return the
-                // dynamic article list address for tid.
+                // dynamic list address for AC, AT and tid, with page when pages is non-zero.
                 if (cms.is_rewrite() == "1")
                 {
 
                 }
-                return GetPath(Lngs) + "Index.aspx?ac=article&at=list&tid=" + tid;
+                return GetPath(Lngs) + "Index.aspx?ac=" + AC + "&at=" + AT + "&tid=" + tid + (pages != 0 ? "&page=" + pages : "");
             }
 
             return string.Empty;

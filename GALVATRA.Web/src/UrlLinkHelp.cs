@@ -508,8 +508,8 @@ namespace GALVATRA.Web
                 }
 
                 // Returned whether or not is_rewrite() is "1", so outside static mode this always
-                // yields the dynamic article list query for tid.
-                return GetPath(Lngs) + "Index.aspx?ac=article&at=list&tid=" + tid;
+                // yields the dynamic list query for AC, AT and tid, with page when pages is non-zero.
+                return GetPath(Lngs) + "Index.aspx?ac=" + AC + "&at=" + AT + "&tid=" + tid + (pages != 0 ? "&page=" + pages : "");
             }
 
             return string.Empty;

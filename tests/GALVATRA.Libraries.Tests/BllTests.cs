@@ -103,6 +103,7 @@ namespace GALVATRA.Libraries.Tests
                     Assert.Equal("/Index.aspx?ac=article&at=list&tid=" + company_, UrlLinkHelp.GetArticleListLink("article", "cn", company_, ""));
                     Assert.Equal("/Index.aspx?ac=article&at=read&did=" + d1_, UrlLinkHelp.GetArticleReadLink("article", "cn", d1_));
                     Assert.Equal("/Index.aspx?ac=special&at=list&sid=" + id[8], UrlLinkHelp.GetSpecialListLink("special", "cn", id[8]));
+                    Assert.Equal("/Index.aspx?ac=forum&at=list&tid=3&page=2", UrlLinkHelp.GetListPageLink("forum", "list", 3, "cn", 2));
 
                     types.ClearCache();
                     config.ClearCache();
