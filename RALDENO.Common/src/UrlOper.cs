@@ -696,8 +696,12 @@ namespace RALDENO.Common
             }
             // Path.GetFileName keeps only the text after the last slash or backslash.
             urlStr = Path.GetFileName(urlStr);
-            // Everything from the first dot is removed, so "list.en.aspx" gives "list".
-            urlStr = urlStr.Substring(0, urlStr.IndexOf('.'));
+            // Everything from the first dot is removed, so "list.en.aspx" gives "list"; a name
+            // without a dot, such as an extensionless route or "" for the site root, stays whole.
+            if (urlStr.IndexOf('.') >= 0)
+            {
+                urlStr = urlStr.Substring(0, urlStr.IndexOf('.'));
+            }
             return urlStr;
         }
         /// <summary>
@@ -712,7 +716,10 @@ namespace RALDENO.Common
                 url = url.Substring(0, url.IndexOf('?'));
             }
             url = Path.GetFileName(url);
-            url = url.Substring(0, url.IndexOf('.'));
+            if (url.IndexOf('.') >= 0)
+            {
+                url = url.Substring(0, url.IndexOf('.'));
+            }
 
             return url;
         }
