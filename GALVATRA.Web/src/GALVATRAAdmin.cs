@@ -121,6 +121,18 @@ namespace GALVATRA.Web
             return false;
 
         }
+
+        /// <summary>
+        /// 权限检查，无此权限时输出 false 并结束请求
+        /// </summary>
+        public void CheckPower(string type, string powerName)
+        {
+            if (!powercheck(type, powerName))
+            {
+                System.Web.HttpContext.Current.Response.Write("false");
+                System.Web.HttpContext.Current.Response.End();
+            }
+        }
         #endregion
 
         #region 登陆相关操作

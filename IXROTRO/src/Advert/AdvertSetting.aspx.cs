@@ -65,7 +65,7 @@ namespace IXROTRO.AdminSoft.Advert
                 switch (Action.ToLower())
                 {
                     case "sort":
-                        if (!bllAdmin.powercheck("communicate", "advertedit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("communicate", "advertedit");
                         // infoid and pid are parallel comma lists, with trailing commas trimmed
                         // before splitting. For example, infoid "7,9," with pid "10,20," sets pid
                         // 10 on advert 7 and pid 20 on advert 9. pids needs at least as many
@@ -89,7 +89,7 @@ namespace IXROTRO.AdminSoft.Advert
                         Response.End();
                         break;
                     case "advertdel":
-                        if (!bllAdmin.powercheck("communicate", "advertedit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("communicate", "advertedit");
                         // The trimmed id list goes whole to Delete and is logged as given. A
                         // positive count means at least one advert was removed.
                         selectinfoid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
@@ -107,7 +107,7 @@ namespace IXROTRO.AdminSoft.Advert
                         Response.End();
                         break;
                     case "setting":
-                        if (!bllAdmin.powercheck("communicate", "advertedit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("communicate", "advertedit");
                         // dbname names the column, value gives the new content and selectinfoid
                         // lists the target ids. For example, dbname=isclass, value=0 and
                         // selectinfoid "3,5," disable adverts 3 and 5 in one update.
@@ -202,7 +202,7 @@ namespace IXROTRO.AdminSoft.Advert
                         switch (inputclass)
                         {
                             case "edit":
-                                if (!bllAdmin.powercheck("communicate", "advertedit")) { Response.Write("false"); Response.End(); }
+                                bllAdmin.CheckPower("communicate", "advertedit");
                                 // adid falls back to 0. Update returning more than 0 counts as
                                 // success.
                                 modeladvert.adid = UrlOper.GetInt("adid", 0);

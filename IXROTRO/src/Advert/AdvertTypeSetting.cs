@@ -51,15 +51,15 @@ namespace IXROTRO.AdminSoft.Advert
             switch (Action.ToLower())
             {
                 case "setting":
-                    if (!bllAdmin.powercheck("communicate", "adverttypeedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "adverttypeedit");
                     SetSetting();
                     return;
                 case "adverttypedel":
-                    if (!bllAdmin.powercheck("communicate", "adverttypeedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "adverttypeedit");
                     AdvertTypeDel();
                     return;
                 case "update":
-                    if (!bllAdmin.powercheck("communicate", "adverttypeedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "adverttypeedit");
                     AdvertTypeUpdate();
                     return;
                 case "add":

@@ -34,7 +34,7 @@ namespace IXROTRO.AdminSoft.Article
             switch (Action.ToLower())
             { 
                 case "acmessagedel":
-                    if (!bllAdmin.powercheck("article", "acmessagere")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("article", "acmessagere");
                     // The trailing comma from the client list is dropped, so "3,7," becomes "3,7",
                     // and that string goes to Delete as is; a count above zero counts as success.
                     string inss = GALVATRA.Pager.GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
@@ -53,7 +53,7 @@ namespace IXROTRO.AdminSoft.Article
                     Response.End();
                     break;
                 case "setting"://设置
-                    if (!bllAdmin.powercheck("article", "acmessagere")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("article", "acmessagere");
                     string dbname = GALVATRA.Pager.GALVATRAPage.GetString("dbname");
                     string id = GALVATRA.Pager.GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                     string value = GALVATRA.Pager.GALVATRAPage.GetString("value");
@@ -80,7 +80,7 @@ namespace IXROTRO.AdminSoft.Article
                     Response.End();
                     break;
                 case "infosave":
-                    if (!bllAdmin.powercheck("article", "acmessagere")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("article", "acmessagere");
                     // A missing or unreadable dmid falls back to the default 0 passed here.
                     int dmid = RALDENO.Common.UrlOper.GetInt("dmid", 0);
                     string recontent = GALVATRA.Pager.GALVATRAPage.GetString("recontent");

@@ -40,7 +40,7 @@ namespace IXROTRO.AdminSoft.Article
                 switch (Action.ToLower())
                 {
                     case "sort":
-                        if (!bllAdmin.powercheck("article", "docedit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("article", "docedit");
                         string infoid = GALVATRAPage.GetString("articleinfoid").TrimEnd(',');
                         string pid = GALVATRAPage.GetString("articlepid").TrimEnd(',');
                         string[] id = StringArray.SplitString(infoid);
@@ -54,7 +54,7 @@ namespace IXROTRO.AdminSoft.Article
                         Response.End();
                         break;
                     case "articledel":
-                        if (!bllAdmin.powercheck("article", "docedit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("article", "docedit");
                         string ids = GALVATRAPage.GetString("articleselectinfoid").TrimEnd(',');
                         if (bllDocument.Delete(ids) > 0)
                         {
@@ -69,7 +69,7 @@ namespace IXROTRO.AdminSoft.Article
                         Response.End();
                         break;
                     case "setting":
-                        if (!bllAdmin.powercheck("article", "docedit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("article", "docedit");
                         string articleselectinfoid = GALVATRAPage.GetString("articleselectinfoid").TrimEnd(',');
                         string SettingValue = GALVATRAPage.GetString("value");
                         string SettingDbName = GALVATRAPage.GetString("dbname");
@@ -88,7 +88,7 @@ namespace IXROTRO.AdminSoft.Article
                         Response.End();
                         break;
                     case "update": //修改投稿
-                        if (!bllAdmin.powercheck("article", "docedit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("article", "docedit");
                         int update_did = UrlOper.GetInt("did", 0);
                         int update_mid = UrlOper.GetInt("mid", 0);
                         SourceList<model_att> update_modelatt = new SourceList<model_att>();

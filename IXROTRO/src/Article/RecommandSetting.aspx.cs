@@ -35,7 +35,7 @@ namespace IXROTRO.AdminSoft.Article
             switch (Action.ToLower())
             {
                 case ("delrecomm"):
-                    if (!bllAdmin.powercheck("article", "recomedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("article", "recomedit");
                     var selectinfoid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                     if (bllDocumentLabel.Delete(selectinfoid) > 0)
                     {
@@ -68,7 +68,7 @@ namespace IXROTRO.AdminSoft.Article
                     Response.End();
                     break;
                 case ("recomupdate"):
-                    if (!bllAdmin.powercheck("article", "recomedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("article", "recomedit");
                     modelDocumentLabel = new document_label();
                     modelDocumentLabel.labelname = GALVATRAPage.GetString("labelname");
                     modelDocumentLabel.dlid = UrlOper.GetInt("dlid", 0);

@@ -105,7 +105,7 @@ namespace IXROTRO.AdminSoft.Article
                         return;
 
                     case "sort":
-                        if (!this.bllAdmin.powercheck("article", "subedit")) { Response.Write("false"); Response.End(); }
+                        this.bllAdmin.CheckPower("article", "subedit");
                         string[] strArray = StringArray.SplitString(GALVATRAPage.GetString("infoid").TrimEnd(new char[] { ',' }), ",");
                         strArray2 = StringArray.SplitString(GALVATRAPage.GetString("pid").TrimEnd(new char[] { ',' }), ",");
                         for (int i = 0; i < strArray.Length; i++)
@@ -120,7 +120,7 @@ namespace IXROTRO.AdminSoft.Article
 
                     case "subsetting":
                         {
-                            if (!this.bllAdmin.powercheck("article", "subedit")) { Response.Write("false"); Response.End(); }
+                            this.bllAdmin.CheckPower("article", "subedit");
                             string strValue = GALVATRAPage.GetString("selectinfoid").TrimEnd(new char[] { ',' });
                             string strValue1 = GALVATRAPage.GetString("value");
                             string strValue2 = GALVATRAPage.GetString("dbname");
@@ -141,7 +141,7 @@ namespace IXROTRO.AdminSoft.Article
                         }
                     case "subdel":
                         {
-                            if (!this.bllAdmin.powercheck("article", "subdel")) { Response.Write("false"); Response.End(); }
+                            this.bllAdmin.CheckPower("article", "subdel");
                             int sid = UrlOper.GetInt("sid", 0);
                             if (this.bllSubjectList.Delete(sid) > 0)
                             {
@@ -157,7 +157,7 @@ namespace IXROTRO.AdminSoft.Article
                             return;
                         }
                     case "update":
-                        if (!this.bllAdmin.powercheck("article", "subedit")) { Response.Write("false"); Response.End(); }
+                        this.bllAdmin.CheckPower("article", "subedit");
                         this.modelSubjectList = new subjectlist();
                         this.modelSubjectList.subjectname = GALVATRAPage.GetString("subjectname");
                         this.modelSubjectList.keywords = GALVATRAPage.GetString("keywords");

@@ -33,7 +33,7 @@ namespace IXROTRO.AdminSoft.Bbs
             switch (Action.ToLower())
             {
                 case "bbsmaindel":
-                    if (!bllAdmin.powercheck("communicate", "bbsmainedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "bbsmainedit");
                     string TempDelId = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                     if (bllBbs.Delete(TempDelId) > 0)
                     {
@@ -48,7 +48,7 @@ namespace IXROTRO.AdminSoft.Bbs
                     Response.End();
                     break;
                 case "setting":
-                    if (!bllAdmin.powercheck("communicate", "bbsmainedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "bbsmainedit");
                     string TempId = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                     string TempValue = GALVATRAPage.GetString("value");
                     string DbName = GALVATRAPage.GetString("dbname");
@@ -104,7 +104,7 @@ namespace IXROTRO.AdminSoft.Bbs
                     Response.End();
                     break;
                 case "update":
-                    if (!bllAdmin.powercheck("communicate", "bbsmainedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "bbsmainedit");
                     modelbbs = new bbs();
                     modelbbs.title = GALVATRAPage.GetString("title");
                     modelbbs.content = GALVATRAPage.GetString("content");

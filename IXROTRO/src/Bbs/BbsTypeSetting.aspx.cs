@@ -27,7 +27,7 @@ namespace IXROTRO.AdminSoft.Bbs
             switch (Action.ToLower())
             {
                 case "sort":
-                    if (!bllAdmin.powercheck("communicate", "bbstypeedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "bbstypeedit");
                     string infoid = GALVATRAPage.GetString("infoid").TrimEnd(new char[] { ',' });
                     string pid = GALVATRAPage.GetString("pid").TrimEnd(new char[] { ',' });
                     string[] infoidarr = RALDENO.Common.StringArray.SplitString(infoid, ",");
@@ -41,7 +41,7 @@ namespace IXROTRO.AdminSoft.Bbs
                     Response.End();
                     break;
                 case "setting":
-                    if (!bllAdmin.powercheck("communicate", "bbstypeedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "bbstypeedit");
                     string selectinfoid = GALVATRAPage.GetString("selectinfoid").TrimEnd(new char[] { ',' });
                     string select_value = GALVATRAPage.GetString("value");
                     string dbname = GALVATRAPage.GetString("dbname");
@@ -60,7 +60,7 @@ namespace IXROTRO.AdminSoft.Bbs
                     break;
                 //删除制定编号的
                 case "bbstypedel":
-                    if (!bllAdmin.powercheck("communicate", "bbstypeedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "bbstypeedit");
                     int btid = RALDENO.Common.UrlOper.GetInt("btid", 0);
                     if (bllBbsTypeList.Delete(btid) > 0)
                     {
@@ -134,7 +134,7 @@ namespace IXROTRO.AdminSoft.Bbs
                     break;
                 //修改
                 case "update":
-                    if (!bllAdmin.powercheck("communicate", "bbstypeedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "bbstypeedit");
                     btid = RALDENO.Common.UrlOper.GetInt("btid", 0);
                     modelbbstypelist = new GALVATRA.Model.bbs_typelist();
                     modelbbstypelist.typename = GALVATRAPage.GetString("typename");

@@ -27,14 +27,14 @@ namespace IXROTRO.AdminSoft.CallMain
             switch (Action.ToLower())
             {
                 case "calldel":
-                    if (!bllAdmin.powercheck("communicate", "calledit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "calledit");
                     string selectinfoid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                     if (bllCalling.Delete(selectinfoid) > 0) { Response.Write("true"); bllLog.Add(AdminName, GetText("callmain_del_log"), GetText("log_extra_ok") + " cid=" + selectinfoid); }
                     else { Response.Write("false"); bllLog.Add(AdminName, GetText("callmain_del_log"), GetText("log_extra_no")); }
                     Response.End();
                     break;
                 case "sort":
-                    if (!bllAdmin.powercheck("communicate", "calledit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "calledit");
                     //移动目录
                     string infoid = GALVATRAPage.GetString("infoid").TrimEnd(',');
                     string pid = GALVATRAPage.GetString("pid").TrimEnd(',');
@@ -49,7 +49,7 @@ namespace IXROTRO.AdminSoft.CallMain
                     Response.Write("true"); Response.End();
                     break;
                 case "setting":
-                    if (!bllAdmin.powercheck("communicate", "calledit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "calledit");
                     string dbname = GALVATRAPage.GetString("dbname");
                     string selectinfoid1 = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                     string result2 = GALVATRAPage.GetString("value");
@@ -101,7 +101,7 @@ namespace IXROTRO.AdminSoft.CallMain
                     #endregion
                     break;
                 case "update":
-                    if (!bllAdmin.powercheck("communicate", "calledit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "calledit");
                     #region 数据操作
                     modelCalling = new calling();
                     modelCalling.name = GALVATRAPage.GetString("name");

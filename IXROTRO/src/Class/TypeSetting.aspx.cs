@@ -39,7 +39,7 @@ namespace IXROTRO.AdminSoft.Class
                 switch (Action.ToLower())
                 {
                     case "deltype":
-                        if (!bllAdmin.powercheck("article", "deltype")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("article", "deltype");
                         tid = UrlOper.GetInt("tid", 0);
                         if (bllTypeList.Delete(tid) > 0)
                         {
@@ -55,7 +55,7 @@ namespace IXROTRO.AdminSoft.Class
                         break;
 
                     case "sort":
-                        if (!bllAdmin.powercheck("article", "typeedit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("article", "typeedit");
                         string infoid = GALVATRAPage.GetString("infoid").TrimEnd(',');
                         string pid = GALVATRAPage.GetString("pid").TrimEnd(',');
                         string[] infoidArr = StringArray.SplitString(infoid, ",");
@@ -70,7 +70,7 @@ namespace IXROTRO.AdminSoft.Class
                         Response.End();
                         break;
                     case "typesetting":
-                        if (!bllAdmin.powercheck("article", "typeedit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("article", "typeedit");
                         string selectInfoid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                         string value = GALVATRAPage.GetString("value");
                         string dbname = GALVATRAPage.GetString("dbname");
@@ -91,7 +91,7 @@ namespace IXROTRO.AdminSoft.Class
 
                         break;
                     case "add":     //增加
-                        if (!bllAdmin.powercheck("article", "typeadd")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("article", "typeadd");
                         modelTypeList = new GALVATRA.Model.typelist();
                         modelTypeList.pid = 50;
 
@@ -247,7 +247,7 @@ namespace IXROTRO.AdminSoft.Class
                         break;
 
                     case "update":  //更新
-                        if (!bllAdmin.powercheck("article", "typeedit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("article", "typeedit");
                         modelTypeList = new GALVATRA.Model.typelist();
                         modelTypeList.typename = GALVATRAPage.GetString("typename");
                         modelTypeList.othertypename = GALVATRAPage.GetString("othertypename");
@@ -370,7 +370,7 @@ namespace IXROTRO.AdminSoft.Class
                         break;
                     //转移内容
                     case "shift":
-                        if (!bllAdmin.powercheck("article", "typeedit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("article", "typeedit");
                         int updtid = UrlOper.GetInt("tid", 0);
                         int upid = UrlOper.GetInt("inputupid", 0);
                         int topid = UrlOper.GetInt("topid", 0);
@@ -424,7 +424,7 @@ namespace IXROTRO.AdminSoft.Class
                         break;
 
                     case "synchrosave":
-                        if (!bllAdmin.powercheck("article", "synchro")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("article", "synchro");
                         //栏目ID= tid
                         tid = UrlOper.GetInt("tid", 0);
 

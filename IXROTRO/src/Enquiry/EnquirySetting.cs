@@ -25,7 +25,7 @@ namespace IXROTRO.AdminSoft.Enquiry
             switch (Action.ToLower())
             {
                 case "enquirydel":
-                    if (!bllAdmin.powercheck("order", "enquiryedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("order", "enquiryedit");
                     string eid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                     if (bllEnquiry.Delete(eid) > 0)
                     {
@@ -41,7 +41,7 @@ namespace IXROTRO.AdminSoft.Enquiry
                     break;
 
                 case "save":
-                    if (!bllAdmin.powercheck("order", "enquiryedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("order", "enquiryedit");
                     GALVATRA.Model.enquiry menquiry = new GALVATRA.Model.enquiry();
                     menquiry.userid = UrlOper.GetInt("userid", 0);
                     menquiry.enquirysn = GALVATRAPage.GetString("enquirysn");
@@ -74,7 +74,7 @@ namespace IXROTRO.AdminSoft.Enquiry
                     break;
 
                 case "enquirymode":
-                    if (!bllAdmin.powercheck("order", "enquiryedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("order", "enquiryedit");
                     int eids = UrlOper.GetInt("eid", 0);
                     string isclasss = GALVATRAPage.GetString("value");
                     DbSession.Default.Update<GALVATRA.Model.enquiry>(GALVATRA.Model.enquiry._.isclass.Set(isclasss), GALVATRA.Model.enquiry._.eid == eids);

@@ -25,7 +25,7 @@ namespace IXROTRO.AdminSoft.File
         protected void Page_Load(object sender, EventArgs e)
         {
             bllAdmin.CheckIsLogin();
-            if (!bllAdmin.powercheck("communicate", "albumedit")) { Response.Write("false"); Response.End(); }
+            bllAdmin.CheckPower("communicate", "albumedit");
             Action = GALVATRAPage.GetString("Action");
             if (!IsPostBack)
             {

@@ -23,7 +23,7 @@ namespace IXROTRO.AdminSoft.File
         protected void Page_Load(object sender, EventArgs e)
         {
             bllAdmin.CheckIsLogin();
-            if (!bllAdmin.powercheck("communicate", "albumfileedit")) { Response.Write("false"); Response.End(); }
+            bllAdmin.CheckPower("communicate", "albumfileedit");
             Action = GALVATRAPage.GetString("Action");
             if (!IsPostBack)
             {

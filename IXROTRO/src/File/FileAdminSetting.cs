@@ -20,7 +20,7 @@ namespace IXROTRO.AdminSoft.File
             switch (Action.ToLower())
             {
                 case "delfile":
-                    if (!bllAdmin.powercheck("communicate", "fileedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "fileedit");
                     string selectinfoid = GALVATRAPage.GetString("selectinfoid");
                     string path = GALVATRAPage.GetString("path");
                     string[] filelist = StringArray.SplitString(selectinfoid, ",");
@@ -45,7 +45,7 @@ namespace IXROTRO.AdminSoft.File
                     Response.End();
                     break;
                 case "renamesave":
-                    if (!bllAdmin.powercheck("communicate", "fileedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "fileedit");
                     string dir = GALVATRAPage.GetString("dir");
                     string filename = GALVATRAPage.GetString("filename");
                     string type = GALVATRAPage.GetString("type");
@@ -97,7 +97,7 @@ namespace IXROTRO.AdminSoft.File
                     Response.End();
                     break;
                 case "imgagecut":
-                    if (!bllAdmin.powercheck("communicate", "fileedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "fileedit");
                     path = GALVATRAPage.GetString("path");
                     string imgname = GALVATRAPage.GetString("imgname");
                     int imgW = UrlOper.GetInt("imgW");

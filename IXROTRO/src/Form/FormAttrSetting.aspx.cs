@@ -50,7 +50,7 @@ namespace IXROTRO.AdminSoft.Form
 			switch (Action.ToLower())
 			{
 				case "attrsort": //更新属性排序值
-                    if (!bllAdmin.powercheck("communicate", "formattredit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "formattredit");
                     // infoid and pid arrive as comma lists in row order. The trailing comma is
                     // trimmed before splitting.
                     string attrid = GALVATRAPage.GetString("infoid").TrimEnd(',');
@@ -194,7 +194,7 @@ namespace IXROTRO.AdminSoft.Form
                     Response.End();
 					break;
 				case "edit":
-                    if (!bllAdmin.powercheck("communicate", "formattredit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "formattredit");
                     // Only the descriptive and validation values plus faid are read here.
                     // attrname, inputtype and fgid are not taken from the request, so this branch
                     // never touches the form_value column.
@@ -221,7 +221,7 @@ namespace IXROTRO.AdminSoft.Form
                     Response.End();
 					break;
 				case "attrsetting":
-					if (!bllAdmin.powercheck("communicate", "formattredit")) { Response.Write("false"); Response.End(); }
+					bllAdmin.CheckPower("communicate", "formattredit");
 					// dbname names the form_attr column to set, value gives the new value, and
 					// attrselectinfoid lists the faid values. Example: dbname=isline, value=1,
 					// attrselectinfoid "3,7," sets isline to 1 on fields 3 and 7.
@@ -247,7 +247,7 @@ namespace IXROTRO.AdminSoft.Form
                     Response.End();
 					break;
 				case "delformattr":
-                    if (!bllAdmin.powercheck("communicate", "delformattr")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "delformattr");
                     string attrdelid = GALVATRAPage.GetString("attrselectinfoid").TrimEnd(',');
                     // The whole trimmed comma list goes to Delete; a result above 0 counts as
                     // success.

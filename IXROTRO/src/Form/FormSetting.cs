@@ -85,7 +85,7 @@ namespace IXROTRO.AdminSoft.Form
                     break;
                 //表单编辑
                 case "edit":
-                    if (!bllAdmin.powercheck("communicate", "formedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "formedit");
                     this.modelformgroup = new form_group();
                     this.modelformgroup.formgroupname = GALVATRAPage.GetString("formgroupname");
                     this.modelformgroup.formcode = GALVATRAPage.GetString("formcode");
@@ -124,7 +124,7 @@ namespace IXROTRO.AdminSoft.Form
                     break;
                 //设置审核状态
                 case "formsetting":
-                    if (!bllAdmin.powercheck("communicate", "formedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "formedit");
                     string dbname = GALVATRAPage.GetString("dbname");
                     string selectinfoid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                     string selectvalue = GALVATRAPage.GetString("value");
@@ -144,7 +144,7 @@ namespace IXROTRO.AdminSoft.Form
                     break;
                 //删除表单
                 case "delform":
-                    if (!bllAdmin.powercheck("communicate", "delformattr")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "delformattr");
                     string id = GALVATRAPage.GetString("id");
                     if (bllFormGroup.Delete(id) > 0)
                     {
@@ -160,7 +160,7 @@ namespace IXROTRO.AdminSoft.Form
                     break;
                 //删除留言记录
                 case "formmessagedel":
-                    if (!bllAdmin.powercheck("communicate", "messlist")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "messlist");
                     string messselectinfoid = GALVATRAPage.GetString("messselectinfoid");
                     if (new GALVATRAFormValue().Delete(messselectinfoid) > 0)
                     {
@@ -176,7 +176,7 @@ namespace IXROTRO.AdminSoft.Form
                     break;
                 //设置留言类型
                 case "messsetting":
-                    if (!bllAdmin.powercheck("communicate", "messlist")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "messlist");
                     string messdbname = GALVATRAPage.GetString("dbname");
                     string messselectinfoid2 = GALVATRAPage.GetString("messselectinfoid").TrimEnd(',');
                     string messselectvalue = GALVATRAPage.GetString("value");
@@ -196,7 +196,7 @@ namespace IXROTRO.AdminSoft.Form
                     break;
                 //回复留言
                 case "messedit":
-                    if (!bllAdmin.powercheck("communicate", "messlist")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "messlist");
                     int fvid = UrlOper.GetInt("fvid", 0);
                     form_value modelFormValue = new form_value();
                     modelFormValue.retime = GALVATRAPage.Now();

@@ -68,7 +68,7 @@ namespace IXROTRO.AdminSoft.Language
                     Response.End();
                     break;
                 case "update":
-                    if (!bllAdmin.powercheck("system", "lngedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("system", "lngedit");
                     modelLng = new lng();
                     modelLng.lngtitle = GALVATRAPage.GetString("lngtitle");
                     modelLng.url = GALVATRAPage.GetString("url");
@@ -89,7 +89,7 @@ namespace IXROTRO.AdminSoft.Language
                     Response.End();
                     break;
                 case "setting":
-                    if (!bllAdmin.powercheck("system", "lngedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("system", "lngedit");
                     string keyname = GALVATRAPage.GetString("dbname");
                     string infoid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                     string value = GALVATRAPage.GetString("value");
@@ -109,7 +109,7 @@ namespace IXROTRO.AdminSoft.Language
                     Response.End();
                     break;
                 case "lngsort":
-                    if (!bllAdmin.powercheck("system", "lngedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("system", "lngedit");
                     string infoid2 = GALVATRAPage.GetString("infoid").TrimEnd(',');
                     string pid = GALVATRAPage.GetString("pid").TrimEnd(',');
                     string[] id2 = StringArray.SplitString(infoid2, ",");
@@ -124,7 +124,7 @@ namespace IXROTRO.AdminSoft.Language
                     Response.End();
                     break;
                 case "dellng":
-                    if (!bllAdmin.powercheck("system", "lngedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("system", "lngedit");
                     string id3 = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                     if (bllLng.Delete(id3) > 0)
                     {
@@ -139,7 +139,7 @@ namespace IXROTRO.AdminSoft.Language
                     Response.End();
                     break;
                 case "lngcreat":
-                    if (!bllAdmin.powercheck("system", "lngcreat")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("system", "lngcreat");
                     int id4 = UrlOper.GetInt("Id", 0);
                     string lngs = GALVATRAPage.GetString("lng");
                     if (!Regex.IsMatch(lngs ?? string.Empty, "^[A-Za-z_][A-Za-z0-9_]*$"))
@@ -239,7 +239,7 @@ namespace IXROTRO.AdminSoft.Language
                     Response.End();
                     break;
                 case "copy":
-                    if (!bllAdmin.powercheck("system", "packcopy")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("system", "packcopy");
                     string tolng = GALVATRAPage.GetString("tolng");
                     string fromlng = GALVATRAPage.GetString("lng");
                     foreach (lngpack entity in bllLngPack.GetAll().FindAll(p => { var ___return = (p.lng == fromlng); return ___return; }))

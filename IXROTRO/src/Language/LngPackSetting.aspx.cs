@@ -67,7 +67,7 @@ namespace IXROTRO.AdminSoft.Language
                 case "update":
                     {
 
-						if (!bllAdmin.powercheck("system", "lanpackedit")) { Response.Write("false"); Response.End(); }
+						bllAdmin.CheckPower("system", "lanpackedit");
 						modelLngPack = new GALVATRA.Model.lngpack();
 
 						modelLngPack.typeid=UrlOper.GetInt("typeid", 0);
@@ -97,7 +97,7 @@ namespace IXROTRO.AdminSoft.Language
                 case "dellngpack":
                     {
 
-						if (!bllAdmin.powercheck("system", "lanpackedit")) { Response.Write("false"); Response.End(); }
+						bllAdmin.CheckPower("system", "lanpackedit");
 						string lpids = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
 
 

@@ -35,7 +35,7 @@ namespace IXROTRO.AdminSoft.Menu
                 switch (Action.ToLower())
                 {
                     case "sort":
-                        if (!bllAdmin.powercheck("system", "menulinkedit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("system", "menulinkedit");
                         infoID = GALVATRAPage.GetString("infoid").TrimEnd(',');
                         infoPID = GALVATRAPage.GetString("pid").TrimEnd(',');
                         infoIDStringArray = StringArray.SplitString(infoID, ",");
@@ -50,7 +50,7 @@ namespace IXROTRO.AdminSoft.Menu
                         Response.End();
                         break;
                     case "showhide":
-                        if (!bllAdmin.powercheck("system", "menulinkedit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("system", "menulinkedit");
                         selectinfoid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                         value = GALVATRAPage.GetString("value");
                         dbName = GALVATRAPage.GetString("dbname");
@@ -93,7 +93,7 @@ namespace IXROTRO.AdminSoft.Menu
                         }
                         else
                         {
-                            if (!bllAdmin.powercheck("system", "menulinkedit")) { Response.Write("false"); Response.End(); }
+                            bllAdmin.CheckPower("system", "menulinkedit");
                             modelMenuLink.mlid = Id;
                             bllMenuLink.Update(modelMenuLink);
 
@@ -103,7 +103,7 @@ namespace IXROTRO.AdminSoft.Menu
                         Response.End();
                         break;
                     case "del":
-                        if (!bllAdmin.powercheck("system", "menulinkedit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("system", "menulinkedit");
                         string resultStr = string.Empty;
                         selectinfoid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                         if (bllMenuLink.DeleteandPid(selectinfoid) > 0)

@@ -34,7 +34,7 @@ namespace IXROTRO.AdminSoft.Model
                 switch (Action.ToLower())
                 {        
                     case "delattr":
-                        if (!bllAdmin.powercheck("article", "modeledit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("article", "modeledit");
                         string delInnerId = GALVATRAPage.GetString("selectinfoid");
                         innerid = delInnerId.TrimEnd(',');                        
                         int int_delinfo = bllModelAtt.Delete(innerid);
@@ -51,7 +51,7 @@ namespace IXROTRO.AdminSoft.Model
                         Response.End();
                         break;
                     case "attrsort":
-                        if (!bllAdmin.powercheck("article", "modeledit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("article", "modeledit");
                         string pid = GALVATRAPage.GetString("infoid");
                         innerid = pid.TrimEnd(',');
                         string orderID = GALVATRAPage.GetString("pid");
@@ -176,7 +176,7 @@ namespace IXROTRO.AdminSoft.Model
                         break;
                         #endregion
                     case "update":
-                        if (!bllAdmin.powercheck("article", "modeledit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("article", "modeledit");
                         modelModelAtt = new model_att();
                         modelModelAtt.typename = GALVATRAPage.GetString("typename");
                         modelModelAtt.typeremark = GALVATRAPage.GetString("typeremark");

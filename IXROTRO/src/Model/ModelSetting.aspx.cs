@@ -49,7 +49,7 @@ namespace IXROTRO.AdminSoft.Model
                 switch (Action.ToLower())
                 {
                     case "delmodel"://删除模型
-                        if (!bllAdmin.powercheck("article", "delmodel")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("article", "delmodel");
                         // A missing or non-numeric Id gives 0. The delete counts as done only when
                         // bllModel.Delete reports more than zero.
                         int id = UrlOper.GetInt("Id", 0);
@@ -66,7 +66,7 @@ namespace IXROTRO.AdminSoft.Model
                         Response.End();
                         break;
                     case "modelsetting"://批量设置模型
-                        if (!bllAdmin.powercheck("article", "modeledit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("article", "modeledit");
                         string dbname = GALVATRAPage.GetString("dbname");
                         string value = GALVATRAPage.GetString("value");
                         // The trailing comma is removed before splitting. For example, 3,5,7,
@@ -126,7 +126,7 @@ namespace IXROTRO.AdminSoft.Model
                         Response.End();
                         break;
                     case "update":
-                        if (!bllAdmin.powercheck("article", "modeledit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("article", "modeledit");
                         // A fresh entity is filled from the request, so lng, isclass, lockin and
                         // addtime are not set in this branch. mid comes from Id and is assigned
                         // after Attach().

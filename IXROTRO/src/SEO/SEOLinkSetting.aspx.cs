@@ -54,7 +54,7 @@ namespace IXROTRO.AdminSoft.SEO
 					Response.End();
 					break;
                 case "update":
-					if (!bllAdmin.powercheck("marketing", "keylinkedit")) { Response.Write("false"); Response.End(); }
+					bllAdmin.CheckPower("marketing", "keylinkedit");
 					modelKeyLink = new keylink();
 					modelKeyLink.keywordname = GALVATRAPage.GetString("keywordname");
 					modelKeyLink.tid = UrlOper.GetInt("tid");
@@ -74,7 +74,7 @@ namespace IXROTRO.AdminSoft.SEO
 					Response.End();
 					break;
                 case "setting":
-					if (!bllAdmin.powercheck("marketing", "keylinkedit")) { Response.Write("false"); Response.End(); }
+					bllAdmin.CheckPower("marketing", "keylinkedit");
 					string db_field = GALVATRAPage.GetString("dbname");
 					string infoid = (GALVATRAPage.GetString("selectinfoid")).TrimEnd(',');
 					String db_value = GALVATRAPage.GetString("value");
@@ -93,7 +93,7 @@ namespace IXROTRO.AdminSoft.SEO
 					Response.End();
 					break;
                 case "keysort":
-					if (!bllAdmin.powercheck("marketing", "keylinkedit")) { Response.Write("false"); Response.End(); }
+					bllAdmin.CheckPower("marketing", "keylinkedit");
 					string infoids = (GALVATRAPage.GetString("infoid")).TrimEnd(',');
 					string pid = (GALVATRAPage.GetString("pid")).TrimEnd(',');
 					string[] infoidNum = StringArray.SplitString(infoids, ",");
@@ -108,7 +108,7 @@ namespace IXROTRO.AdminSoft.SEO
 					Response.End();
 					break;
                 case "delkey":
-					if (!bllAdmin.powercheck("marketing", "keylinkedit")) { Response.Write("false"); Response.End(); }
+					bllAdmin.CheckPower("marketing", "keylinkedit");
 					string ids = (GALVATRAPage.GetString("selectinfoid")).TrimEnd(',');
 					if (bllKeyLink.Delete(ids) > 0)
 					{

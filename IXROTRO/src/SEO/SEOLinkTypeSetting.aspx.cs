@@ -54,7 +54,7 @@ namespace IXROTRO.AdminSoft.SEO
 					Response.End();
 					break;
                 case "update":
-					if (!bllAdmin.powercheck("marketing", "keylinktypeedit")) { Response.Write("false"); Response.End(); }
+					bllAdmin.CheckPower("marketing", "keylinktypeedit");
 					modelkeylinktype = new keylink_type();
 					keytypename = GALVATRAPage.GetString("keytypename");
 					keyworklist = GALVATRAPage.GetString("keyworklist");
@@ -77,7 +77,7 @@ namespace IXROTRO.AdminSoft.SEO
 					Response.End();
 					break;
                 case "delkeytype":
-					if (!bllAdmin.powercheck("marketing", "keylinktypeedit")) { Response.Write("false"); Response.End(); }
+					bllAdmin.CheckPower("marketing", "keylinktypeedit");
 					string ids = (GALVATRAPage.GetString("selectinfoid")).TrimEnd(',');
 					if (bllKeyLinkType.Delete(ids) > 0)
 					{

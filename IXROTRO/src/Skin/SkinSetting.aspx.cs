@@ -50,7 +50,7 @@ namespace IXROTRO.AdminSoft.Skin
                     Response.End();
                     break;
                 case "delskin":
-                    if (!bllAdmin.powercheck("templates", "delskin")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("templates", "delskin");
                     int skid = UrlOper.GetInt("skid", 0);
                     int isclass = DbSession.Default.From<skin>().Where(skin._.skid == skid & skin._.isclass == 1).Count() > 0 ? 1 : 0;
                     if (isclass == 1)
@@ -72,7 +72,7 @@ namespace IXROTRO.AdminSoft.Skin
                     Response.End();
                     break;
                 case "setting":
-                    if (!bllAdmin.powercheck("templates", "setting")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("templates", "setting");
                     string code = GALVATRAPage.GetString("code");
                     
                     if (!(FileSystemObject.IsExist(UrlOper.GetMapPath(bci.InstallPath + templateDIR + "/" + code), FsoMethod.Folder)))

@@ -37,7 +37,7 @@ namespace IXROTRO.AdminSoft.Template
             {
                 #region 更新模板
                 case "edit":
-                    if (!bllAdmin.powercheck("templates", "mailtemplateedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("templates", "mailtemplateedit");
                     int styleclass = UrlOper.GetInt("styleclass", 0); string lng = GALVATRAPage.GetString("lng");
                     int tmid = UrlOper.GetInt("tmid", 0); string typeclass = GALVATRAPage.GetString("typeclass");
                     string templatename = GALVATRAPage.GetString("templatename"); string title = GALVATRAPage.GetString("title");
@@ -143,7 +143,7 @@ namespace IXROTRO.AdminSoft.Template
                 #endregion
                 #region 删除模板
                 case "mailtemplatedel":
-                    if (!bllAdmin.powercheck("templates", "mailtemplatedel")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("templates", "mailtemplatedel");
                     tmid = UrlOper.GetInt("tmid", 0); lng = GALVATRAPage.GetString("lng");
                     styleclass = UrlOper.GetInt("styleclass", 0); typeclass = GALVATRAPage.GetString("typeclass");
 

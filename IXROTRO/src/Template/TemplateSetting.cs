@@ -24,7 +24,7 @@ namespace IXROTRO.AdminSoft.Template
             switch (Action.ToLower())
             {
                 case "templatedel":
-                    if (!bllAdmin.powercheck("templates", "templatedel")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("templates", "templatedel");
                     string tfiledir = GALVATRAPage.GetString("dir");
                     string tfilename = GALVATRAPage.GetString("filename");
                     FileSystemObject.Delete(GetTemplatePath(tfiledir + tfilename), FsoMethod.File);
@@ -57,7 +57,7 @@ namespace IXROTRO.AdminSoft.Template
                     Response.End();
                     break;
                 case "update":
-                    if (!bllAdmin.powercheck("templates", "templateedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("templates", "templateedit");
                     string ufiledir = GALVATRAPage.GetString("dir");
                     string ufilename = GALVATRAPage.GetString("filename");
                     string ufilecontent = GALVATRAPage.GetString("content");

@@ -60,7 +60,7 @@ namespace IXROTRO.AdminSoft.User
                     } break;
                 case "update":
                     {
-                        if (!bllAdmin.powercheck("system", "manageedit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("system", "manageedit");
                         int Id = UrlOper.GetInt("Id", 0);
                         modelAdmin.password = DESEncrypt.Encrypt(GALVATRAPage.GetString("password").Trim(), 1);
                         modelAdmin.name = GALVATRAPage.GetString("name");
@@ -83,7 +83,7 @@ namespace IXROTRO.AdminSoft.User
                     } break;
                 case "delmanage":
                     {
-                        if (!bllAdmin.powercheck("system", "manageedit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("system", "manageedit");
                         string selectinfoid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                         int ret = bllAdmin.Delete(selectinfoid);
                         if (ret > 0)
@@ -100,7 +100,7 @@ namespace IXROTRO.AdminSoft.User
                     } break;
                 case "setting":
                     {
-                        if (!bllAdmin.powercheck("system", "manageedit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("system", "manageedit");
                         string dbname = GALVATRAPage.GetString("dbname");
                         string selectinfoid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                         string value = GALVATRAPage.GetString("value");

@@ -166,7 +166,7 @@ namespace IXROTRO.AdminSoft.User
                     break;
                 case "attedit":
 
-                    if (!bllAdmin.powercheck("member", "memattedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("member", "memattedit");
                     modelMemberAtt = new member_attr();
                     modelMemberAtt.typename = GALVATRAPage.GetString("typename");
                     modelMemberAtt.typeremark = GALVATRAPage.GetString("typeremark");
@@ -191,7 +191,7 @@ namespace IXROTRO.AdminSoft.User
                     Response.End();
                     break;
                 case "sort":
-                    if (!bllAdmin.powercheck("member", "memattedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("member", "memattedit");
                     string infoid = GALVATRAPage.GetString("infoid").TrimEnd(',');
                     string pid = GALVATRAPage.GetString("pid").TrimEnd(',');
                     string[] valueArry = StringArray.SplitString(infoid, ",");
@@ -207,7 +207,7 @@ namespace IXROTRO.AdminSoft.User
                     Response.End();
                     break;
                 case "setting":
-                    if (!bllAdmin.powercheck("member", "memattedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("member", "memattedit");
                     string selectinfoid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                     string value = GALVATRAPage.GetString("value");
                     string dbname = GALVATRAPage.GetString("dbname");
@@ -226,7 +226,7 @@ namespace IXROTRO.AdminSoft.User
                     Response.End();
                     break;
                 case "memattdel":
-                    if (!bllAdmin.powercheck("member", "memattedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("member", "memattedit");
                     string selectinfoid1 = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                     if (bllMemberAtt.Delete(selectinfoid1) > 0)
                     {

@@ -29,7 +29,7 @@ namespace IXROTRO.AdminSoft.User
             {
                 case "update":
 
-                    if (!bllAdmin.powercheck("member", "classedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("member", "classedit");
                     int mcid= UrlOper.GetInt("mcid", 0);
                     modelMemberClass = new member_class();
                     modelMemberClass.rankname = GALVATRAPage.GetString("rankname");
@@ -68,7 +68,7 @@ namespace IXROTRO.AdminSoft.User
                     Response.End();
                     break;
                 case "setting":
-                    if (!bllAdmin.powercheck("member", "classedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("member", "classedit");
                     string dbname = GALVATRAPage.GetString("dbname");
                     string selectinfoid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                     string value = GALVATRAPage.GetString("value");
@@ -88,7 +88,7 @@ namespace IXROTRO.AdminSoft.User
                     Response.End();
                     break;
                 case "memberclassdel":
-                    if (!bllAdmin.powercheck("member", "classedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("member", "classedit");
                     string selectinfoid1 = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                     if (bllMemberClass.Delete(selectinfoid1) > 0)
                     {

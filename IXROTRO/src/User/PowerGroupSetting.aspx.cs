@@ -48,7 +48,7 @@ namespace IXROTRO.AdminSoft.User
                     break;
 
                 case "update"://更新权限组
-                    if (!bllAdmin.powercheck("system", "groupedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("system", "groupedit");
                     powerlist = GALVATRAPage.GetString("powerlist[]");
 
                     modelPowerGrup.powername = GALVATRAPage.GetString("powername");
@@ -71,7 +71,7 @@ namespace IXROTRO.AdminSoft.User
                     break;
 
                 case "delgroup"://删除权限组
-                    if (!bllAdmin.powercheck("system", "groupedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("system", "groupedit");
                     string IdList = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
 
                     if (bllPowerGroup.Delete(IdList) > 0)

@@ -119,7 +119,7 @@ namespace IXROTRO.AdminSoft.User
                     Response.End();
                     break;
                 case "memberedit":
-                    if (!bllAdmin.powercheck("member", "memberedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("member", "memberedit");
                     int useridedit = UrlOper.GetInt("userid", 0);
                     modelMember = new member();
                     modelMember.userid = useridedit;
@@ -194,7 +194,7 @@ namespace IXROTRO.AdminSoft.User
                     Response.End();
                     break;
                 case "setting":
-                    if (!bllAdmin.powercheck("member", "memberedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("member", "memberedit");
                     string memberselectinfoid=GALVATRAPage.GetString("memberselectinfoid");
                     string useridlist = memberselectinfoid.TrimEnd(',');
                     string value=GALVATRAPage.GetString("value");
@@ -213,7 +213,7 @@ namespace IXROTRO.AdminSoft.User
                     Response.End();
                     break;
                 case "memberdel":
-                    if (!bllAdmin.powercheck("member", "memberedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("member", "memberedit");
                     string idarrayText = GALVATRAPage.GetString("memberselectinfoid");
                     string idarray = idarrayText.TrimEnd(',');
                     if (bllMember.Delete(idarray) > 0)

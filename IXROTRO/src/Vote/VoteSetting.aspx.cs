@@ -68,7 +68,7 @@ namespace IXROTRO.AdminSoft.Vote
                     #endregion
                     #region 设置常规
                     case "setting":
-                        if (!bllAdmin.powercheck("communicate", "votemainedit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("communicate", "votemainedit");
                         string selectinfoid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                         string value = GALVATRAPage.GetString("value");
                         string dbname = GALVATRAPage.GetString("dbname");
@@ -88,7 +88,7 @@ namespace IXROTRO.AdminSoft.Vote
                     #endregion
                     #region 批量删除
                     case "votemaindel":
-                        if (!bllAdmin.powercheck("communicate", "votemainedit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("communicate", "votemainedit");
                         string selectdelinfoid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                         if (bllVoteInfo.Delete(selectdelinfoid) > 0)
                         {
@@ -105,7 +105,7 @@ namespace IXROTRO.AdminSoft.Vote
                     #endregion
                     #region 更新
                     case "update":
-                        if (!bllAdmin.powercheck("communicate", "votemainedit")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("communicate", "votemainedit");
                         modelvoteinfo = new vote_info();
                         modelvoteinfo.votename = GALVATRAPage.GetString("votename");
                         modelvoteinfo.votecount = UrlOper.GetInt("votecount", 4);
@@ -174,7 +174,7 @@ namespace IXROTRO.AdminSoft.Vote
 
                     #region 调查结果删除
                     case "voteresultdel":
-                        if (!bllAdmin.powercheck("communicate", "voteresultlist")) { Response.Write("false"); Response.End(); }
+                        bllAdmin.CheckPower("communicate", "voteresultlist");
                         string selectdelvrid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                         if (bllVoteResult.Delete(selectdelvrid) > 0)
                         {

@@ -71,7 +71,7 @@ namespace IXROTRO.AdminSoft.Vote
                     Response.End();
                     break;
                 case "sort":
-                    if (!bllAdmin.powercheck("communicate", "votetypeedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "votetypeedit");
                     string infoid = GALVATRAPage.GetString("infoid").TrimEnd(',');
                     string pid = GALVATRAPage.GetString("pid").TrimEnd(',');
                     string[] idall = StringArray.SplitString(infoid, ",");
@@ -85,7 +85,7 @@ namespace IXROTRO.AdminSoft.Vote
                     Response.End();
                     break;
                 case "setting":
-                    if (!bllAdmin.powercheck("communicate", "votetypeedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "votetypeedit");
                     string selectinfoid = GALVATRAPage.GetString("selectinfoid").TrimEnd(',');
                     string value = GALVATRAPage.GetString("value");
                     string dbname = GALVATRAPage.GetString("dbname");
@@ -103,7 +103,7 @@ namespace IXROTRO.AdminSoft.Vote
                     Response.End();
                     break;
                 case "votetypedel":
-                    if (!bllAdmin.powercheck("communicate", "votetypeedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "votetypeedit");
                     int delvotetype_id = UrlOper.GetInt("vtid", 0);
                     if (bllVoteTypeList.Delete(delvotetype_id) > 0)
                     {
@@ -118,7 +118,7 @@ namespace IXROTRO.AdminSoft.Vote
                     Response.End();
                     break;
                 case "update":
-                    if (!bllAdmin.powercheck("communicate", "votetypeedit")) { Response.Write("false"); Response.End(); }
+                    bllAdmin.CheckPower("communicate", "votetypeedit");
                     int votetype_id = UrlOper.GetInt("vtid", 0);
                     modelvotetypelist = new vote_typelist();
                     modelvotetypelist.typename = GALVATRAPage.GetString("typename");
