@@ -409,13 +409,14 @@ namespace RALDENO.Common
                     // from the opened key.
                     return view.GetValue("IE", "未检测到").ToString();
                 case 16: //操作系统启动时间到现在的时间
-                    // TickCount counts milliseconds since system start in an int, and integer
-                    // division by 1000 then 60 gives whole minutes, e.g. 7,380,000 ms gives 123.
-                    return (System.Environment.TickCount / 1000 / 60).ToString() + "分钟";
+                    // The Stopwatch timestamp counts from system start in a long, so it does not
+                    // wrap as the int TickCount does; divided by its frequency and 60 it gives
+                    // whole minutes.
+                    return (System.Diagnostics.Stopwatch.GetTimestamp() / System.Diagnostics.Stopwatch.Frequency / 60).ToString() + "分钟";
                 case 17: //驱动器
                     string allname = string.Empty;
                     string[] name = System.IO.Directory.GetLogicalDrives();
-                    for (int i = 0; i < name.Length - 1; i++)
+                    for (int i = 0; i < name.Length; i++)
                     {
                         allname += name[i].ToString();
                     }
@@ -425,7 +426,7 @@ namespace RALDENO.Common
                 case 19: //CPU类型
                     return System.Environment.GetEnvironmentVariable("PROCESSOR_IDENTIFIER").ToString();
                 case 20: //当前系统物理内存
-                    return (System.Environment.WorkingSet / 1024).ToString() + "M";
+                    return (System.Environment.WorkingSet / 1024 / 1024).ToString() + "M";
                 case 21: //.net 托管使用物理内存
                     // GetTotalMemory(false) reports managed heap bytes without forcing a
                     // collection; dividing by 1024 twice gives megabytes formatted with two
@@ -616,7 +617,7 @@ namespace RALDENO.Common
                 string retrUrl, curUrl;
                 curUrl = uri.ToString();
                 retrUrl = "http://" + System.Web.HttpContext.Current.Request.ServerVariables["SERVER_NAME"];
-                if (curUrl.Substring(retrUrl.Length, 1) == ":")
+                if (curUrl.Length > retrUrl.Length && curUrl.Substring(retrUrl.Length, 1) == ":")
                 {
                     retrUrl = retrUrl + ":" + System.Web.HttpContext.Current.Request.ServerVariables["SERVER_PORT"].ToString();
                 }
@@ -931,9 +932,9 @@ namespace RALDENO.Common
         /// <returns></returns>
         public static string GetServerLastStartToNow()
         {
-            // Integer division of milliseconds since system start by 1000 and then 60 gives whole
-            // minutes.
-            return (System.Environment.TickCount / 1000 / 60).ToString() + "分钟";
+            // The Stopwatch timestamp counts from system start in a long; divided by its frequency
+            // and 60 it gives whole minutes.
+            return (System.Diagnostics.Stopwatch.GetTimestamp() / System.Diagnostics.Stopwatch.Frequency / 60).ToString() + "分钟";
         }
         /// <summary>
         /// 驱动器
@@ -943,7 +944,7 @@ namespace RALDENO.Common
         {
             string allname = string.Empty;
             string[] name = System.IO.Directory.GetLogicalDrives();
-            for (int i = 0; i < name.Length - 1; i++)
+            for (int i = 0; i < name.Length; i++)
             {
                 allname += name[i].ToString();
             }
@@ -974,7 +975,7 @@ namespace RALDENO.Common
         /// <returns></returns>
         public static string GetServerMemory()
         {
-            return (System.Environment.WorkingSet / 1024).ToString() + "M";
+            return (System.Environment.WorkingSet / 1024 / 1024).ToString() + "M";
         }
         /// <summary>
         /// .net 托管使用物理内存
