@@ -11,6 +11,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Web;
 using GALVATRA.Model;
 using GALVATRA.Config;
@@ -114,10 +115,9 @@ namespace GALVATRA.NVelocityTemplateEngine
                 List<m_FriendLink> list = new List<m_FriendLink>();
                 m_FriendLink model = null;
                 // Picks adverts in group ClassId for this language that have isclass 1 and the
-                // requested adtype, keeping the order GetAll returns. GetRange(0, num) requires at
-                // least num matching records; fewer raise an exception before anything is cached.
+                // requested adtype, keeping the order GetAll returns, and takes at most num of them.
                 // Each record's title, url and filename become the link's Name, Url and Pic.
-                var llist = new GALVATRAAdvert().GetAll().FindAll(p => p.atid == ClassId && p.lng == lngs&&p.isclass==1 && p.adtype == ShowType).GetRange(0,num);
+                var llist = new GALVATRAAdvert().GetAll().FindAll(p => p.atid == ClassId && p.lng == lngs&&p.isclass==1 && p.adtype == ShowType).Take(num);
                 foreach (var amodel in llist)
                 {
                     model = new m_FriendLink();
@@ -1330,10 +1330,9 @@ namespace GALVATRA.NVelocityTemplateEngine
             if (objModel == null)
             {
                 GALVATRATypeList galvatra = new GALVATRATypeList();
-                // GetRange(0, num) needs at least num children; fewer raise an exception before
-                // caching. This variant never sets isblank, so every entry keeps that field's
-                // default value whatever its styleid.
-                var templist = galvatra.GetAll().FindAll(p => p.lng == lngs && p.upid == classid).GetRange(0,num);
+                // At most num children are taken. This variant never sets isblank, so every entry
+                // keeps that field's default value whatever its styleid.
+                var templist = galvatra.GetAll().FindAll(p => p.lng == lngs && p.upid == classid).Take(num);
                 m_menulink model = null;
                 List<m_menulink> llist = new List<m_menulink>();
 
@@ -1424,14 +1423,14 @@ namespace GALVATRA.NVelocityTemplateEngine
         public List<m_menulink> GetWapList(int classid, string defaultac, int num)
         {
             GALVATRACache cache = GALVATRACache.GetCacheService();
-            // Same as the three-argument form but cut to the first num mobile children. At least
-            // num must exist, and isblank is not set.
+            // Same as the three-argument form but cut to at most the first num mobile children,
+            // and isblank is not set.
             string cacheKey = "/GALVATRA/" + lngs + "/GetWapList" + classid + defaultac + num;
             object objModel = cache.RetrieveObject(cacheKey);
             if (objModel == null)
             {
                 GALVATRATypeList galvatra = new GALVATRATypeList();
-                var templist = galvatra.GetAll().FindAll(p => p.lng == lngs && p.upid == classid && p.iswap == 1).GetRange(0, num);
+                var templist = galvatra.GetAll().FindAll(p => p.lng == lngs && p.upid == classid && p.iswap == 1).Take(num);
                 m_menulink model = null;
                 List<m_menulink> llist = new List<m_menulink>();
 
@@ -1516,13 +1515,13 @@ namespace GALVATRA.NVelocityTemplateEngine
         {
             GALVATRACache cache = GALVATRACache.GetCacheService();
             // The count is appended after defaultac in the key, so each requested length is cached
-            // separately. GetRange requires at least num topics.
+            // separately. At most num topics are taken.
             string cacheKey = "/GALVATRA/" + lngs + "/GetSpecialList" + defaultac+num;
             object objModel = cache.RetrieveObject(cacheKey);
             if (objModel == null)
             {
                 GALVATRASubjectList galvatra = new GALVATRASubjectList();
-                var templist = galvatra.GetAll().FindAll(p => p.lng == lngs).GetRange(0, num);
+                var templist = galvatra.GetAll().FindAll(p => p.lng == lngs).Take(num);
                 m_menulink model = null;
                 List<m_menulink> llist = new List<m_menulink>();
 

@@ -86,15 +86,17 @@ namespace GALVATRA.Tests
         public void TemplateListsFollowTheVisitorsRightsAndAnOffMemberEntryStaysEmpty()
         {
             string template = Path.Combine(Site, "templates/default/cn/article/i4purview.html");
-            File.WriteAllText(template, "#foreach($d in $GALVATRAClass.GetDocumentList(94003, 1, 10, 0, \"\", 0, 1))[$d.Name]#end|#foreach($m in $GALVATRAClass.GetMenuLinkS(\"member\", 0, \"\"))[$!m.Name]#end");
+            File.WriteAllText(template, "#foreach($d in $GALVATRAClass.GetDocumentList(94003, 1, 10, 0, \"\", 0, 1))[$d.Name]#end|#foreach($m in $GALVATRAClass.GetMenuLinkS(\"member\", 0, \"\"))[$!m.Name]#end|#foreach($c in $GALVATRAClass.GetList(0, \"article\", 99))[$c.Name]#end#foreach($f in $GALVATRAClass.GetFriendLink(0, 99, 0))[$f.Name]#end");
             ExecuteEach("UPDATE typelist SET indextemplates='i4purview' WHERE tid=94001", "UPDATE document SET purview=',2,' WHERE did=94005");
             SetConfig("member_menu", "0");
             try
             {
                 // the member's list, built first, is not what a visitor then gets
-                Assert.Contains("[I4会员文章]|[]", Raw("Index.aspx?ac=article&at=list&tid=94001", MemberCookie()).Body);
+                // lists asked for more entries than there are show those there are
+                Assert.Contains("[I4会员文章]|[]|", Raw("Index.aspx?ac=article&at=list&tid=94001", MemberCookie()).Body);
                 string visitor = new SiteClient().Get("Index.aspx?ac=article&at=list&tid=94001");
-                Assert.Contains("|[]", visitor);
+                Assert.Contains("|[]|", visitor);
+                Assert.Contains("[I4新闻中心]", visitor);
                 Assert.DoesNotContain("I4会员文章", visitor);
             }
             finally
