@@ -490,9 +490,9 @@ namespace GALVATRA.Pager
         /// </summary>
         public static string GetOrderNum()
         {
-            Random dp = new Random();
-            string Ordnum = Year(Now()) + Month(Now()) + (dp.Next(99998) + 10000);
-            if (@Len(Ordnum) > 10) Ordnum = Left(Ordnum, 10);
+            Random dp = new Random(Guid.NewGuid().GetHashCode());
+            string Ordnum = Year(Now()) + Month(Now()) + (dp.Next(99998) + 10000) + dp.Next(100000, 1000000);
+            if (@Len(Ordnum) > 16) Ordnum = Left(Ordnum, 16);
 
             return Ordnum;
         }
